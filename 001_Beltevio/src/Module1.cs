@@ -1,0 +1,1031 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Threading;
+
+internal unsafe partial class Module1
+{
+    [FixedAddressValueType]
+    internal static int UnloadStarted;
+
+    [FixedAddressValueType]
+    internal static b.Progress DomainProgress;
+
+    [FixedAddressValueType]
+    internal static b.Progress ThreadProgress;
+
+    [FixedAddressValueType]
+    internal static int UnloadRegistered;
+
+    [FixedAddressValueType]
+    internal static bool LoaderFlag;
+
+    [FixedAddressValueType]
+    internal static b.Progress ProcessProgress;
+
+    [FixedAddressValueType]
+    internal static b.Progress ModuleProgress;
+
+    [FixedAddressValueType]
+    internal static delegate*<void>* __onexitend_app_domain;
+
+    [FixedAddressValueType]
+    internal static void* ValueHolderHandle;
+
+    [FixedAddressValueType]
+    internal static int StartupRefCount;
+
+    [FixedAddressValueType]
+    internal static ulong __exit_list_size_app_domain;
+
+    [FixedAddressValueType]
+    internal static delegate*<void>* __onexitbegin_app_domain;
+
+    [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [SecurityCritical]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void* DecodePointer(void* _Ptr);
+
+    [DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+    [SuppressUnmanagedCodeSecurity]
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [SecurityCritical]
+    public static extern void* EncodePointer(void* _Ptr);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void* __RTDynamicCast(void* _P, int _VfDelta, void* _SrcType, void* _TargetType, int _isReference);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void __CxxUnregisterExceptionObject(void* _ExceptionPointers, int _RethrowException);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern int __CxxQueryExceptionSize();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern int __CxxDetectRethrow(void* _ExceptionPointers);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern int __CxxRegisterExceptionObject(void* _ExceptionPointers, void* _FrameInfo);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern int __CxxExceptionFilter(void* _ExceptionPointers, void* _FrameInfo, int _CatchDepth, void* _UnwindState);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeGcString(GenICam_3_4_Beltevio.gcstring* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.INode* GetNodeFromMap(GenApi_3_4_Beltevio.ad* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void CopyBuffer(void* buffer, ulong size);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeNodeMap(GenApi_3_4_Beltevio.ad* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void @delete(void* ptr, ulong size);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.ad* AssignNodeMap(GenApi_3_4_Beltevio.ad* this_, GenApi_3_4_Beltevio.IBase* value);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.IValue** GetValueIteratorItem(GenApi_3_4_Beltevio.value_vector.iterator* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool ValueIteratorsEqual(GenApi_3_4_Beltevio.value_vector.const_iterator* this_, GenApi_3_4_Beltevio.value_vector.const_iterator* i);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.value_vector.iterator* ValueIteratorNext(GenApi_3_4_Beltevio.value_vector.iterator* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeValueVector(GenApi_3_4_Beltevio.value_vector* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.value_vector* CopyValueVector(GenApi_3_4_Beltevio.value_vector* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring* AssignGcStringFromSBytes(GenICam_3_4_Beltevio.gcstring* this_, sbyte* pS);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring* AssignGcStringFromChars(GenICam_3_4_Beltevio.gcstring* this_, char* pWS);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring* GetStringIteratorItem(GenICam_3_4_Beltevio.gcstring_vector.iterator* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern sbyte* GetStringCStr(GenICam_3_4_Beltevio.gcstring* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool StringIteratorsEqual(GenICam_3_4_Beltevio.gcstring_vector.const_iterator* this_, GenICam_3_4_Beltevio.gcstring_vector.const_iterator* i);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring_vector.iterator* StringIteratorNext(GenICam_3_4_Beltevio.gcstring_vector.iterator* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeStringVector(GenICam_3_4_Beltevio.gcstring_vector* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring_vector* CopyStringVector(GenICam_3_4_Beltevio.gcstring_vector* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.INode** GetNodeIteratorItem(GenApi_3_4_Beltevio.node_vector.iterator* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool NodeIteratorsEqual(GenApi_3_4_Beltevio.node_vector.const_iterator* this_, GenApi_3_4_Beltevio.node_vector.const_iterator* i);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.node_vector.iterator* NodeIteratorNext(GenApi_3_4_Beltevio.node_vector.iterator* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeNodeVector(GenApi_3_4_Beltevio.node_vector* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.node_vector* CopyNodeVector(GenApi_3_4_Beltevio.node_vector* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern double* ResizeDoubleAutoVector(GenApi_3_4_Beltevio.double_autovector_t* this_, ulong cell);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern ulong GetDoubleAutoVectorSize(GenApi_3_4_Beltevio.double_autovector_t* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeDoubleAutoVector(GenApi_3_4_Beltevio.double_autovector_t* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern long* ResizeInt64AutoVector(GenApi_3_4_Beltevio.int64_autovector_t* this_, ulong cell);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern ulong GetInt64AutoVectorSize(GenApi_3_4_Beltevio.int64_autovector_t* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeInt64AutoVector(GenApi_3_4_Beltevio.int64_autovector_t* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool HasAnyValue(GenApi_3_4_Beltevio.an* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void ReleaseAn(GenApi_3_4_Beltevio.an* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.an* AssignAn(GenApi_3_4_Beltevio.an* this_, GenApi_3_4_Beltevio.IBase* value);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring* GetNodeDisplayName(GenICam_3_4_Beltevio.gcstring* result, GenApi_3_4_Beltevio.IBase* pNode);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool CompareVisibility(GenApi_3_4_Beltevio._EVisibility _left, GenApi_3_4_Beltevio._EVisibility _right);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool IsImplemented(GenApi_3_4_Beltevio.IBase* pInode);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool IsNodeWritable(GenApi_3_4_Beltevio.IBase* pInode);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool IsNodeAvailable(GenApi_3_4_Beltevio.IBase* pInode);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool IsNodeReadOnly(GenApi_3_4_Beltevio.IBase* pInode);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring* CloneGcString(GenICam_3_4_Beltevio.gcstring* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool IsNodeMapValid(GenApi_3_4_Beltevio.ad* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void* AllocateMemory(ulong _Count);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring* GetStringConstIteratorItem(GenICam_3_4_Beltevio.gcstring_vector.const_iterator* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring_vector.const_iterator* StringConstIteratorNext(GenICam_3_4_Beltevio.gcstring_vector.const_iterator* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.ba* AssignByteArray(GenICam_3_4_Beltevio.ba* this_, sbyte* additionalSpace, int unused, sbyte* suffix);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenApi_3_4_Beltevio.CNodeCallback* RegisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_, GenApi_3_4_Beltevio.INode* pNode, GenApi_3_4_Beltevio._ECallbackType callbackType);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void UnregisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void SetLastErrorCode(long errorCode);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.GenericException* ConstructGenericException(GenICam_3_4_Beltevio.GenericException* this_, sbyte* msg, sbyte* path, uint line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.DynamicCastException* ConstructDynamicCastException(GenICam_3_4_Beltevio.DynamicCastException* this_, sbyte* msg, sbyte* path, int line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.TimeoutException* ConstructTimeoutException(GenICam_3_4_Beltevio.TimeoutException* this_, sbyte* msg, sbyte* path, int line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.LogicalErrorException* ConstructLogicalErrorException(GenICam_3_4_Beltevio.LogicalErrorException* this_, sbyte* msg, sbyte* path, int line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.RuntimeException* ConstructRuntimeException(GenICam_3_4_Beltevio.RuntimeException* this_, sbyte* msg, sbyte* path, int line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.PropertyException* ConstructPropertyException(GenICam_3_4_Beltevio.PropertyException* this_, sbyte* msg, sbyte* path, int line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.OutOfRangeException* ConstructOutOfRangeException(GenICam_3_4_Beltevio.OutOfRangeException* this_, sbyte* msg, sbyte* path, int line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.InvalidArgumentException* ConstructInvalidArgumentException(GenICam_3_4_Beltevio.InvalidArgumentException* this_, sbyte* msg, sbyte* path, int line);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern GenICam_3_4_Beltevio.gcstring* AppendGcString(GenICam_3_4_Beltevio.gcstring* this_, GenICam_3_4_Beltevio.gcstring* s);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern char* GetWideCharPointer(GenICam_3_4_Beltevio.gcstring.WideCharValue* this_);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void DisposeWideChars(GenICam_3_4_Beltevio.gcstring.WideCharValue* this_);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void* _getFiberPtrId();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void _cexit();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void Sleep(uint millisec);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void abort();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void __security_init_cookie();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* param0);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void** __current_exception_context();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void terminate();
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [SuppressUnmanagedCodeSecurity]
+    internal static extern void** __current_exception();
+
+    internal static unsafe string SByteToString(sbyte* str)
+    {
+        // Reads a null-terminated 8-bit string; the pointer must be non-null.
+        return new string(str);
+    }
+
+    internal static unsafe GenApi_3_4_Beltevio.INodeMap* ToNodeMapPointer(IntPtr type)
+    {
+        return (GenApi_3_4_Beltevio.INodeMap*)type.ToPointer();
+    }
+
+    /// <summary>
+    /// Maps a native node to the most specific managed wrapper. Order matters: register-backed int,
+    /// string and float are tested before their plain forms, and plain Register comes last.
+    /// Otherwise a node that matches both tests would get the less specific wrapper. Returns null
+    /// when no kind matches.
+    /// </summary>
+    internal static unsafe Beltevio.GenApiDotNET.INode CreateNodeWrapper(nint nodeMap, nint node)
+    {
+        System.IntPtr r = nodeMap;
+        // Only the node map is checked for null; the node handle is passed to the wrapper as
+        // given.
+        if (r.ToPointer() == null)
+        {
+            throw new InvalidCastException("The given handle is not a valid INodeMap object");
+        }
+
+        if (Module1.IsSubClassInt(node) && Module1.IsSubClassRegister(node))
+        {
+            return new Beltevio.GenApiDotNET.IntRegNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassInt(node))
+        {
+            return new Beltevio.GenApiDotNET.IntegerNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassString(node) && Module1.IsSubClassRegister(node))
+        {
+            return new Beltevio.GenApiDotNET.StringRegNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassString(node))
+        {
+            return new Beltevio.GenApiDotNET.StringNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassFloat(node) && Module1.IsSubClassRegister(node))
+        {
+            return new Beltevio.GenApiDotNET.FloatRegNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassFloat(node))
+        {
+            return new Beltevio.GenApiDotNET.FloatNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassEnumeration(node))
+        {
+            return new Beltevio.GenApiDotNET.EnumNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassEnumEntry(node))
+        {
+            return new Beltevio.GenApiDotNET.EnumEntryNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassBoolean(node))
+        {
+            return new Beltevio.GenApiDotNET.BoolNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassCategory(node))
+        {
+            return new Beltevio.GenApiDotNET.CategoryNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassCommand(node))
+        {
+            return new Beltevio.GenApiDotNET.CommandNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassPort(node))
+        {
+            return new Beltevio.GenApiDotNET.PortNode(nodeMap, node);
+        }
+
+        if (Module1.IsSubClassRegister(node))
+        {
+            return new Beltevio.GenApiDotNET.RegisterNode(nodeMap, node);
+        }
+
+        return null;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeGcHandle(NativeRecordBB* r)
+    {
+        // The record's first eight bytes hold a GCHandle value. Freeing it releases the managed
+        // callback, and zeroing the slot keeps it from being freed twice through the same record.
+        nint t = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
+        @as.Free();
+        *(long*)r = 0L;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe Beltevio.GenApiDotNET.CNodeCallback GetCallbackFromHandle(NativeRecordBB* r)
+    {
+        nint t = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
+        return (Beltevio.GenApiDotNET.CNodeCallback)@as.Target;
+    }
+
+    [SpecialName]
+    internal static unsafe NativeRecordBB* CloneGcHandle(NativeRecordBB* t, NativeRecordBB* r)
+    {
+        // This copies a record by allocating a new handle to the same target. The two records then
+        // own separate handles and can be freed independently.
+        nint @as = new System.IntPtr(*(long*)r);
+        System.IntPtr by;
+        System.Runtime.InteropServices.GCHandle @do = (GCHandle)@as;
+        by = (nint)GCHandle.Alloc(@do.Target);
+        *(long*)t = by.ToInt64();
+        return t;
+    }
+
+    internal static unsafe void @delete(void* A_0, void* A_1, c.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static void ThrowNestedLoadError(Exception innerException, Exception nestedException)
+    {
+        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    }
+
+    internal static void ThrowModuleLoadError(string errorMessage)
+    {
+        throw new b.ModuleLoadException(errorMessage);
+    }
+
+    internal static void ThrowModuleLoadErrorWithInner(string errorMessage, Exception innerException)
+    {
+        throw new b.ModuleLoadException(errorMessage, innerException);
+    }
+
+    internal static void RegisterModuleUninitializer(EventHandler handler)
+    {
+        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    }
+
+    /// <summary>
+    /// Reports false while the native DllMain reason is 0 or 1, and true for any other reason.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool __scrt_is_safe_for_managed_code()
+    {
+        uint r = __scrt_native_dllmain_reason;
+        switch (r)
+        {
+            case 0:
+            case 1:
+                return false;
+        }
+
+        return true;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe int KeepAliveCookie(void* cookie)
+    {
+        // Boxing int.MaxValue just keeps this call from being empty; the cookie argument is never
+        // read, and the method always returns 0.
+        GC.KeepAlive((object)int.MaxValue);
+        return 0;
+    }
+
+    [SecuritySafeCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool CanRunShutdown()
+    {
+        int r;
+        // Returns true only when initializers exist and have not run. Either the per-process
+        // initializers are pending, or the native ones are pending while native startup is still
+        // uninitialized.
+        if (Module1.HasPerProcessInitializers() && !Module1.PerProcessInitialized || Module1.HasNativeInitializers() && !Module1.NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.__uninitialized)
+        {
+            r = 1;
+        }
+        else
+        {
+            r = 0;
+        }
+
+        // The int is narrowed to a byte before the test; since r is only ever 0 or 1, the result
+        // is unchanged.
+        return (byte)r != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsStartupComplete()
+    {
+        return Module1.DefaultDomainEntered;
+    }
+
+    internal static void ResetUnloadRegistered()
+    {
+        Module1.UnloadRegistered = 0;
+    }
+
+    internal static void ResetUnloadStarted()
+    {
+        Module1.UnloadStarted = 0;
+    }
+
+    internal static void ResetLoaderFlag()
+    {
+        Module1.LoaderFlag = false;
+    }
+
+    internal static void ResetProcessProgress()
+    {
+        Module1.ProcessProgress = b.Progress.NotStarted;
+    }
+
+    internal static void ResetDomainProgress()
+    {
+        Module1.DomainProgress = b.Progress.NotStarted;
+    }
+
+    internal static void ResetModuleProgress()
+    {
+        Module1.ModuleProgress = b.Progress.NotStarted;
+    }
+
+    internal static void ResetThreadProgress()
+    {
+        Module1.ThreadProgress = b.Progress.NotStarted;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* LanguageSupport)
+    {
+        // Each init step sets the failure message first, so any error raised during the step
+        // reports this text.
+        Module1.SetHandleMessage((NativeRecordCC*)LanguageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        Module1.InitializeDefaultDomain();
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* LanguageSupport)
+    {
+        Module1.SetHandleMessage((NativeRecordCC*)LanguageSupport, "The C++ module failed to load during registration for the unload events.\n");
+        Module1.RegisterModuleUninitializer(new EventHandler(Module1.OnUnloadEvent));
+    }
+
+    [SecurityCritical]
+    internal static void RunAppExitCallback()
+    {
+        _app_exit_callback();
+    }
+
+    [SecurityCritical]
+    internal static unsafe int ExitCallbackHandler(void* cookie)
+    {
+        // The per-process flag is cleared after the exit callback runs. The C runtime is shut down
+        // through _cexit only when native startup was begun from the constructor, and the startup
+        // state is then reset so a later load can start again.
+        _exit_callback();
+        Module1.PerProcessInitialized = false;
+        if (Module1.NativeStartedFromConstructor)
+        {
+            Module1._cexit();
+            __scrt_current_native_startup_state = __scrt_native_startup_state.__uninitialized;
+            Module1.NativeStartedFromConstructor = false;
+        }
+
+        Module1.NativeInitialized = false;
+        return 0;
+    }
+
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [SecurityCritical]
+    [PrePrepareMethod]
+    internal static void OnUnloadEvent(object A_0, EventArgs A_1)
+    {
+        // Two conditions gate this block. Unload must have been registered, and the Exchange lets
+        // only the first caller that flips UnloadStarted from 0 to 1 run the teardown, so repeated
+        // unload events do nothing.
+        if (Module1.UnloadRegistered != 0 && Interlocked.Exchange(ref Module1.UnloadStarted, 1) == 0)
+        {
+            int r;
+            // The default domain is torn down only when this decrement brings the active count to
+            // zero, meaning the last domain using the module is leaving.
+            if (Interlocked.Decrement(ref Module1.ActiveDomainCount) == 0)
+            {
+                r = 1;
+            }
+            else
+            {
+                r = 0;
+            }
+
+            // The app-domain exit callbacks run on every unload, before any default-domain
+            // teardown.
+            Module1.RunAppExitCallback();
+            if ((byte)r != 0)
+            {
+                Module1.UninitializeDefaultDomain();
+            }
+        }
+    }
+
+    [DebuggerStepThrough]
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [SecurityCritical]
+    internal static unsafe void ReleaseOnFailure(b.LanguageSupport* LanguageSupport, Exception innerException)
+    {
+        // Undoes the ActiveDomainCount increment from LoadModuleSafely when loading fails part
+        // way. It follows the same order as OnUnloadEvent: exit callbacks first, then the default
+        // domain if the count reached zero.
+        try
+        {
+            int r;
+            if (Interlocked.Decrement(ref Module1.ActiveDomainCount) == 0)
+            {
+                r = 1;
+            }
+            else
+            {
+                r = 0;
+            }
+
+            bool @as = r != 0;
+            Module1.RunAppExitCallback();
+            if (@as)
+            {
+                Module1.UninitializeDefaultDomain();
+            }
+        }
+        catch (Exception t)
+        {
+            // A failure during this cleanup is wrapped together with the original load error, so
+            // neither exception is lost.
+            Module1.ThrowNestedLoadError(innerException, t);
+        }
+        catch
+        {
+            // Non-CLS exceptions carry no Exception object, so null stands in for the nested one.
+            Module1.ThrowNestedLoadError(innerException, null);
+        }
+    }
+
+    [SecurityCritical]
+    internal static unsafe b.LanguageSupport* CreateSupportHandle(b.LanguageSupport* LanguageSupport)
+    {
+        Module1.AllocMessageHandle((NativeRecordCC*)LanguageSupport);
+        return LanguageSupport;
+    }
+
+    [SecurityCritical]
+    internal static unsafe void FreeSupportHandle(b.LanguageSupport* LanguageSupport)
+    {
+        Module1.FreeMessageHandle((NativeRecordCC*)LanguageSupport);
+    }
+
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void LoadModuleSafely(b.LanguageSupport* LanguageSupport)
+    {
+        // Records whether the increment really happened. Only then may the failure path undo it,
+        // so the count cannot be decremented without a matching increment.
+        bool t = false;
+        RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            Module1.SetHandleMessage((NativeRecordCC*)LanguageSupport, "The C++ module failed to load.\n");
+            RuntimeHelpers.PrepareConstrainedRegions();
+            // The increment sits in an empty try's finally inside a constrained region. A thread
+            // abort then cannot land between the increment and setting the flag, so the count and
+            // the flag stay in step.
+            try
+            {
+            }
+            finally
+            {
+                Interlocked.Increment(ref Module1.ActiveDomainCount);
+                t = true;
+            }
+
+            // If this throws, the message set last by any load step becomes the text of the
+            // ModuleLoadException. Each step updates the message before it runs, so the error
+            // names the stage that failed.
+            Module1.InitializeLanguageSupport(LanguageSupport);
+        }
+        catch (Exception @as)
+        {
+            if (t)
+            {
+                Module1.ReleaseOnFailure(LanguageSupport, @as);
+            }
+
+            // Rollback runs before the throw. The load error then wraps the original exception,
+            // and a nested cleanup failure is raised from ReleaseOnFailure instead.
+            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((NativeRecordCC*)LanguageSupport), @as);
+        }
+        catch
+        {
+            if (t)
+            {
+                Module1.ReleaseOnFailure(LanguageSupport, null);
+            }
+
+            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((NativeRecordCC*)LanguageSupport), (Exception)null);
+        }
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe string GetHandleMessage(NativeRecordCC* r)
+    {
+        nint t = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
+        return (string)@as.Target;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe NativeRecordCC* SetHandleMessage(NativeRecordCC* r, string t)
+    {
+        nint @as = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle by = (GCHandle)@as;
+        by.Target = (object)t;
+        return r;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeMessageHandle(NativeRecordCC* r)
+    {
+        nint t = new System.IntPtr(*(long*)r);
+        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
+        // The slot is zeroed after freeing so that a stale handle value does not stay in the
+        // record.
+        @as.Free();
+        *(long*)r = 0L;
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static unsafe NativeRecordCC* AllocMessageHandle(NativeRecordCC* r)
+    {
+        // The handle starts with a null target. Its 64-bit value is written into the first eight
+        // bytes of the record, where SetHandleMessage and GetHandleMessage later read it.
+        System.IntPtr t = (nint)GCHandle.Alloc((object)null);
+        *(long*)r = t.ToInt64();
+        return r;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe System.ValueType GetStoredValue()
+    {
+        if (Module1.ValueHolderHandle != null)
+        {
+            nint r = new System.IntPtr(Module1.ValueHolderHandle);
+            return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(r);
+        }
+
+        return null;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void StoreValue(object value)
+    {
+        // The old handle pointer is dropped, not freed, before the new value is assigned.
+        Module1.ValueHolderHandle = null;
+        Module1.AssignStoredValue(value);
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasStoredValue()
+    {
+        int r;
+        if (Module1.ReadStoredValue() != null)
+        {
+            r = 1;
+        }
+        else
+        {
+            r = 0;
+        }
+
+        return (byte)r != 0;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void EnsureStoredValue()
+    {
+        // The first entry creates the stored object and resets the count, so the count always
+        // starts from 1 for a fresh value.
+        if (!Module1.HasStoredValue())
+        {
+            Module1.StoreValue(new object());
+            Module1.StartupRefCount = 0;
+        }
+
+        Module1.StartupRefCount = Module1.StartupRefCount + 1;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static void DecrementStartupCount()
+    {
+        // The stored value is cleared when the count returns to zero. Each TryEnterStartup must
+        // therefore be paired with exactly one ExitStartup.
+        Module1.StartupRefCount = Module1.StartupRefCount - 1;
+        if (Module1.StartupRefCount == 0)
+        {
+            Module1.ClearStoredValue();
+        }
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool TryEnterStartup()
+    {
+        Module1.EnsureStoredValue();
+        return Module1.HasStoredValue();
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void ExitStartup()
+    {
+        Module1.DecrementStartupCount();
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe int _initatexit_m()
+    {
+        bool @as = true;
+        // Stays 0 unless startup is entered, so the caller sees 0 when no exit list was made;
+        // _initatexit_app_domain returns 1 either way.
+        int t = 0;
+        if (Module1.TryEnterStartup() == @as)
+        {
+            // 256 bytes hold 32 eight-byte function pointers (32 * 8 = 256), which is why
+            // ExitListSize is set to 32 and not to 256.
+            System.IntPtr r = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
+            // The list head is stored encoded, so any reader must pass it through DecodePointer
+            // before walking or freeing the list.
+            Module1.ExitListBegin = (delegate*<void>*)Module1.EncodePointer(r.ToPointer());
+            // Begin and end start equal, so the list is empty until a function is added.
+            Module1.ExitListEnd = Module1.ExitListBegin;
+            Module1.ExitListSize = 32ul;
+            t = 1;
+        }
+
+        return t;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe int _initatexit_app_domain()
+    {
+        bool t = true;
+        if (Module1.TryEnterStartup() == t)
+        {
+            // Same 256-byte, 32-slot layout as the module exit list (32 * 8 = 256), kept
+            // separately for the app domain.
+            System.IntPtr r = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
+            // Stored encoded, like the module list, so it must be decoded before use.
+            Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(r.ToPointer());
+            Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
+            Module1.__exit_list_size_app_domain = 32ul;
+        }
+
+        return 1;
+    }
+
+    [DebuggerStepThrough]
+    internal static ModuleHandle GetThisModuleHandle()
+    {
+        return typeof(b.ThisModule).Module.ModuleHandle;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
+    {
+        System.IntPtr r;
+        RuntimeMethodHandle t;
+        ModuleHandle @as = GetThisModuleHandle();
+        // The function-pointer value is treated as a metadata token of this module and resolved to
+        // the method's native entry point.
+        t = @as.ResolveMethodHandle((int)(nint)methodToken);
+        r = t.GetFunctionPointer();
+        return (delegate*<void*>)r.ToPointer();
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+
+namespace Beltevio.StApiDotNET
+{
+    partial class CCallback : IDisposable
+    {
+        /// <summary>
+        /// Raw native handle this callback was created for; it is only checked for null here and
+        /// handed back through Handle.
+        /// </summary>
+        private nint m_Handle;
+        private unsafe Native.CallbackHelper* callbackHelper;
+        private CallbackEventHandler callbackEvent;
+        /// <summary>
+        /// Private event backing Raise; handlers are added and removed through callbackEvent, so a
+        /// null field means nobody is subscribed.
+        /// </summary>
+        private event CallbackEventHandler Updated
+        {
+            add
+            {
+                callbackEvent += value;
+                GC.KeepAlive(this);
+            }
+            remove
+            {
+                callbackEvent -= value;
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Checks for subscribers first so that raising with no handlers is a no-op rather than a
+        /// null delegate call.
+        /// </summary>
+        private void raise_Updated(IStCallbackParamBase @base, object[] param)
+        {
+            if (callbackEvent != null)
+                callbackEvent(@base, param);
+            GC.KeepAlive(this);
+        }
+
+        private object[] m_Param;
+
+        /// <summary>
+        /// Wraps an existing native handle. A zero handle is rejected, so every constructed
+        /// instance holds a non-null handle.
+        /// </summary>
+        public unsafe CCallback(nint handle)
+        {
+            callbackEvent = null;
+            m_Param = null;
+            m_Handle = handle;
+
+            if (((IntPtr)handle).ToPointer() == null)
+            {
+                throw new InvalidCastException("The given handle is not a valid IStRegisterCallback object");
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Forwards the parameter object together with the stored m_Param array, which stays null
+        /// unless set elsewhere.
+        /// </summary>
+        public void Raise(IStCallbackParamBase paramBase)
+        {
+            raise_Updated(paramBase, m_Param);
+        }
+
+        private void DisposeManaged()
+        {
+            DisposeUnmanaged();
+        }
+
+#pragma warning disable
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                this.DisposeManaged();
+            }
+            else
+            {
+                this.DisposeUnmanaged();
+            }
+        }
+#pragma warning restore
+
+        /// <summary>
+        /// Suppresses finalization after the explicit dispose so native cleanup is not run a second
+        /// time from the finalizer.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+
+        #region Property
+
+        public nint Handle
+        {
+            get { return m_Handle; }
+        }
+
+        #endregion
+    }
+}

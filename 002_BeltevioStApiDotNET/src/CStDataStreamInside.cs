@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+
+namespace Beltevio.StApiDotNET
+{
+    partial class CStDataStreamInside : IStDataStream
+    {
+        private unsafe StApi.IStDataStream* m_pIStDataStream;
+        private Dictionary<nint, CCallback> m_Dict;
+
+        /// <summary>
+        /// Non-releasable variant: it wraps an IStDataStream and has no Dispose here. A zero handle
+        /// throws InvalidCastException.
+        /// </summary>
+        public unsafe CStDataStreamInside(nint handle)
+        {
+            m_pIStDataStream = (StApi.IStDataStream*)((IntPtr)handle).ToPointer();
+            if (m_pIStDataStream == null)
+            {
+                throw new InvalidCastException("The given handle is not a valid IStDataStream object");
+            }
+
+            m_Dict = new Dictionary<nint, CCallback>();
+        }
+
+        #region
+
+        /// <summary>
+        /// With this overload, a timeout throws instead of returning normally.
+        /// </summary>
+        public virtual CStStreamBuffer RetrieveBuffer(uint timeoutTime)
+        {
+            return RetrieveBuffer(timeoutTime, eStTimeoutHandling.ThrowException);
+        }
+
+        public virtual void StartAcquisition(ulong numToAcquire)
+        {
+            StartAcquisition(numToAcquire, eAcqStartFlags.DEFAULT);
+        }
+
+        /// <summary>
+        /// Uses the maximum 64-bit count, 0xFFFFFFFFFFFFFFFF, as the frame count.
+        /// </summary>
+        public virtual void StartAcquisition()
+        {
+            ulong numToAcquire;
+            numToAcquire = (0xFFFFFFFFFFFFFFFF);
+            StartAcquisition(numToAcquire, eAcqStartFlags.DEFAULT);
+        }
+
+        public virtual void StopAcquisition()
+        {
+            StopAcquisition(eAcqStopFlags.DEFAULT);
+        }
+
+        /// <summary>
+        /// Registers a handler against this stream. Dictionary.Add throws if a handle is returned
+        /// twice.
+        /// </summary>
+        public virtual unsafe nint RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
+        {
+            var register = new IntPtr(m_pIStDataStream);
+            var callback = new CCallback(register);
+            var handle = callback.RegisterMethod(handler, param);
+            m_Dict.Add(handle, callback);
+
+            GC.KeepAlive(this);
+
+            return handle;
+        }
+
+        public virtual nint RegisterCallbackMethod(CallbackEventHandler handler)
+        {
+            // 引数無しでキャラバックを登録し Handle を返すパブリックメソッド
+            return RegisterCallbackMethod(handler, null);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,46 @@
+using StApi;
+namespace Beltevio.StApiDotNET
+{
+	/// <summary>
+	/// The object to handle a filter for image sharpening.
+	/// </summary>
+	public partial class CStEdgeEnhancementFilter : CStFilter, IStEdgeEnhancementFilter, System.IDisposable
+	{
+		/// <summary>
+		/// The releasable view frees the filter; the other gives sharpening features.
+		/// </summary>
+		private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
+		private unsafe StApi.IStEdgeEnhancementFilter* m_pIStEdgeEnhancementFilter;
+		private void DestroyFilter()
+		{
+			ReleaseFilter();
+		}
+		private unsafe void CheckStatus()
+		{
+			// Only the feature pointer is checked to tell whether the filter is disposed.
+			if (m_pIStEdgeEnhancementFilter == null)
+			{
+				throw new System.InvalidOperationException("CStEdgeEnhancementFilter has been disposed");
+			}
+		}
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		{
+			// ReleaseFilter runs in both cases.
+			if(disposing)
+			{
+				this.ReleaseFilter();
+			}
+			else
+			{
+				this.ReleaseFilter();
+			}
+		}
+		public	 void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+			System.GC.KeepAlive(this);
+		}
+	}
+}

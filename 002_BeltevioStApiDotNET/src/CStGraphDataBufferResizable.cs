@@ -1,0 +1,91 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Beltevio.StApiDotNET
+{
+  /// <summary>
+  /// CStGraphDataBufferResizable インスタンスを表すクラス
+  /// </summary>
+  public partial class CStGraphDataBufferResizable : CStGraphDataBuffer, IStGraphDataBufferResizable, IDisposable
+  {
+
+    #region メンバ変数
+
+    private unsafe StApi.IStGraphDataBufferResizableReleasable* m_pIStGraphDataBufferResizable = null;
+
+    #endregion
+
+
+    #region フィールド
+
+    #endregion
+
+
+    #region プロパティ
+
+    #endregion
+
+
+    #region コンストラクタ・デストラクタ
+
+    #endregion
+
+
+    #region メソッド
+
+    /// <summary>
+    /// デストラクタ処理
+    /// </summary>
+    private void allDispose()
+    {
+      // Disposal runs finalize alone; the other resource-owning classes use this same path with no
+      // extra steps.
+      finalize();
+    }
+
+    unsafe private void CheckStatus()
+    {
+      // Every public call is expected to check this first, so that a disposed wrapper throws
+      // instead of touching a null native pointer.
+      if (m_pIStGraphDataBufferResizable == null) throw new InvalidOperationException("CStGraphDataBufferResizable has been disposed");
+    }
+
+
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
+      if (disposing)
+      {
+        // IDisposable::Dispose
+        finalize();
+      }
+      else
+      {
+        // Finalizer
+        finalize();
+      }
+    }
+
+    #endregion
+
+    #region IDisposable
+
+    public void Dispose()
+    {
+      // Both Dispose branches call finalize, so explicit disposal and finalization release the
+      // native buffer in the same way.
+      Dispose(true);
+      // GC.SuppressFinalize(Object)
+      GC.SuppressFinalize( this );
+      // Keeps this wrapper reachable until SuppressFinalize has returned, so the finalizer cannot
+      // start during Dispose.
+      GC.KeepAlive( this );
+    }
+
+    #endregion
+
+  }
+}

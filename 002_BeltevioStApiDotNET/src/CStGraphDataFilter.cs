@@ -1,0 +1,82 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Beltevio.StApiDotNET
+{
+  /// <summary>
+  /// CStGraphDataFilter インスタンスを表すクラス
+  /// </summary>
+  public partial class CStGraphDataFilter : CStFilter, IStGraphDataFilter, IDisposable
+  {
+
+    #region メンバ変数
+
+    private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
+    private unsafe StApi.IStGraphDataFilter* m_pIStGraphDataFilter = null;
+    private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative = null;
+
+    #endregion
+
+
+    #region プロパティ
+
+    #endregion
+
+
+    #region コンストラクタ・デストラクタ
+
+    #endregion
+
+
+    #region メソッド
+
+    /// <summary>
+    /// デストラクタ処理
+    /// </summary>
+    private void allDispose()
+    {
+      // Disposal runs finalize alone; it releases the filter together with its allocator.
+      finalize();
+    }
+
+    unsafe private void CheckStatus()
+    {
+      // Disposal state is judged by the typed interface pointer, not by the releasable one.
+      if (m_pIStGraphDataFilter == null) throw new InvalidOperationException("CStGraphDataFilter has been disposed");
+    }
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
+      if (disposing)
+      {
+        // IDisposable::Dispose
+        finalize();
+      }
+      else
+      {
+        // Finalizer
+        finalize();
+      }
+    }
+
+    #endregion
+
+    #region IDisposable
+
+    public void Dispose()
+    {
+      // Both paths release the native filter through finalize.
+      Dispose(true);
+      // GC.SuppressFinalize(Object)
+      GC.SuppressFinalize( this );
+      // Keeps this wrapper alive until SuppressFinalize has finished.
+      GC.KeepAlive( this );
+    }
+
+    #endregion
+
+  }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+namespace Beltevio.StApiDotNET
+{
+  /// <summary>
+  /// CStGraphDisplayWnd インスタンスを表すクラス
+  /// </summary>
+  public partial class CStGraphDisplayWnd : CStWnd, IStGraphDisplayWnd, IDisposable
+  {
+
+    #region メンバ変数
+
+    private unsafe StApi.IStWndReleasable* m_pIStWndReleasable = null;
+    private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd = null;
+    private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative = null;
+
+    #endregion
+
+
+    #region プロパティ
+
+    #endregion
+
+
+    #region コンストラクタ
+
+    #endregion
+
+
+    #region メソッド
+
+    /// <summary>
+    /// デストラクタ処理
+    /// </summary>
+    private void allDispose()
+    {
+      // Callbacks are deregistered first, so native code cannot call back into a wrapper that is
+      // being torn down.
+      DeregisterCallbackMethods();
+      finalize();
+    }
+
+    /// <summary>
+    /// GetIStImage
+    /// </summary>
+    /// <param name="imageBuffer">IStImageBufferインタフェースオブジェクト参照</param>
+    /// <exception cref="InvalidOperationException">失敗 表示されているイメージがない</exception>
+    public void GetIStImage(IStImageBuffer imageBuffer)
+    {
+      // Calls the three-argument overload with both extra arguments set to 0.
+      GetIStImage(imageBuffer, 0, 0);
+    }
+
+    unsafe private void CheckStatus()
+    {
+      // The window is treated as disposed once its graph-display pointer is null.
+      if (m_pIStGraphDisplayWnd == null) throw new InvalidOperationException("CStGraphDisplayWnd has been disposed");
+    }
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
+      if (disposing)
+      {
+        // IDisposable::Dispose
+        DeregisterCallbackMethods();
+        // This runs only on explicit Dispose; the finalizer path skips deregistering callbacks and
+        // calls finalize alone.
+        finalize();
+      }
+      else
+      {
+        // Finalizer
+        finalize();
+      }
+    }
+
+    #endregion
+
+    #region IDisposable
+
+    public void Dispose()
+    {
+      Dispose( true);
+      // GC.SuppressFinalize(Object)
+      GC.SuppressFinalize(this);
+      // Keeps this wrapper alive until SuppressFinalize has finished.
+      GC.KeepAlive(this);
+    }
+
+    #endregion
+
+  }
+}

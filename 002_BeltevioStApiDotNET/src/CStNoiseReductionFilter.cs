@@ -1,0 +1,74 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Beltevio.StApiDotNET
+{
+  /// <summary>
+  /// CStNoiseReductionFilter インスタンスを表すクラス
+  /// </summary>
+  public partial class CStNoiseReductionFilter : CStFilter, IStNoiseReductionFilter, IDisposable
+  {
+
+    #region メンバ変数
+
+    private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
+    private unsafe StApi.IStNoiseReductionFilter* m_pIStNoiseReductionFilter = null;
+    #endregion
+
+
+    #region プロパティ
+
+    #endregion
+
+    #region メソッド
+
+    /// <summary>
+    /// デストラクタ処理
+    /// </summary>
+    private void allDispose()
+    {
+      // Disposal runs finalize alone.
+      finalize();
+    }
+
+    unsafe private void CheckStatus()
+    {
+      // Calls on the filter throw once it has been disposed.
+      if (m_pIStNoiseReductionFilter == null) throw new InvalidOperationException("CStNoiseReductionFilter has been disposed");
+    }
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
+      if (disposing)
+      {
+        // IDisposable::Dispose
+        finalize();
+      }
+      else
+      {
+        // Finalizer
+        finalize();
+      }
+    }
+
+    #endregion
+
+    #region IDisposable
+
+    public void Dispose()
+    {
+      // Both Dispose paths release the filter through finalize.
+      Dispose(true);
+      // GC.SuppressFinalize(Object)
+      GC.SuppressFinalize(this);
+      // Keeps this wrapper alive until SuppressFinalize has finished.
+      GC.KeepAlive(this);
+    }
+
+    #endregion
+
+  }
+}

@@ -1,0 +1,51 @@
+using System;
+
+namespace Beltevio.StApiDotNET
+{
+
+  /// <summary>
+  /// CStPixelComponentValue インスタンスを表すクラス
+  /// </summary>
+  internal class CStPixelComponentValue : IStPixelComponentValue
+  {
+
+    #region メンバ変数
+
+    private unsafe StApi.IStPixelComponentValue* m_pIStPixelComponentValue = null;
+
+    #endregion
+
+
+    #region プロパティ
+    #endregion
+
+
+    #region コンストラクタ・デストラクタ
+
+    /// <summary>
+    /// コンストラクタ
+    /// </summary>
+    /// <param name="handle">IStPixelComponentValueハンドル</param>
+    public unsafe CStPixelComponentValue(IntPtr handle)
+    {
+      // Borrowed pointer; this class never releases it.
+      StApi.IStPixelComponentValue* pIStPixelComponentValue = (StApi.IStPixelComponentValue*) handle.ToPointer();
+      m_pIStPixelComponentValue = pIStPixelComponentValue;
+
+      // A zero handle is rejected after the field has been assigned, so no object built from it is
+      // ever returned.
+      if (pIStPixelComponentValue == null)
+      {
+        throw new InvalidCastException(
+                  "The given handle is not a valid IStPixelComponentValue object" );
+      }
+    }
+
+    #endregion
+
+
+    #region メソッド
+    #endregion
+
+  }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Beltevio.StApiDotNET
+{
+  /// <summary>
+  /// CStSNMeasurementFilter インスタンスを表すクラス
+  /// </summary>
+  public partial class CStSNMeasurementFilter : CStFilter, IStSNMeasurementFilter, IDisposable
+  {
+
+    #region メンバ変数
+
+    private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
+    private unsafe StApi.IStSNMeasurementFilter* m_pIStSNMeasurementFilter = null;
+    #endregion
+
+
+    #region プロパティ
+
+    #endregion
+
+    #region メソッド
+
+    /// <summary>
+    /// デストラクタ処理
+    /// </summary>
+    private void allDispose()
+    {
+      // Disposal runs finalize alone.
+      finalize();
+    }
+
+    /// <summary>
+    /// RetrieveIStSNMeasurementResultのオーバーロード
+    /// </summary>
+    public IStSNMeasurementResult RetrieveIStSNMeasurementResult(UInt32 timeout)
+    {
+      // With this overload a timeout throws an exception rather than being handled another way.
+      return RetrieveIStSNMeasurementResult(timeout, eStTimeoutHandling.ThrowException);
+    }
+
+
+
+    unsafe private void CheckStatus()
+    {
+      // Calls on the filter throw once it has been disposed.
+      if (m_pIStSNMeasurementFilter == null) throw new InvalidOperationException("CStSNMeasurementFilter has been disposed");
+    }
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
+      if (disposing)
+      {
+        // IDisposable::Dispose
+        finalize();
+      }
+      else
+      {
+        // Finalizer
+        finalize();
+      }
+    }
+
+    #endregion
+
+    #region IDisposable
+
+    public void Dispose()
+    {
+      // Both Dispose paths release the filter through finalize.
+      Dispose(true);
+      // GC.SuppressFinalize(Object)
+      GC.SuppressFinalize(this);
+      // Keeps this wrapper alive until SuppressFinalize has finished.
+      GC.KeepAlive(this);
+    }
+
+    #endregion
+
+  }
+}

@@ -1,0 +1,46 @@
+using System;
+
+namespace Beltevio.StApiDotNET
+{
+
+  /// <summary>
+  /// CStSNMeasurementResult インスタンスを表すクラス
+  /// </summary>
+  internal class CStSNMeasurementResult : IStSNMeasurementResult
+  {
+
+    #region メンバ変数
+
+    private unsafe StApi.IStSNMeasurementResult* m_pIStSNMeasurementResult = null;
+
+    #endregion
+
+
+    #region プロパティ
+    #endregion
+
+
+    #region コンストラクタ・デストラクタ
+
+    /// <summary>
+    /// コンストラクタ
+    /// </summary>
+    /// <param name="handle">IStSNMeasurementResultハンドル</param>
+    public unsafe CStSNMeasurementResult(IntPtr handle)
+    {
+      // Borrowed pointer to the result; this class never releases it.
+      StApi.IStSNMeasurementResult* pIStSNMeasurementResult = (StApi.IStSNMeasurementResult*)handle.ToPointer();
+      m_pIStSNMeasurementResult = pIStSNMeasurementResult;
+
+      // A zero handle is rejected, so no wrapper is returned for a null pointer.
+      if (pIStSNMeasurementResult == null)
+      {
+        throw new InvalidCastException(
+                  "The given handle is not a valid IStSNMeasurementResult object");
+      }
+    }
+
+    #endregion
+
+  }
+}

@@ -1,0 +1,104 @@
+using StApi;
+namespace Beltevio.StApiDotNET
+{
+	internal partial class CStSystemInside : IStSystem
+	{
+		/// <summary>
+		/// Holds callbacks for a system this class does not own.
+		/// </summary>
+		private System.Collections.Generic.Dictionary<System.IntPtr, CCallback> m_Dict;
+		/// <summary>
+		/// Borrowed pointer; no Dispose, so the owner must outlive this wrapper.
+		/// </summary>
+		private unsafe StApi.IStSystem* m_pIStSystem;
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Beltevio.StApiDotNET.CStSystemInside"/> class.
+		/// </summary>
+		/// <param name="handle">The handle is a <see cref="StApi.IStSystem"/> object.</param>
+		/// <exception cref="System.InvalidCastException">
+		/// Thrown when cannot construct the derived class of the <see cref="IStObject"/>.
+		/// </exception>
+		public unsafe CStSystemInside(System.IntPtr handle)
+		{
+			StApi.IStSystem* p = (StApi.IStSystem*)(handle.ToPointer());
+			m_pIStSystem = p;
+			// A null handle throws InvalidCastException.
+			if(p == null)
+			{
+				throw new System.InvalidCastException("The given handle is not a valid IStSystem object");
+			}
+			m_Dict = new System.Collections.Generic.Dictionary<System.IntPtr, CCallback>();
+		}
+
+		/// <summary>
+		/// Creates first <see cref="CStDevice"/> of device that matches the specified conditions, and
+		/// passes back the <see cref="CStDevice"/> object.
+		/// </summary>
+		/// <returns><see cref="CStDevice"/> associated with device that matches the specified conditions.</returns>
+		/// <exception cref="System.InvalidOperationException">
+		/// Thrown when the object is already disposed.
+		/// </exception>
+		public virtual CStDevice CreateFirstStDevice()
+        {
+            // Opens the first matching device with CONTROL access.
+            return CreateFirstStDevice(eDeviceAccessFlags.CONTROL);
+        }
+
+		/// <summary>
+		/// Gets the native handle of the <see cref="IStSystem"/> object.
+		/// </summary>
+		/// <value>
+		/// The native handle of the <see cref="IStSystem"/> object.
+		/// </value>
+		/// <exception cref="System.InvalidOperationException">
+		/// Thrown when the object is already disposed.
+		/// </exception>
+		public virtual unsafe System.IntPtr Handle
+		{
+			get
+			{
+				// Never null after construction, since nothing here clears it.
+				StApi.IStSystem* p = m_pIStSystem;
+				System.IntPtr ret = (System.IntPtr)p;
+				System.GC.KeepAlive(this);
+				return ret;
+			}
+		}
+
+		/// <summary>
+		/// Registers an event handler.
+		/// </summary>
+		/// <param name="handler">A callback handler method.</param>
+		/// <param name="param">An object array to be passed to the callback method.</param>
+		/// <returns>A reference value to deregister.</returns>
+		/// <exception cref="System.InvalidOperationException">
+		/// Thrown when the object is already disposed.
+		/// </exception>
+		public virtual unsafe System.IntPtr RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
+		{
+			// Not checked for null; the constructor is the only guard.
+			StApi.IStSystem* p = m_pIStSystem;
+			System.IntPtr pIStObject = (System.IntPtr)p;
+			CCallback callback = new CCallback(pIStObject);
+			System.IntPtr callbackPointer = callback.RegisterMethod(handler, param);
+			// A repeated pointer makes Add throw.
+			m_Dict.Add(callbackPointer, callback);
+			System.GC.KeepAlive(this);
+			return callbackPointer;
+		}
+
+		/// <summary>
+		/// Registers an event handler.
+		/// </summary>
+		/// <param name="handler">A callback handler method.</param>
+		/// <returns>A reference value to deregister.</returns>
+		/// <exception cref="System.InvalidOperationException">
+		/// Thrown when the object is already disposed.
+		/// </exception>
+		public virtual System.IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
+		{
+			return RegisterCallbackMethod(handler, null);
+		}
+	}
+
+}

@@ -1,0 +1,10 @@
+namespace Beltevio.StApiDotNET
+{
+    /// <summary>
+    /// Has no float entries; Count is zero.
+    /// </summary>
+    public enum eStGraphDataInfoFloat64
+    {
+        Count = 0,
+    };
+}

@@ -1,0 +1,14 @@
+namespace Beltevio.StApiDotNET
+{
+    /// <summary>
+    /// Kinds of graph data computed from an image.
+    /// </summary>
+    public enum eStGraphDataType
+    {
+        Unknown,
+        Histogram,
+        VerticalIntegration,
+        HorizontalIntegration,
+        Count
+    }
+}

@@ -1,0 +1,34 @@
+using System.Runtime.InteropServices;
+
+namespace GenICam_3_4_Beltevio
+{
+    /// <summary>
+    /// Opaque 80-byte block matching the native string layout; the size must not change or native
+    /// copies overrun.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 80)]
+    internal struct gcstring
+    {
+        private long data;
+
+        /// <summary>
+        /// Copying and freeing go through native helpers because the layout is only understood
+        /// natively.
+        /// </summary>
+        public static unsafe void Assign(gcstring* target, gcstring* source)
+        {
+            Module1.lj(target, source);
+        }
+
+        public static unsafe void Release(gcstring* target)
+        {
+            Module1.lc(target);
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        public struct gcwchar
+        {
+            private long data;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace Beltevio.StApiDotNET
+{
+   /// <summary>
+   /// CStConverter: An image converter wrapper which allows setting callback methods.
+   /// </summary>
+   public class CStConverter : IStConverter
+   {
+       // Pointer to the unmanaged object
+      private unsafe StApi.IStConverter* m_pIStConverter;
+      private Dictionary<IntPtr, CCallback> m_Dict;
+
+      public unsafe CStConverter(IntPtr handle)
+      {
+         // The native pointer is not owned, and this class never releases it.
+         m_pIStConverter = (StApi.IStConverter*)handle.ToPointer();
+
+         if (this.m_pIStConverter == null)
+         {
+            throw new InvalidCastException("The given handle is not a valid IStConverter object");
+         }
+
+         // Keeps each CCallback reachable for as long as this converter lives, keyed by its
+         // callback handle.
+         m_Dict = new Dictionary<IntPtr, CCallback>();
+      }
+
+      public unsafe IntPtr Handle
+      {
+         get
+         {
+            IntPtr handle = new IntPtr(m_pIStConverter);
+            return handle;
+         }
+      }
+
+      /// <summary>
+      /// A repeated callback handle makes Dictionary.Add throw, and the CCallback that was just
+      /// created is then not tracked.
+      /// </summary>
+      public unsafe IntPtr RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
+      {
+         IntPtr pConverter = new IntPtr(m_pIStConverter);
+
+         CCallback cCallback = new CCallback(pConverter);
+         IntPtr callbackHandle = cCallback.RegisterMethod(handler, param);
+
+         m_Dict.Add(callbackHandle, cCallback);
+
+         return callbackHandle;
+      }
+
+      public IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
+      {
+         return RegisterCallbackMethod(handler, null);
+      }
+   }
+}

@@ -1,0 +1,97 @@
+using System;
+
+// System
+using System.Collections.Generic;
+
+// StApi
+using StApi;
+
+namespace Beltevio.StApiDotNET
+{
+    /// <summary>
+    ///  StApi 出力ストリーム基底インターフェイスの制御
+    /// 
+    ///  関連 Beltevio.StApiDotNET.IStFiler インターフェイス
+    /// </summary>
+    public class CStFiler : IStFiler
+    {
+        #region コンストラクタ
+
+        /// <summary>
+        ///  CStFiler コンストラクタ
+        /// </summary>
+        /// <param name="handle">上位モジュールからのハンドル</param>
+        public unsafe CStFiler( IntPtr handle )
+        {
+            IntPtr ptr = handle;
+
+            // Only a zero handle fails; derived classes pass their native filer through here.
+            this.m_pIStFiler = (StApi.IStFiler*)ptr.ToPointer();
+            if ( this.m_pIStFiler == null )
+            {
+                throw new InvalidCastException( "The given handle is not a valid IStFiler object" );
+            }
+
+            // Holds each CCallback by identifier so it stays referenced while registered.
+            this.m_Dict = new Dictionary<IntPtr, CCallback>();
+        }
+
+        #endregion
+
+        #region メンバメソッド
+
+        /// <summary>
+        ///  インスタンスハンドルの取得
+        /// </summary>
+        /// <returns> インスタンスハンドル ( IntPtr )</returns>
+        public unsafe IntPtr Handle
+        {
+            get
+            {
+                // Returns the borrowed native pointer, valid only while the native filer lives.
+                IntPtr ptr = new IntPtr( this.m_pIStFiler );
+                return ptr;
+            }
+        }
+
+        /// <summary>
+        ///  デリゲートの登録 (コールバック実行時のパラメータ付き)
+        /// </summary>
+        /// <param name="handler">コールバック実行時に実行されるメソッド</param>
+        /// <param name="param">コールバック実行時のパラメータ</param>
+        /// <returns>登録されたデリゲートを特定する識別子</returns>
+        public unsafe IntPtr RegisterCallbackMethod( CallbackEventHandler handler, object[] param )
+        {
+            IntPtr retptr;
+
+            IntPtr ptr = new IntPtr( this.m_pIStFiler );
+            // One CCallback per registration, bound to this filer's native pointer.
+            CCallback ccb = new CCallback( ptr );
+            retptr = ccb.RegisterMethod( handler, param );
+            // A duplicate identifier makes Dictionary.Add throw after native registration has
+            // already happened.
+            this.m_Dict.Add( retptr, ccb );
+            return retptr;
+        }
+
+        /// <summary>
+        ///  デリゲートの登録 (コールバック実行時のパラメータなし)
+        /// </summary>
+        /// <param name="handler">コールバック実行時に実行されるメソッド</param>
+        /// <returns>登録されたデリゲートを特定する識別子</returns>
+        public IntPtr RegisterCallbackMethod( CallbackEventHandler handler )
+        {
+            // Registers the handler with a null parameter array.
+            return this.RegisterCallbackMethod( handler, null );
+        }
+
+        #endregion
+
+        #region メンバ変数
+
+        private unsafe StApi.IStFiler* m_pIStFiler;
+        private Dictionary<IntPtr, CCallback> m_Dict;
+
+        #endregion
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+using StApi;
+
+namespace Beltevio.StApiDotNET
+{
+    /// <summary>
+    /// StApi filter wrapper class which allows setting callback methods.
+    /// </summary>
+    public class CStFilter : IStFilter
+    {
+        // Pointer to the unmanaged object
+        private unsafe StApi.IStFilter* m_pIStFilter;
+
+        private Dictionary<IntPtr, CCallback> m_Dict;
+
+        public unsafe CStFilter(IntPtr handle)
+        {
+            // The wrapper keeps the native pointer without taking ownership. Nothing in this class
+            // releases it.
+            m_pIStFilter = (StApi.IStFilter*)handle.ToPointer();
+
+            if (this.m_pIStFilter == null)
+            {
+                throw new InvalidCastException("The given handle is not a valid IStFilter object");
+            }
+
+            // Keeps each CCallback reachable for as long as this filter lives, keyed by the handle
+            // the registration returned.
+            m_Dict = new Dictionary<IntPtr, CCallback>();
+        }
+
+        public unsafe IntPtr Handle
+        {
+            get
+            {
+                IntPtr handle = new IntPtr(m_pIStFilter);
+                return handle;
+            }
+        }
+
+        /// <summary>
+        /// Each call creates a new CCallback bound to this filter's native pointer. Dictionary.Add
+        /// throws ArgumentException if RegisterMethod returns a handle that is already a key.
+        /// </summary>
+        public unsafe IntPtr RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
+        {
+            IntPtr pFilter = new IntPtr(m_pIStFilter);
+
+            CCallback cCallback = new CCallback(pFilter);
+            IntPtr callbackHandle = cCallback.RegisterMethod(handler, param);
+
+            m_Dict.Add(callbackHandle, cCallback);
+
+            return callbackHandle;
+        }
+
+        /// <summary>
+        /// Registers the handler with a null parameter array.
+        /// </summary>
+        public IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
+        {
+            return RegisterCallbackMethod(handler, null);
+        }
+    }
+}

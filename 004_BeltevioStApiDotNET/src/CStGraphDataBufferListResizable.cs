@@ -1,0 +1,74 @@
+using System;
+
+// StApi
+using StApi;
+
+namespace Beltevio.StApiDotNET
+{
+    /// <summary>
+    /// StApi ラインプロファイルデータリサイズ バッファ制御クラス
+    /// 
+    /// 関連 Beltevio.StApiDotNET.IStGraphDataBufferListResizable インターフェイス
+    /// </summary>
+    public partial class CStGraphDataBufferListResizable : CStGraphDataBufferList, IStGraphDataBufferListResizable, IDisposable
+    {
+        #region デストラクタ
+
+        /// <summary>
+        /// 資源の解放
+        /// </summary>
+        /// <param name="disposing">Dispose() から呼び出された場合 true</param>
+        protected virtual void Dispose( bool disposing )
+        {
+            // Both branches release only native memory; this class has no managed resources of its
+            // own to dispose.
+            if ( disposing )
+            {
+                this.ReleaseUnmanagedMemory();
+            }
+            else
+            {
+                this.ReleaseUnmanagedMemory();
+            }
+        }
+
+        /// <summary>
+        /// CStGraphDataBufferListResizable デストラクタ
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose( true );
+            // Stops a second native release on the finalizer thread.
+            GC.SuppressFinalize( this );
+        }
+
+        #endregion
+
+        #region メンバメソッド
+
+        /// <summary>
+        /// m_pIStGraphDataBufferListResizable の状態確認 (Check the status of m_pIStGraphDataBufferListResizable)
+        /// </summary>
+        private unsafe void CheckStatus()
+        {
+            // Null after disposal; guards members against a released list.
+            if ( this.m_pIStGraphDataBufferListResizable == null )
+            {
+                throw new InvalidOperationException( "CStGraphDataBufferListResizable has been disposed" );
+            }
+        }
+
+        #endregion
+
+        #region メンバ変数
+
+        /// <summary>
+        /// Native allocator owned alongside the list; it has to remain valid while the list can
+        /// allocate through it.
+        /// </summary>
+        private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative;
+        private unsafe StApi.IStGraphDataBufferListResizableReleasable* m_pIStGraphDataBufferListResizable;
+
+        #endregion
+    }
+}

@@ -1,0 +1,36 @@
+// System
+
+// StApi
+using StApi;
+
+namespace Beltevio.StApiDotNET
+{
+    /// <summary>
+    /// StApi アプリケーション用 グラフデータビューアウィンドウ制御クラス
+    /// </summary>
+    internal partial class CStGraphDisplayWndInside : CStWnd, IStGraphDisplayWnd
+    {
+        #region メンバメソッド
+
+        /// <summary>
+        /// 画像の取得
+        /// </summary>
+        /// <param name="imageBuffer">取得する IStImage を格納したインスタンス</param>
+        public virtual void GetIStImage( IStImageBuffer imageBuffer )
+        {
+            // Forwards with zero for both extra arguments.
+            this.GetIStImage( imageBuffer, 0, 0 );
+        }
+
+        #endregion
+
+        #region メンバ変数
+
+        /// <summary>
+        /// Borrowed pointer; this class has no Dispose and does not release the window.
+        /// </summary>
+        private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd;
+
+        #endregion
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+
+namespace Beltevio.StApiDotNET
+{
+	/// <summary>
+	/// Class to handle file saving object handling still image.
+	/// </summary>
+	public unsafe partial class CStStillImageFiler : CStFiler, IStStillImageFiler, IDisposable
+	{
+		/// <summary>
+		/// Pointer to the IStFilerReleasable interface.
+		/// </summary>
+		StApi.IStFilerReleasable* m_pIStFilerReleasable = null;
+
+		/// <summary>
+		/// Pointer to the IStStillImageFiler interface.
+		/// </summary>
+		StApi.IStStillImageFiler* m_pIStStillImageFiler = null;
+
+		/// <summary>
+		/// Check if this instance has been disposed.
+		/// </summary>
+		private void CheckStatus()
+		{
+			// A null filer pointer marks this instance as disposed.
+			if( m_pIStStillImageFiler == null )
+			{
+				throw new InvalidOperationException( "CStStillImageFiler has been disposed" );
+			}
+		}
+
+		private StApi.EStStillImageFileFormat_t ToNative_SIFF( eStStillImageFileFormat stillImageFileFormat )
+		{
+		    // Maps managed formats to native ones one for one.
+		    switch( stillImageFileFormat ) 
+		    {
+				case eStStillImageFileFormat.StApiRaw:
+					return StApi.EStStillImageFileFormat_t.StillImage_StApiRaw;
+				case eStStillImageFileFormat.Bitmap:
+					return StApi.EStStillImageFileFormat_t.StillImage_Bitmap;
+				case eStStillImageFileFormat.JPEG:
+					return StApi.EStStillImageFileFormat_t.StillImage_JPEG;
+				case eStStillImageFileFormat.TIFF:
+					return StApi.EStStillImageFileFormat_t.StillImage_TIFF;
+				case eStStillImageFileFormat.PNG:
+					return StApi.EStStillImageFileFormat_t.StillImage_PNG;
+				case eStStillImageFileFormat.CSV:
+					return StApi.EStStillImageFileFormat_t.StillImage_CSV;
+				// Unknown values map to the native unsupported format instead of throwing, so the
+				// native call decides how to fail.
+				default:
+					return StApi.EStStillImageFileFormat_t.StillImage_Unsupported;
+		    }
+		}
+
+		/// <summary>
+		/// Explicit disposal and finalization use different cleanup routines.
+		/// </summary>
+		protected virtual void Dispose( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool t )
+		{
+			if( t )
+			{
+				Cleanup( );
+			}
+			else
+			{
+				CleanupOnFinalize( );
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose( true );
+			GC.SuppressFinalize( this );
+		}
+	}
+}

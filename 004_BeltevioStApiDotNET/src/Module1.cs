@@ -1,0 +1,234 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+
+internal static partial class Module1
+{
+    /// <summary>
+    /// Rebuilds the GCHandle whose integer value sits in the first eight bytes of a native block;
+    /// the pointer must be non-null and point at such a slot.
+    /// </summary>
+    private static unsafe GCHandle HandleAt(void* t)
+    {
+        // The slot is read as a full 64-bit value on every platform; a handle stored as a 32-bit
+        // value would leave the upper half undefined.
+        IntPtr handleValue = new IntPtr(*(long*)t);
+        // Converts the stored integer back into a GCHandle; a zero or already freed value makes
+        // the handle invalid, and reading Target then throws.
+        return (GCHandle)handleValue;
+    }
+
+    /// <summary>
+    /// Frees the handle and zeroes its slot so later reads see zero rather than a stale handle;
+    /// calling it twice on the same slot therefore fails on the zero value.
+    /// </summary>
+    private static unsafe void FreeHandleAt(void* t)
+    {
+        // Free must run before the slot is cleared, since the handle is rebuilt from the slot's
+        // contents.
+        GCHandle handle = HandleAt(t);
+        handle.Free();
+        *(long*)t = 0L;
+    }
+
+    internal static unsafe string FromSbytePointer(sbyte* str)
+    {
+        // Reads bytes up to the first zero byte; the pointer must be non-null and the text must
+        // end with a zero byte.
+        return new string(str);
+    }
+
+    /// <summary>
+    /// Reinterprets the address without checking it; a zero IntPtr yields a null interface pointer.
+    /// </summary>
+    internal static unsafe StApi.IStImage* ToImagePointer(IntPtr type)
+    {
+        return (StApi.IStImage*)type.ToPointer();
+    }
+
+    internal static unsafe StApi.IStImageBufferReleasable* ToImageBufferReleasablePointer(IntPtr type)
+    {
+        return (StApi.IStImageBufferReleasable*)type.ToPointer();
+    }
+
+    internal static unsafe void DisposeNativeObject(NativeObject* t)
+    {
+        ReleaseStdAb((NativeObjectBase*)t);
+    }
+
+    internal static unsafe NativeIterator* IncrementIterator(NativeIterator* t)
+    {
+        // Advances in place and returns the same pointer, so calls can be chained like a native
+        // pre-increment.
+        AdvanceIterator((std._Iterator_base_aux*)t);
+        return t;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeByteArrayHandle(NativeBlock8G* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe byte[] GetByteArrayTarget(NativeBlock8G* t)
+    {
+        // The cast throws InvalidCastException if the handle holds anything other than a byte
+        // array; the same holds for each typed getter below.
+        return (byte[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeObjectHandle(NativeBlock8D* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe StApi.IStSystem* ToSystemPointer(IntPtr type)
+    {
+        return (StApi.IStSystem*)type.ToPointer();
+    }
+
+    internal static unsafe GenApi_3_4_Beltevio.INodeMap* ToNodeMapPointer(IntPtr type)
+    {
+        return (GenApi_3_4_Beltevio.INodeMap*)type.ToPointer();
+    }
+
+    /// <summary>
+    /// Returns the target without a cast, so the caller handles any type, including null.
+    /// </summary>
+    internal static unsafe object GetObjectTarget(NativeBlock8D* t)
+    {
+        return HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeSbyteArrayHandle(NativeBlock8F* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe sbyte[] GetSbyteArrayTarget(NativeBlock8F* t)
+    {
+        return (sbyte[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeUshortArrayHandle(NativeBlock8I* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe ushort[] GetUshortArrayTarget(NativeBlock8I* t)
+    {
+        return (ushort[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeShortArrayHandle(NativeBlock8H* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe short[] GetShortArrayTarget(NativeBlock8H* t)
+    {
+        return (short[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeUintArrayHandle(NativeBlock8K* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe uint[] GetUintArrayTarget(NativeBlock8K* t)
+    {
+        return (uint[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeIntArrayHandle(NativeBlock8J* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe int[] GetIntArrayTarget(NativeBlock8J* t)
+    {
+        return (int[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeFloatArrayHandle(NativeBlock8L* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe float[] GetFloatArrayTarget(NativeBlock8L* t)
+    {
+        return (float[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeUlongArrayHandle(NativeBlock8O* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe ulong[] GetUlongArrayTarget(NativeBlock8O* t)
+    {
+        return (ulong[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeLongArrayHandle(NativeBlock8N* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe long[] GetLongArrayTarget(NativeBlock8N* t)
+    {
+        return (long[])HandleAt(t).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeDoubleArrayHandle(NativeBlock8M* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe double[] GetDoubleArrayTarget(NativeBlock8M* t)
+    {
+        return (double[])HandleAt(t).Target;
+    }
+
+    internal static unsafe StApi.IStGraphDataBufferList* ToGraphDataBufferListPointer(IntPtr type)
+    {
+        return (StApi.IStGraphDataBufferList*)type.ToPointer();
+    }
+
+    internal static unsafe void ReleaseNativeBuffer(NativeBufferRef* t)
+    {
+        DestroyStdBu((NativeBuffer*)t);
+    }
+
+    internal static unsafe NativeView* AdvanceIteratorView(NativeView* t)
+    {
+        AdvanceIterator((std._Iterator_base_aux*)t);
+        return t;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeCallbackHandle(NativeBlock8A* t)
+    {
+        FreeHandleAt(t);
+    }
+
+    internal static unsafe Beltevio.StApiDotNET.CCallback GetCallbackTarget(NativeBlock8A* t)
+    {
+        return (Beltevio.StApiDotNET.CCallback)HandleAt(t).Target;
+    }
+
+    internal static unsafe GenApi_3_4_Beltevio.INode* ToNodePointer(IntPtr type)
+    {
+        return (GenApi_3_4_Beltevio.INode*)type.ToPointer();
+    }
+}

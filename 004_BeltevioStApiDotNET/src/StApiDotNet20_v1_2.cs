@@ -1,0 +1,551 @@
+namespace Beltevio.StApiDotNET
+{
+    using System;
+    using Beltevio.GenApiDotNET;
+
+    #region class
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamGenTLEventError.
+    /// </summary>
+    internal class CStCallbackParamGenTLEventError : CStCallbackParamBase, IStCallbackParamGenTLEventError
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamGenTLEventError.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamGenTLEventError* m_pIStCallbackParamGenTLEventError;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamGenTLEventErrorIF.
+    /// </summary>
+    internal class CStCallbackParamGenTLEventErrorIF : CStCallbackParamGenTLEventError, IStCallbackParamGenTLEventErrorIF
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamGenTLEventErrorIF.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamGenTLEventErrorIF* m_pIStCallbackParamGenTLEventErrorIF;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamGenTLEventErrorDEV.
+    /// </summary>
+    internal class CStCallbackParamGenTLEventErrorDEV : CStCallbackParamGenTLEventError, IStCallbackParamGenTLEventErrorDEV
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamGenTLEventErrorDEV.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamGenTLEventErrorDEV* m_pIStCallbackParamGenTLEventErrorDEV;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamGenTLEventErrorSB.
+    /// </summary>
+    internal class CStCallbackParamGenTLEventErrorSB : CStCallbackParamGenTLEventError, IStCallbackParamGenTLEventErrorSB
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamGenTLEventErrorSB.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamGenTLEventErrorSB* m_pIStCallbackParamGenTLEventErrorSB;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamGenTLEventErrorDS.
+    /// </summary>
+    internal class CStCallbackParamGenTLEventErrorDS : CStCallbackParamGenTLEventError, IStCallbackParamGenTLEventErrorDS
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamGenTLEventErrorDS.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamGenTLEventErrorDS* m_pIStCallbackParamGenTLEventErrorDS;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamGenTLEventErrorTL.
+    /// </summary>
+    internal class CStCallbackParamGenTLEventErrorTL : CStCallbackParamGenTLEventError, IStCallbackParamGenTLEventErrorTL
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamGenTLEventErrorTL.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamGenTLEventErrorTL* m_pIStCallbackParamGenTLEventErrorTL;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamGenTLEventNewBuffer.
+    /// </summary>
+    internal class CStCallbackParamGenTLEventNewBuffer : CStCallbackParamBase, IStCallbackParamGenTLEventNewBuffer
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamGenTLEventNewBuffer.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamGenTLEventNewBuffer* m_pIStCallbackParamGenTLEventNewBuffer;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiGUIEventBaseWnd.
+    /// </summary>
+    internal class CStCallbackParamStApiGUIEventBaseWnd : CStCallbackParamBase, IStCallbackParamStApiGUIEventBaseWnd
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiGUIEventBaseWnd.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiGUIEventBaseWnd* m_pIStCallbackParamStApiGUIEventBaseWnd;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiGUIEventBaseWndError.
+    /// </summary>
+    internal class CStCallbackParamStApiGUIEventBaseWndError : CStCallbackParamStApiGUIEventBaseWnd, IStCallbackParamStApiGUIEventBaseWndError
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiGUIEventBaseWndError.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiGUIEventBaseWndError* m_pIStCallbackParamStApiGUIEventBaseWndError;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiGUIEventBaseWndClose.
+    /// </summary>
+    internal class CStCallbackParamStApiGUIEventBaseWndClose : CStCallbackParamStApiGUIEventBaseWnd, IStCallbackParamStApiGUIEventBaseWndClose
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiGUIEventBaseWndClose.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiGUIEventBaseWndClose* m_pIStCallbackParamStApiGUIEventBaseWndClose;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiGUIEventDrawing.
+    /// </summary>
+    internal class CStCallbackParamStApiGUIEventDrawing : CStCallbackParamStApiGUIEventBaseWnd, IStCallbackParamStApiGUIEventDrawing
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiGUIEventDrawing.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiGUIEventDrawing* m_pIStCallbackParamStApiGUIEventDrawing;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiIPVideoFilerClose.
+    /// </summary>
+    internal class CStCallbackParamStApiIPVideoFilerClose : CStCallbackParamBase, IStCallbackParamStApiIPVideoFilerClose
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiIPVideoFilerClose.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiIPVideoFilerClose* m_pIStCallbackParamStApiIPVideoFilerClose;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiIPVideoFilerError.
+    /// </summary>
+    internal class CStCallbackParamStApiIPVideoFilerError : CStCallbackParamBase, IStCallbackParamStApiIPVideoFilerError
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiIPVideoFilerError.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiIPVideoFilerError* m_pIStCallbackParamStApiIPVideoFilerError;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiIPVideoFilerOpen.
+    /// </summary>
+    internal class CStCallbackParamStApiIPVideoFilerOpen : CStCallbackParamBase, IStCallbackParamStApiIPVideoFilerOpen
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiIPVideoFilerOpen.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiIPVideoFilerOpen* m_pIStCallbackParamStApiIPVideoFilerOpen;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiTLDeviceListUpdated.
+    /// </summary>
+    internal class CStCallbackParamStApiTLDeviceListUpdated : CStCallbackParamBase, IStCallbackParamStApiTLDeviceListUpdated
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiTLDeviceListUpdated.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiTLDeviceListUpdated* m_pIStCallbackParamStApiTLDeviceListUpdated;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiTLInterfaceListUpdated.
+    /// </summary>
+    internal class CStCallbackParamStApiTLInterfaceListUpdated : CStCallbackParamBase, IStCallbackParamStApiTLInterfaceListUpdated
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiTLInterfaceListUpdated.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiTLInterfaceListUpdated* m_pIStCallbackParamStApiTLInterfaceListUpdated;
+    }
+
+    /// <summary>
+    /// StAPI parameter of CStCallbackParamStApiTLInterfaceClosing.
+    /// </summary>
+    internal class CStCallbackParamStApiTLInterfaceClosing : CStCallbackParamBase, IStCallbackParamStApiTLInterfaceClosing
+    {
+        /// <summary>
+        /// the pointer of StAPI CStCallbackParamStApiTLInterfaceClosing.
+        /// </summary>
+        unsafe private StApi.IStCallbackParamStApiTLInterfaceClosing* m_pIStCallbackParamStApiTLInterfaceClosing;
+    }
+
+    /// <summary>
+    /// StAPI data buffer of CStGraphDataBuffer.
+    /// </summary>
+    internal class CStGraphDataBufferResizableInside : CStGraphDataBuffer, IStGraphDataBufferResizable
+    {
+        /// <summary>
+        /// the pointer of StAPI CStGraphDataBufferResizable.
+        /// </summary>
+        unsafe private StApi.IStGraphDataBufferResizable* m_pIStGraphDataBufferResizable;
+    }
+
+    /// <summary>
+    /// Software feature for video filing.
+    /// </summary>
+    internal class CStVideoFilerInside : CStFiler, IStVideoFiler
+    {
+        /// <summary>
+        /// the pointer of StAPI VideoFiler.
+        /// </summary>
+        unsafe private StApi.IStVideoFiler* m_pIStVideoFiler;
+    }
+
+    /// <summary>
+    /// Software feature for video convert.
+    /// </summary>
+    internal class CStPixelFormatConverterInside : CStConverter, IStPixelFormatConverter
+    {
+        /// <summary>
+        /// the pointer of StAPI IStPixelFormatConverter.
+        /// </summary>
+        unsafe private StApi.IStPixelFormatConverter* m_pIStPixelFormatConverter;
+    }
+
+    /// <summary>
+    /// GUI component fo IStDeviceSelectionWnd.
+    /// </summary>
+    internal class CStDeviceSelectionWndInside : CStWnd, IStDeviceSelectionWnd
+    {
+        /// <summary>
+        /// the pointer of StAPI IStDeviceSelectionWnd.
+        /// </summary>
+        unsafe private StApi.IStDeviceSelectionWnd* m_pIStDeviceSelectionWnd;
+    }
+
+    /// <summary>
+    /// GUI component fo IStImageDisplayWnd.
+    /// </summary>
+    internal class CStImageDisplayWndInside : CStWnd, IStImageDisplayWnd
+    {
+        /// <summary>
+        /// the pointer of StAPI IStImageDisplayWnd.
+        /// </summary>
+        unsafe private StApi.IStImageDisplayWnd* m_pIStImageDisplayWnd;
+    }
+
+    /// <summary>
+    /// GUI component fo IStNodeMapDisplayWnd.
+    /// </summary>
+    internal class CStNodeMapDisplayWndInside : CStWnd, IStNodeMapDisplayWnd
+    {
+        /// <summary>
+        /// the pointer of StApi.IStNodeMapDisplayWnd.
+        /// </summary>
+        unsafe private StApi.IStNodeMapDisplayWnd* m_pIStNodeMapDisplayWnd;
+    }
+
+    #endregion
+
+    /// <summary>
+    /// StApi processing callback event handler.
+    /// 
+    /// Called when an event occurs in StApi functions.
+    /// </summary>
+    public delegate void CallbackEventHandler(IStCallbackParamBase @base, object[] param);
+
+    /// <summary>
+    /// Managed Allocation StApi.
+    /// </summary>
+    public interface IStAllocatorManaged
+    {
+        /// <summary>
+        /// Called when StApi attempts to acquire a allocate memory region.
+        /// </summary>
+        /// <param name="size">memory size</param>
+        /// <param name="context">your own User data</param>
+        /// <returns>Return the alocated memory region.
+        /// Return null to allow StApi to take over one allocation.</returns>
+        byte[] Allocate(UInt32 size, out Object context);
+
+        /// <summary>
+        /// Called when StApi attempts to free a allocate memory region.
+        /// </summary>
+        /// <param name="size">memory size</param>
+        /// <param name="context">your own User data</param>
+        void Deallocate(UInt32 size, Object context);
+
+        /// <summary>
+        /// Called when StApi attempts to unregister StAllocatorManaged.
+        /// </summary>
+        void OnDeregister();
+    }
+
+    /// <summary>
+    /// Manipulate brightness and hue.
+    /// </summary>
+    public interface IStBalanceRatioFilter : IStFilter
+    {
+        /// <summary>
+        /// Get intensity ratio of RGB color.
+        /// </summary>
+        /// <param name="balanceRatioSelector">color</param>
+        /// <returns>intensity ratio</returns>
+        double GetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector);
+
+        /// <summary>
+        /// Set intensity ratio of RGB color.
+        /// </summary>
+        /// <param name="balanceRatioSelector">color</param>
+        /// <param name="value">intensity ratio</param>
+        void SetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector, double value);
+
+        /// <summary>
+        /// Get offset value of RGB color before Gain adjusting.
+        /// </summary>
+        /// <param name="balanceRatioSelector">color</param>
+        /// <returns>offset value</returns>
+        int GetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector);
+
+        /// <summary>
+        /// Set offset value of RGB color before Gain adjusting.
+        /// </summary>
+        /// <param name="balanceRatioSelector">color</param>
+        /// <param name="value">offset value</param>
+        void SetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector, int value);
+
+        /// <summary>
+        /// Get offset value of RGB color after Gain adjusting.
+        /// </summary>
+        /// <param name="balanceRatioSelector">color</param>
+        /// <returns>offset value</returns>
+        int GetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector);
+
+        /// <summary>
+        /// Set offset value of RGB color after Gain adjusting.
+        /// </summary>
+        /// <param name="balanceRatioSelector">color</param>
+        /// <param name="value">offset value</param>
+        void SetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector, int value);
+
+        /// <summary>
+        /// Auto Color Balance.
+        /// Auto adjust RGB ratio.
+        /// </summary>
+        eStBalanceWhiteAuto BalanceWhiteAuto { get; set; }
+
+    }
+
+    #region callback param
+
+    /// <summary>
+    /// The base interface of StApi event data.
+    /// </summary>
+    public interface IStCallbackParamBase
+    {
+        /// <summary>
+        /// Event types.
+        /// </summary>
+        eStCallbackType CallbackType { get; }
+    }
+
+    /// <summary>
+    /// StApi event data regarding GenTL error events.
+    /// </summary>
+    public interface IStCallbackParamGenTLEventError : IStCallbackParamBase
+    {
+        /// <summary>
+        /// GenTL error code.
+        /// </summary>
+        int GCError { get; }
+
+        /// <summary>
+        /// Description.
+        /// </summary>
+        String Description { get; }
+    }
+
+    /// <summary>
+    /// StApi event data regarding GenTL error events.(Interface module)
+    /// </summary>
+    public interface IStCallbackParamGenTLEventErrorIF : IStCallbackParamGenTLEventError
+    {
+        /// <summary>
+        /// StInterface object.
+        /// For details on the member methods, follow the IStInterface reference.
+        /// </summary>
+        IStInterface GetIStInterface();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GenTL error events.(Device module)
+    /// </summary>
+    public interface IStCallbackParamGenTLEventErrorDEV : IStCallbackParamGenTLEventError
+    {
+        /// <summary>
+        /// StDevice object.
+        /// For details on the member methods, follow the IStDevice reference.
+        /// </summary>
+        IStDevice GetIStDevice();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GenTL error events.(StreamBuffer module)
+    /// </summary>
+    public interface IStCallbackParamGenTLEventErrorSB : IStCallbackParamGenTLEventError
+    {
+        /// <summary>
+        /// StStreamBuffer object.
+        /// For details on the member methods, follow the IStStreamBuffer reference.
+        /// </summary>
+        IStStreamBuffer GetIStStreamBuffer();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GenTL error events.(DataStream module)
+    /// </summary>
+    public interface IStCallbackParamGenTLEventErrorDS : IStCallbackParamGenTLEventError
+    {
+        /// <summary>
+        /// StDataStream object.
+        /// For details on the member methods, follow the IStDataStream reference.
+        /// </summary>
+        IStDataStream GetIStDataStream();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GenTL error events.(TransportLayer module)
+    /// </summary>
+    public interface IStCallbackParamGenTLEventErrorTL : IStCallbackParamGenTLEventError
+    {
+        /// <summary>
+        /// StSystem object.
+        /// For details on the member methods, follow the IStSystem reference.
+        /// </summary>
+        IStSystem GetIStSystem();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GenTL new buffer events.
+    /// </summary>
+    public interface IStCallbackParamGenTLEventNewBuffer : IStCallbackParamBase
+    {
+        /// <summary>
+        /// StIDataStream object.
+        /// For details on the member methods, follow the IStDataStream reference.
+        /// </summary>
+        IStDataStream GetIStDataStream();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GUI base window events.
+    /// </summary>
+    public interface IStCallbackParamStApiGUIEventBaseWnd : IStCallbackParamBase
+    {
+        /// <summary>
+        /// StWnd object.
+        /// For details on the member methods, follow the IStWnd reference.
+        /// </summary>
+        IStWnd GetIStWnd();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GUI error window events.
+    /// </summary>
+    public interface IStCallbackParamStApiGUIEventBaseWndError : IStCallbackParamStApiGUIEventBaseWnd
+    {
+        /// <summary>
+        /// Return the exception object.
+        /// </summary>
+        GenericException GetException();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GUI close window events.
+    /// </summary>
+    public interface IStCallbackParamStApiGUIEventBaseWndClose : IStCallbackParamStApiGUIEventBaseWnd
+    {
+        /// <summary>
+        /// Cancel window closing.
+        /// </summary>
+        void CancelClose();
+    }
+
+    /// <summary>
+    /// StApi event data regarding GUI drawing events.
+    /// </summary>
+    public interface IStCallbackParamStApiGUIEventDrawing : IStCallbackParamStApiGUIEventBaseWnd
+    {
+        /// <summary>
+        /// StImage object.
+        /// For details on the member methods, follow the IStImage reference.
+        /// </summary>
+        IStImage GetIStImage();
+
+        /// <summary>
+        /// ROI OffsetX of the image.
+        /// </summary>
+        UInt32 ROIOffsetX { get; }
+
+        /// <summary>
+        /// ROI OffsetY of the image.
+        /// </summary>
+        UInt32 ROIOffsetY { get; }
+
+        /// <summary>
+        /// ROI Width of the image.
+        /// </summary>
+        UInt32 ROIWidth { get; }
+
+        /// <summary>
+        /// ROI Height of the image.
+        /// </summary>
+        UInt32 ROIHeight { get; }
+
+        /// <summary>
+        /// The display width that was used when receiving a user-drawing event.
+        /// </summary>
+        UInt32 DisplayWidth { get; }
+
+        /// <summary>
+        /// The display height that was used when receiving a user-drawing event.
+        /// </summary>
+        UInt32 DisplayHeight { get; }
+
+        /// <summary>
+        /// Get the device context.
+        /// </summary>
+        IntPtr GetDC();
+    }
+
+    /// <summary>
+    /// StApi event data regarding IPVideoFiler Close events.
+    /// </summary>
+    public interface IStCallbackParamStApiIPVideoFilerClose : IStCallbackParamBase
+    {
+        /// <summary>
+        /// StIPVideoFiler object.
+        /// </summary>
+        IStVideoFiler GetIStVideoFiler();
+
+        /// <summary>
+        /// Closed FileName.
+        /// </summary>
+        String FileName { get; }
+    }
+
+    #endregion
+}
