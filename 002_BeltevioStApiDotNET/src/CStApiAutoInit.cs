@@ -6,25 +6,13 @@ namespace Beltevio.StApiDotNET
   /// CStApiAutoInit クラス
   /// usingブロックを抜け出すときにStApiを自動終了させます。
   /// </summary>
-  public sealed class CStApiAutoInit : IDisposable
+  public sealed partial class CStApiAutoInit : IDisposable
   {
 
     /// <summary>
     /// Guards against terminating the library twice if Dispose is called more than once.
     /// </summary>
     private bool disposed;
-
-    /// <summary>
-    /// CStApiAutoInit コンストラクタ
-    /// </summary>
-    public CStApiAutoInit()
-    {
-      disposed = false;
-
-      // Initialization happens on construction, so each instance should be paired with exactly one
-      // Dispose, for example in a using block.
-      CStApiDotNet.StApiInitialize();
-    }
 
     private void allDispose()
     {

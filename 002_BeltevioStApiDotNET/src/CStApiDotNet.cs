@@ -3,36 +3,15 @@ namespace Beltevio.StApiDotNET
   /// <summary>
   /// staticメソッドのあるクラス
   /// </summary>
-  public static class CStApiDotNet
+  public static partial class CStApiDotNet
   {
-
     #region メンバ変数
-
     #endregion
-
-
     #region プロパティ
     #endregion
-
-
     #region コンストラクタ・デストラクタ
-
     #endregion
-
-
     #region メソッド
-
-    /// <summary>
-    /// CStSystemを作成するメソッド
-    /// </summary>
-    /// <param name="vendor">eStSystemVendor型 StApiのベンダーを指定する引数</param>
-    /// <param name="interfaceType">eStInterfaceType型 StApiのインターフェイスの種類を指定する引数</param>
-    /// <returns>CStSystem StApiのシステムオブジェクト</returns>
-    public static CStSystem CreateStSystem(eStSystemVendor vendor, eStInterfaceType interfaceType)
-    {
-      // Each call creates a new system object, and the caller owns it.
-      return new CStSystem(vendor, interfaceType);
-    }
 
     /// <summary>
     /// CStSystemを作成するメソッド
@@ -51,38 +30,6 @@ namespace Beltevio.StApiDotNET
     public static CStSystem CreateStSystem()
     {
       return new CStSystem();
-    }
-
-    /// <summary>
-    /// CStConverterを作成するメソッド
-    /// </summary>
-    /// <param name="converterType">eStConverterType型 StApiのコンバーターの種類を指定する引数</param>
-    /// <returns>CStConverter StApiのコンバーターオブジェクト</returns>
-    public static CStConverter CreateStConverter(eStConverterType converterType)
-    {
-      // Starts as null, so a converter type not listed below returns null rather than throwing.
-      CStConverter converter = null;
-
-      // Only PixelFormat and Reverse are mapped; callers must check the result for null.
-      switch (converterType)
-      {
-      case eStConverterType.PixelFormat:
-        {
-          // The concrete type implements IDisposable, so the caller is responsible for disposing
-          // the returned converter.
-          converter = new CStPixelFormatConverter();
-          break;
-        }
-      case eStConverterType.Reverse:
-        {
-          converter = new CStReverseConverter();
-          break;
-        }
-      default:
-        break;
-      }
-
-      return converter;
     }
 
     /// <summary>

@@ -36,6 +36,9 @@ namespace Beltevio.StApiDotNET
         }
 #pragma warning restore
 
+        /// <summary>
+        /// The Dispose(bool) overload is declared in another part of this partial class.
+        /// </summary>
         public void Dispose()
         {
             this.Dispose(true);
@@ -58,32 +61,6 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException("CStBalanceRatioFilter has been disposed");
             }
         }
-
         #endregion
-
-        /// <summary>
-        /// Maps the managed selector to its native value one to one. Any value not listed falls
-        /// through to the native Last value.
-        /// </summary>
-        private StApi.EStBalanceRatioSelector_t ToNative_BRS(eStBalanceRatioSelector balanceRatioSelector)
-        {
-            switch (balanceRatioSelector)
-            {
-                case eStBalanceRatioSelector.Red:
-                    return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Red;
-                case eStBalanceRatioSelector.Green:
-                    return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Green;
-                case eStBalanceRatioSelector.Blue:
-                    return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Blue;
-                case eStBalanceRatioSelector.Y:
-                    return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Y;
-                case eStBalanceRatioSelector.Cb:
-                    return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Cb;
-                case eStBalanceRatioSelector.Cr:
-                    return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Cr;
-                default:
-                    return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Last;
-            }
-        }
     }
 }

@@ -5,7 +5,6 @@ namespace Beltevio.StApiDotNET
     public partial class CStChromaSuppressionFilter : CStFilter, IStChromaSuppressionFilter, IDisposable
     {
         private unsafe StApi.IStChromaSuppressionFilter* m_pIStChromaSuppressionFilter;
-        private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
 
         private void DisposeManaged()
         {
@@ -33,6 +32,9 @@ namespace Beltevio.StApiDotNET
         }
 #pragma warning restore
 
+        /// <summary>
+        /// The Dispose(bool) overload is declared in another part of this partial class.
+        /// </summary>
         public void Dispose()
         {
             this.Dispose(true);
@@ -55,24 +57,6 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException("CStChromaSuppressionFilter has been disposed");
             }
         }
-
         #endregion
-
-        /// <summary>
-        /// Maps the low and high luminance parts to native values. Any other value becomes the
-        /// native Last value.
-        /// </summary>
-        private StApi.EStChromaSuppressionPartSelector_t ToNative_CSPS(eStChromaSuppressionPartSelector chromaSuppressionPartSelector)
-        {
-            switch (chromaSuppressionPartSelector)
-            {
-                case eStChromaSuppressionPartSelector.LowLuminancePart:
-                    return StApi.EStChromaSuppressionPartSelector_t.StChromaSuppressionPartSelector_LowLuminancePart;
-                case eStChromaSuppressionPartSelector.HighLuminancePart:
-                    return StApi.EStChromaSuppressionPartSelector_t.StChromaSuppressionPartSelector_HighLuminancePart;
-                default:
-                    return StApi.EStChromaSuppressionPartSelector_t.StChromaSuppressionPartSelector_Last;
-            }
-        }
     }
 }

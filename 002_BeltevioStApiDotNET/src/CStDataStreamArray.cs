@@ -7,8 +7,14 @@ namespace Beltevio.StApiDotNET
 {
     public partial class CStDataStreamArray : IEnumerable<CStDataStream>, IDisposable
     {
+        /// <summary>
+        /// list of registered data streams
+        /// </summary>
         List<CStDataStream> m_List;
 
+        /// <summary>
+        /// native CXX object
+        /// </summary>
         private unsafe Native.DataStreamArrayHelper* m_pDataStreamArrayHelper;
 
         /// <summary>
@@ -65,24 +71,11 @@ namespace Beltevio.StApiDotNET
             Clear();
         }
 
-        public CStDataStream this[uint index]
-        {
-            get
-            {
-                if (m_List.Count <= index)
-                {
-                    throw new IndexOutOfRangeException();
-                }
-
-                var streamStream = m_List[(int)index];
-                GC.KeepAlive(this);
-                return streamStream;
-
-            }
-        }
-
         #region
 
+        /// <summary>
+        /// On timeout an exception is thrown.
+        /// </summary>
         public CStStreamBuffer RetrieveBuffer(uint timeoutTime)
         {
             return RetrieveBuffer(timeoutTime, eStTimeoutHandling.ThrowException);
@@ -231,13 +224,6 @@ namespace Beltevio.StApiDotNET
             }
         }
 #pragma warning restore
-
-        public void Dispose()
-        {
-            this.Dispose(true);
-            GC.SuppressFinalize(this);
-            GC.KeepAlive(this);
-        }
 
         #endregion
 

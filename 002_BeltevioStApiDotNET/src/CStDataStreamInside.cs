@@ -5,23 +5,7 @@ namespace Beltevio.StApiDotNET
 {
     partial class CStDataStreamInside : IStDataStream
     {
-        private unsafe StApi.IStDataStream* m_pIStDataStream;
         private Dictionary<nint, CCallback> m_Dict;
-
-        /// <summary>
-        /// Non-releasable variant: it wraps an IStDataStream and has no Dispose here. A zero handle
-        /// throws InvalidCastException.
-        /// </summary>
-        public unsafe CStDataStreamInside(nint handle)
-        {
-            m_pIStDataStream = (StApi.IStDataStream*)((IntPtr)handle).ToPointer();
-            if (m_pIStDataStream == null)
-            {
-                throw new InvalidCastException("The given handle is not a valid IStDataStream object");
-            }
-
-            m_Dict = new Dictionary<nint, CCallback>();
-        }
 
         #region
 
@@ -35,16 +19,6 @@ namespace Beltevio.StApiDotNET
 
         public virtual void StartAcquisition(ulong numToAcquire)
         {
-            StartAcquisition(numToAcquire, eAcqStartFlags.DEFAULT);
-        }
-
-        /// <summary>
-        /// Uses the maximum 64-bit count, 0xFFFFFFFFFFFFFFFF, as the frame count.
-        /// </summary>
-        public virtual void StartAcquisition()
-        {
-            ulong numToAcquire;
-            numToAcquire = (0xFFFFFFFFFFFFFFFF);
             StartAcquisition(numToAcquire, eAcqStartFlags.DEFAULT);
         }
 

@@ -14,19 +14,14 @@ namespace Beltevio.StApiDotNET
         /// features.
         /// </summary>
         private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
+        /// <summary>
+        /// Kept next to the releasable pointer so the filter can be used through its specific
+        /// interface while release goes through the other.
+        /// </summary>
         private unsafe StApi.IStDefectivePixelDetectionFilter* m_pIStDefectivePixelDetectionFilter;
 		private void DestroyFilter()
 		{
 			ReleaseFilter();
-		}
-        private unsafe void CheckStatus()
-        {
-            // Only the feature pointer is tested, so it is the one release must clear for disposal
-            // to be detected.
-            if (m_pIStDefectivePixelDetectionFilter == null)
-            {
-                throw new System.InvalidOperationException("CStDefectivePixelDetectionFilter has been disposed");
-            }
 		}
 
 		/// <summary>
@@ -68,12 +63,6 @@ namespace Beltevio.StApiDotNET
 			{
 				this.ReleaseFilter();
 			}
-		}
-		public	 void Dispose()
-		{
-			Dispose(true);
-			System.GC.SuppressFinalize(this);
-			System.GC.KeepAlive(this);
 		}
     }
 }

@@ -2,27 +2,12 @@ using StApi;
 namespace Beltevio.StApiDotNET
 {
 	/// <summary>Represents defective pixel information.</summary>
-    public class CStDefectivePixelInformation
+    public partial class CStDefectivePixelInformation
 	{
-		/// <summary>
-		/// Set only in the constructor, so every instance is immutable.
-		/// </summary>
-		private uint m_PosX;
 		private uint m_PosY;
 		private double m_EvaluationValue;
 		private double m_ReferenceValue;
 		private double m_DeltaRatio;
-		/// <summary>
-		/// Initializes a new instance of the <see cref="CStDefectivePixelInformation"/> class.
-		/// </summary>
-		public CStDefectivePixelInformation(uint x, uint y, double evaluationValue, double referenceValue, double deltaRatio)
-		{
-			m_PosX = x;
-			m_PosY = y;
-			m_EvaluationValue = evaluationValue;
-			m_ReferenceValue = referenceValue;
-			m_DeltaRatio = deltaRatio;
-        }
 		/// <summary>
 		/// Gets the X position of the defective pixel.
 		/// </summary>

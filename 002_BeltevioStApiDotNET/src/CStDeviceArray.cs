@@ -5,8 +5,11 @@ namespace Beltevio.StApiDotNET
 	/// Owns the devices it holds: disposing the array disposes every registered device, so a device
 	/// must not be disposed separately while still registered.
 	/// </summary>
-	public class CStDeviceArray : System.Collections.Generic.IEnumerable<CStDevice>, System.IDisposable
+	public partial class CStDeviceArray : System.Collections.Generic.IEnumerable<CStDevice>, System.IDisposable
 	{
+		/// <summary>
+		/// list of registered devices
+		/// </summary>
 		private System.Collections.Generic.List<CStDevice> m_List;
         /// <summary>Initializes a new instance of the <see cref="CStDeviceArray"/> class.</summary>
 		public CStDeviceArray()
@@ -36,36 +39,20 @@ namespace Beltevio.StApiDotNET
 			DisposeItems();
 		}
 		/// <summary>
-		/// Returns the new count, not the index; the item just added sits at the returned value
-		/// minus one.
+		/// Get size of this array
 		/// </summary>
-		public uint Register(CStDevice item)
-		{
-			m_List.Add(item);
-			int arraySize = m_List.Count;
-			System.GC.KeepAlive(this);
-			return (uint)arraySize;
-		}
-		public CStDevice Deregister(uint index)
-		{
-			// Casting Count to uint lets one compare reject any index at or past the end, so the
-			// caller gets IndexOutOfRangeException rather than ArgumentOutOfRangeException from
-			// List.
-			if ((uint)m_List.Count <= index)
-			{
-				throw new System.IndexOutOfRangeException();
-			}
-			CStDevice item = m_List[(int)index];
-			m_List.RemoveAt((int)index);
-			System.GC.KeepAlive(this);
-			return item;
-		}
+		/// <returns>Size of this array as an unsigned 32bit integer</returns>
 		public uint GetSize()
 		{
 			int arraySize = m_List.Count;
 			System.GC.KeepAlive(this);
 			return (uint)arraySize;
 		}
+		/// <summary>
+		/// CStDevice array indexer
+		/// </summary>
+		/// <param name="index">index of array</param>
+		/// <returns>found object</returns>
 		public CStDevice this[uint index]
 		{
 			get
@@ -79,6 +66,9 @@ namespace Beltevio.StApiDotNET
 				return item;
 			}
 		}
+		/// <summary>
+		/// calls AcquisitionStart() for every devices in array
+		/// </summary>
 		public void AcquisitionStart()
         {
             // GetSize is read on each pass, so a device registered or removed during the loop
@@ -86,14 +76,6 @@ namespace Beltevio.StApiDotNET
             for(uint i = 0; i < this.GetSize(); ++i)
             {
                 this[i].AcquisitionStart();
-            }
-            System.GC.KeepAlive(this);
-        }
-		public void AcquisitionStop()
-        {
-            for (uint i = 0; i < this.GetSize(); ++i)
-            {
-                this[i].AcquisitionStop();
             }
             System.GC.KeepAlive(this);
         }
@@ -112,11 +94,10 @@ namespace Beltevio.StApiDotNET
 			System.GC.KeepAlive(this);
 			return ret;
 		}
-		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-		{
-			return this.GetEnumeratorImpl();
-		}
 
+		/// <summary>
+		/// Managed and finalizer disposal both end in DisposeCore.
+		/// </summary>
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{

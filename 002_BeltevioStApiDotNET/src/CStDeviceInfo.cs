@@ -2,6 +2,9 @@ using System;
 
 namespace Beltevio.StApiDotNET
 {
+    /// <summary>
+    /// DLL-Internal wrapper: Creates a StApiDotNET object from an unmanaged object
+    /// </summary>
     class CStDeviceInfo : IStDeviceInfo
     {
         private unsafe StApi.IStDeviceInfo* m_pIStDeviceInfo;

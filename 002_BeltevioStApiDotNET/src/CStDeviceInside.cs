@@ -32,30 +32,7 @@ namespace Beltevio.StApiDotNET
         {
             return CreateStDataStream(0);
         }
-
         #region
-
-        /// <summary>
-        /// Registers a handler against this device. Dictionary.Add throws if a handle is returned
-        /// twice.
-        /// </summary>
-        public virtual unsafe nint RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
-        {
-            var register = new IntPtr(m_pIStDevice);
-            var callback = new CCallback(register);
-            var handle = callback.RegisterMethod(handler, param);
-            m_Dict.Add(handle, callback);
-
-            GC.KeepAlive(this);
-
-            return handle;
-        }
-
-        public virtual nint RegisterCallbackMethod(CallbackEventHandler handler)
-        {
-            // 引数無しでキャラバックを登録し Handle を返すパブリックメソッド
-            return RegisterCallbackMethod(handler, null);
-        }
 
         #endregion
 

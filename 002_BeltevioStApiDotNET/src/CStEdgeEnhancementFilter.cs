@@ -10,11 +10,18 @@ namespace Beltevio.StApiDotNET
 		/// The releasable view frees the filter; the other gives sharpening features.
 		/// </summary>
 		private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
+		/// <summary>
+		/// Separate from the releasable pointer: this one is used for filter operations, the other
+		/// for release.
+		/// </summary>
 		private unsafe StApi.IStEdgeEnhancementFilter* m_pIStEdgeEnhancementFilter;
 		private void DestroyFilter()
 		{
 			ReleaseFilter();
 		}
+		/// <summary>
+		/// m_pIStEdgeEnhancementFilter の状態確認 (Check the status of m_pIStEdgeEnhancementFilter)
+		/// </summary>
 		private unsafe void CheckStatus()
 		{
 			// Only the feature pointer is checked to tell whether the filter is disposed.
@@ -35,12 +42,6 @@ namespace Beltevio.StApiDotNET
 			{
 				this.ReleaseFilter();
 			}
-		}
-		public	 void Dispose()
-		{
-			Dispose(true);
-			System.GC.SuppressFinalize(this);
-			System.GC.KeepAlive(this);
 		}
 	}
 }

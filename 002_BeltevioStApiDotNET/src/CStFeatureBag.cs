@@ -11,23 +11,6 @@ namespace Beltevio.StApiDotNET
         /// Owned handle, released by ReleaseFeatureBag on Dispose.
         /// </summary>
         private unsafe StApi.IStFeatureBagReleasable* m_pIStFeatureBag;
-        /// <summary>
-        /// Initializes a new instance of the <see cref="CStFeatureBag"/> class.
-        /// </summary>
-        /// <param name="handle">The handle is a <see cref="StApi.IStFeatureBagReleasable"/> object.</param>
-        /// <exception cref="System.InvalidCastException">
-		/// Thrown when cannot construct the derived class of the <see cref="IStObject"/>.
-		/// </exception>
-        public unsafe CStFeatureBag(System.IntPtr handle)
-        {
-            StApi.IStFeatureBagReleasable* p = (StApi.IStFeatureBagReleasable*)(handle.ToPointer());
-            m_pIStFeatureBag = p;
-            // A null handle throws InvalidCastException.
-            if (p == null)
-            {
-                throw new System.InvalidCastException("The given handle is not a valid IStFeatureBagReleasable object");
-            }
-		}
 		private void DestroyFeatureBag()
 		{
 			ReleaseFeatureBag();
@@ -42,6 +25,9 @@ namespace Beltevio.StApiDotNET
 			// The -1 is passed on to the two-argument overload.
 			return StoreNodeMapToBag(nodeMap, -1);
 		}
+		/// <summary>
+		/// m_pIStFeatureBag の状態確認
+		/// </summary>
 		private unsafe void CheckStatus()
 		{
 			// Null after release, so later calls throw InvalidOperationException.
@@ -62,12 +48,6 @@ namespace Beltevio.StApiDotNET
 			{
 				this.ReleaseFeatureBag();
 			}
-		}
-		public	 void Dispose()
-		{
-			Dispose(true);
-			System.GC.SuppressFinalize(this);
-			System.GC.KeepAlive(this);
 		}
 	}
 }

@@ -8,8 +8,11 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Ordered list of filters; Filter applies them in registration order.
     /// </summary>
-    public class CStFilterArray : IEnumerable<CStFilter>, IDisposable
+    public partial class CStFilterArray : IEnumerable<CStFilter>, IDisposable
     {
+        /// <summary>
+        /// list of registered filters
+        /// </summary>
         List<CStFilter> m_List;
 
         public CStFilterArray()
@@ -43,113 +46,19 @@ namespace Beltevio.StApiDotNET
         {
             Clear();
         }
-
 #pragma warning disable
-        /// <summary>
-        /// Both branches end in Clear, so disposing and finalization release the contained filters
-        /// the same way.
-        /// </summary>
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
-        {
-            if (disposing)
-            {
-                this.DisposeManaged();
-            }
-            else
-            {
-                this.Clear();
-            }
-        }
 #pragma warning restore
-
-        public void Dispose()
-        {
-            this.Dispose(true);
-            GC.SuppressFinalize(this);
-            GC.KeepAlive(this);
-        }
-
         #region Method
 
         /// <summary>
-        /// Returns the new count, so for the first item it returns 1, not the index 0 it was stored
-        /// at.
+        /// Get size of this array
         /// </summary>
-        public uint Register(CStFilter item)
-        {
-            m_List.Add(item);
-
-            var n = (uint)m_List.Count;
-            GC.KeepAlive(this);
-            return n;
-        }
-
-        /// <summary>
-        /// Removes and returns the filter without disposing it; the caller then owns it. An index
-        /// equal to or above the count throws IndexOutOfRangeException.
-        /// </summary>
-        public CStFilter Deregister(uint index)
-        {
-            if (m_List.Count <= index)
-            {
-                throw new IndexOutOfRangeException();
-            }
-
-            var deregister = m_List[(int)index];
-            m_List.RemoveAt((int)index);
-            GC.KeepAlive(this);
-            return deregister;
-        }
-
+        /// <returns>Size of this array as an unsigned 32bit integer</returns>
         public uint GetSize()
         {
             var n = (uint)m_List.Count;
             GC.KeepAlive(this);
             return n;
-        }
-
-        /// <summary>
-        /// Read-only indexer; indices at or beyond the count throw IndexOutOfRangeException.
-        /// </summary>
-        public CStFilter this[uint index]
-        {
-            get
-            {
-                if (m_List.Count <= index)
-                {
-                    throw new IndexOutOfRangeException();
-
-                }
-
-                var filter = m_List[(int)index];
-
-                GC.KeepAlive(this);
-                return filter;
-            }
-        }
-
-        /// <summary>
-        /// Chains the filters: each one's output image feeds the next. With no filters, the input
-        /// image is returned unchanged.
-        /// </summary>
-        public IStImage Filter(IStImage image)
-        {
-            var buffer = image;
-
-            uint i = 0;
-            if (0 < GetSize())
-            {
-                do
-                {
-                    buffer = this[i].Filter(buffer);
-                    i++;
-                }
-                while (i < GetSize());
-            }
-            GC.KeepAlive(this);
-
-            return buffer;
         }
 
         #endregion

@@ -13,18 +13,13 @@ namespace Beltevio.StApiDotNET
         /// The releasable view frees the filter; the other gives correction features.
         /// </summary>
         private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
+        /// <summary>
+        /// Used for filter operations; the releasable pointer next to it is what gets released.
+        /// </summary>
         private unsafe StApi.IStFlatFieldCorrectionFilter* m_pIStFlatFieldCorrectionFilter;
 		private void DestroyFilter()
 		{
 			ReleaseFilter();
-		}
-        private unsafe void CheckStatus()
-        {
-            // Disposal is detected only through the feature pointer.
-            if (m_pIStFlatFieldCorrectionFilter == null)
-            {
-                throw new System.InvalidOperationException("CStFlatFieldCorrectionFilter has been disposed");
-            }
 		}
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
@@ -39,6 +34,9 @@ namespace Beltevio.StApiDotNET
 				this.ReleaseFilter();
 			}
 		}
+		/// <summary>
+		/// CStFlatFieldCorrectionFilter デストラクタ
+		/// </summary>
 		public	 void Dispose()
 		{
 			Dispose(true);

@@ -10,11 +10,17 @@ namespace Beltevio.StApiDotNET
         /// The releasable view frees the filter; the other gives gamma features.
         /// </summary>
         private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
+        /// <summary>
+        /// Used for filter operations; the releasable pointer alongside is what gets released.
+        /// </summary>
         private unsafe StApi.IStGammaCorrectionFilter* m_pIStGammaCorrectionFilter;
 		private void DestroyFilter()
 		{
 			ReleaseFilter();
 		}
+        /// <summary>
+        /// m_pIStGammaCorrectionFilter の状態確認 (Check the status of m_pIStGammaCorrectionFilter)
+        /// </summary>
         private unsafe void CheckStatus()
         {
             // Disposal is detected only through the feature pointer.
@@ -35,12 +41,6 @@ namespace Beltevio.StApiDotNET
 			{
 				this.ReleaseFilter();
 			}
-		}
-		public	 void Dispose()
-		{
-			Dispose(true);
-			System.GC.SuppressFinalize(this);
-			System.GC.KeepAlive(this);
 		}
 	}
 }

@@ -6,6 +6,10 @@ namespace Beltevio.StApiDotNET
 	/// </summary>
 	internal class CStGraphData : IStGraphData
 	{
+		/// <summary>
+		/// Borrowed pointer; never released here, so the native graph data must outlive the
+		/// wrapper.
+		/// </summary>
 		private unsafe StApi.IStGraphData* m_pIStGraphData;
 		/// <summary>
 		/// Initializes a new instance of the <see cref="CStGraphData"/> class.

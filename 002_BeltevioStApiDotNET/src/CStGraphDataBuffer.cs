@@ -4,13 +4,8 @@ namespace Beltevio.StApiDotNET
 	/// <summary>
 	/// The object to handle shared memory area that holds a data array for measured result or edit value.
 	/// </summary>
-	public class CStGraphDataBuffer : IStGraphDataBuffer
+	public partial class CStGraphDataBuffer : IStGraphDataBuffer
     {
-
-        /// <summary>
-        /// Borrowed pointer; this class has no Dispose, so the native owner controls its lifetime.
-        /// </summary>
-        private unsafe StApi.IStGraphDataBuffer* m_pIStGraphDataBuffer;
         /// <summary>
         /// Initializes a new instance of the <see cref="CStGraphDataBuffer"/> class.
         /// </summary>

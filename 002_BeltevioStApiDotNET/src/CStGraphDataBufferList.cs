@@ -5,12 +5,9 @@ namespace Beltevio.StApiDotNET
   /// <summary>
   /// CStGraphDataBufferList インスタンスを表すクラス
   /// </summary>
-  public class CStGraphDataBufferList : IStGraphDataBufferList
+  public partial class CStGraphDataBufferList : IStGraphDataBufferList
   {
-
     #region メンバ変数
-
-    private unsafe StApi.IStGraphDataBufferList* m_pIStGraphDataBufferList = null;
 
     #endregion
 

@@ -13,6 +13,10 @@ namespace Beltevio.StApiDotNET
     #region メンバ変数
 
     private unsafe StApi.IStGraphDataBufferListResizableReleasable* m_pIStGraphDataBufferListResizable = null;
+    /// <summary>
+    /// Native allocator owned alongside the list; it has to remain valid while the list can
+    /// allocate through it.
+    /// </summary>
     private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative = null;
 
     #endregion
@@ -39,34 +43,13 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
-    unsafe private void CheckStatus()
-    {
-      // Checks only the list pointer, so a disposed object throws before any native call is made.
-      if (m_pIStGraphDataBufferListResizable == null) throw new InvalidOperationException("CStGraphDataBufferListResizable has been disposed");
-    }
-
-
-
-    [HandleProcessCorruptedStateExceptions()]
-    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-    {
-      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
-      if (disposing)
-      {
-        // IDisposable::Dispose
-        finalize();
-      }
-      else
-      {
-        // Finalizer
-        finalize();
-      }
-    }
-
     #endregion
 
     #region IDisposable
 
+    /// <summary>
+    /// CStGraphDataBufferListResizable デストラクタ
+    /// </summary>
     public void Dispose()
     {
       // Explicit disposal and finalization both go through finalize.

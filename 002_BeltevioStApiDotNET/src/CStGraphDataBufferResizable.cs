@@ -12,6 +12,10 @@ namespace Beltevio.StApiDotNET
 
     #region メンバ変数
 
+    /// <summary>
+    /// Holds the releasable interface, so this subclass owns its native buffer unlike the base
+    /// class.
+    /// </summary>
     private unsafe StApi.IStGraphDataBufferResizableReleasable* m_pIStGraphDataBufferResizable = null;
 
     #endregion
@@ -44,13 +48,6 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
-    unsafe private void CheckStatus()
-    {
-      // Every public call is expected to check this first, so that a disposed wrapper throws
-      // instead of touching a null native pointer.
-      if (m_pIStGraphDataBufferResizable == null) throw new InvalidOperationException("CStGraphDataBufferResizable has been disposed");
-    }
-
 
 
     [HandleProcessCorruptedStateExceptions()]
@@ -73,6 +70,9 @@ namespace Beltevio.StApiDotNET
 
     #region IDisposable
 
+    /// <summary>
+    /// CStGraphDataBufferResizable デストラクタ
+    /// </summary>
     public void Dispose()
     {
       // Both Dispose branches call finalize, so explicit disposal and finalization release the

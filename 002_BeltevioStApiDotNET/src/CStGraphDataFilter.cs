@@ -14,7 +14,6 @@ namespace Beltevio.StApiDotNET
 
     private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
     private unsafe StApi.IStGraphDataFilter* m_pIStGraphDataFilter = null;
-    private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative = null;
 
     #endregion
 
@@ -40,32 +39,13 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
-    unsafe private void CheckStatus()
-    {
-      // Disposal state is judged by the typed interface pointer, not by the releasable one.
-      if (m_pIStGraphDataFilter == null) throw new InvalidOperationException("CStGraphDataFilter has been disposed");
-    }
-
-    [HandleProcessCorruptedStateExceptions()]
-    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-    {
-      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
-      if (disposing)
-      {
-        // IDisposable::Dispose
-        finalize();
-      }
-      else
-      {
-        // Finalizer
-        finalize();
-      }
-    }
-
     #endregion
 
     #region IDisposable
 
+    /// <summary>
+    /// CStGraphDataFilter デストラクタ
+    /// </summary>
     public void Dispose()
     {
       // Both paths release the native filter through finalize.

@@ -12,7 +12,9 @@ namespace Beltevio.StApiDotNET
     #region メンバ変数
 
     private unsafe StApi.IStWndReleasable* m_pIStWndReleasable = null;
-    private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd = null;
+    /// <summary>
+    /// Native allocator that must outlive the window while it can still allocate.
+    /// </summary>
     private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative = null;
 
     #endregion
@@ -52,35 +54,13 @@ namespace Beltevio.StApiDotNET
       GetIStImage(imageBuffer, 0, 0);
     }
 
-    unsafe private void CheckStatus()
-    {
-      // The window is treated as disposed once its graph-display pointer is null.
-      if (m_pIStGraphDisplayWnd == null) throw new InvalidOperationException("CStGraphDisplayWnd has been disposed");
-    }
-
-    [HandleProcessCorruptedStateExceptions()]
-    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-    {
-      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
-      if (disposing)
-      {
-        // IDisposable::Dispose
-        DeregisterCallbackMethods();
-        // This runs only on explicit Dispose; the finalizer path skips deregistering callbacks and
-        // calls finalize alone.
-        finalize();
-      }
-      else
-      {
-        // Finalizer
-        finalize();
-      }
-    }
-
     #endregion
 
     #region IDisposable
 
+    /// <summary>
+    /// CStGraphDisplayWnd デストラクタ
+    /// </summary>
     public void Dispose()
     {
       Dispose( true);

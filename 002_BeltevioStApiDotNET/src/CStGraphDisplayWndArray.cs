@@ -8,7 +8,7 @@ namespace Beltevio.StApiDotNET
   /// <summary>
   /// CStGraphDisplayWndArray クラス
   /// </summary>
-  public class CStGraphDisplayWndArray : System.Collections.Generic.IEnumerable<CStGraphDisplayWnd>, IDisposable
+  public partial class CStGraphDisplayWndArray : System.Collections.Generic.IEnumerable<CStGraphDisplayWnd>, IDisposable
   {
 
     #region メンバ変数
@@ -32,24 +32,6 @@ namespace Beltevio.StApiDotNET
     {
       // The collection starts empty and is always non-null.
       m_List = new System.Collections.Generic.List<CStGraphDisplayWnd>();
-    }
-
-
-
-    [HandleProcessCorruptedStateExceptions()]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-    {
-      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
-      if (disposing)
-      {
-        // IDisposable::Dispose
-        finalize();
-      }
-      else
-      {
-        // Finalizer
-        finalize();
-      }
     }
 
     /// <summary>
@@ -86,50 +68,8 @@ namespace Beltevio.StApiDotNET
       // Disposal runs finalize alone.
       finalize();
     }
-
     #endregion
-
     #region メソッドインプリメンテーション
-
-    /// <summary>
-    /// CStGraphDisplayWndオブジェクトの登録
-    /// </summary>
-    /// <param name="item">登録するCStGraphDisplayWndオブジェクト</param>
-    /// <returns>登録後の配列サイズ</returns>
-    public UInt32 Register(CStGraphDisplayWnd item)
-    {
-
-      // Duplicates and null are accepted. A window registered twice is disposed twice when the
-      // array is disposed.
-      m_List.Add(item);
-      int size = m_List.Count;
-      GC.KeepAlive(this);
-      // The count cannot be negative, so the cast to UInt32 cannot wrap.
-      return (UInt32)size;
-    }
-
-    /// <summary>
-    /// CStGraphDisplayWndオブジェクトの取りはずし
-    /// </summary>
-    /// <param name="index">外すインデックス</param>
-    /// <returns>取りはずしたオブジェクト</returns>
-    public CStGraphDisplayWnd Deregister(UInt32 index)
-    {
-
-      // Comparing as unsigned covers every out-of-range index. For example, with 3 items any index
-      // of 3 or more throws.
-      if ((UInt32)m_List.Count <= index)
-      {
-        throw new IndexOutOfRangeException();
-      }
-
-      CStGraphDisplayWnd wnd = m_List[(int)index];
-      // Removing an item shifts the later items down by one index.
-      m_List.RemoveAt((int)index);
-      GC.KeepAlive(this);
-      // Ownership passes back to the caller; the array will no longer dispose this window.
-      return wnd;
-    }
 
     /// <summary>
     /// 配列サイズを取得
@@ -143,26 +83,6 @@ namespace Beltevio.StApiDotNET
     }
 
     /// <summary>
-    /// CStGraphDisplayWnd参照Indexerプロパティ
-    /// </summary>
-    /// <param name="index">参照するインデックス</param>
-    public CStGraphDisplayWnd this[UInt32 index]
-    {
-      get
-      {
-        // Throws the same exception as Deregister when the index is out of range.
-        if ((UInt32)m_List.Count <= index)
-        {
-          throw new IndexOutOfRangeException();
-        }
-
-        CStGraphDisplayWnd wind = m_List[(int)index];
-        GC.KeepAlive(this);
-        return wind;
-      }
-    }
-
-    /// <summary>
     /// IEnumerator&lt;CStGraphDisplayWnd&gt;を取得
     /// </summary>
     public System.Collections.Generic.IEnumerator<CStGraphDisplayWnd> GetEnumerator()
@@ -171,16 +91,6 @@ namespace Beltevio.StApiDotNET
       // the enumerator.
       System.Collections.Generic.IEnumerator<CStGraphDisplayWnd> retVar =
         m_List.GetEnumerator();
-      GC.KeepAlive(this);
-      return retVar;
-    }
-
-    /// <summary>
-    /// IEnumeratorを取得
-    /// </summary>
-    protected virtual IEnumerator GetEnumeratorImpl()
-    {
-      IEnumerator retVar = m_List.GetEnumerator();
       GC.KeepAlive(this);
       return retVar;
     }
@@ -200,6 +110,9 @@ namespace Beltevio.StApiDotNET
 
     #region IDisposable
 
+    /// <summary>
+    /// CStGraphDisplayWndArray デストラクタ
+    /// </summary>
     public void Dispose()
     {
       // Disposing the array also disposes every window still registered in it.

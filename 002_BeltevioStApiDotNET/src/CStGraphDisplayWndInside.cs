@@ -16,27 +16,10 @@ namespace Beltevio.StApiDotNET
     /// its own.
     /// </summary>
     private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd = null;
-
     #endregion
-
-
     #region コンストラクタ
-
     #endregion
-
-
     #region メソッド
-
-    /// <summary>
-    /// SStImageメンバ取得
-    /// </summary>
-    /// <param name="imageBuffer">IStImageBufferインタフェースオブジェクト参照</param>
-    /// <exception cref="InvalidOperationException">失敗 表示されているイメージがない</exception>
-    public virtual void GetIStImage(IStImageBuffer imageBuffer)
-    {
-      // Calls the three-argument overload with both extra arguments set to 0.
-      GetIStImage(imageBuffer, 0, 0);
-    }
 
     #endregion
   }

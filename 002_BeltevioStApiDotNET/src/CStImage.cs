@@ -2,6 +2,9 @@ using System;
 
 namespace Beltevio.StApiDotNET
 {
+    /// <summary>
+    /// StApi image wrapper (DLL-IN)
+    /// </summary>
     class CStImage : IStImage
     {
         private unsafe StApi.IStImage* m_pIStImage;

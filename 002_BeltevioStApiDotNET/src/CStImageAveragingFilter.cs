@@ -13,6 +13,9 @@ namespace Beltevio.StApiDotNET
     #region メンバ変数
 
     private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
+    /// <summary>
+    /// Used for averaging; the releasable pointer beside it is what gets released.
+    /// </summary>
     private unsafe StApi.IStImageAveragingFilter* m_pIStImageAveragingFilter = null;
     #endregion
 
@@ -31,25 +34,6 @@ namespace Beltevio.StApiDotNET
     {
       // Disposal runs finalize alone.
       finalize();
-    }
-
-    /// <summary>
-    /// GetAveragedImageのオーバーロード
-    /// </summary>
-    public void GetAveragedImage(IStImageBuffer imageBuffer)
-    {
-      // Calls the two-argument overload with 0 as the second argument.
-      GetAveragedImage(imageBuffer, 0);
-    }
-
-
-
-
-    unsafe private void CheckStatus()
-    {
-      // Every call is checked against the typed pointer, which is null once the filter has been
-      // disposed.
-      if (m_pIStImageAveragingFilter == null) throw new InvalidOperationException("CStImageAveragingFilter has been disposed");
     }
 
     [HandleProcessCorruptedStateExceptions()]
@@ -72,6 +56,9 @@ namespace Beltevio.StApiDotNET
 
     #region IDisposable
 
+    /// <summary>
+    /// CStImageAveragingFilter デストラクタ
+    /// </summary>
     public void Dispose()
     {
       // Explicit disposal and finalization both release the filter through finalize.

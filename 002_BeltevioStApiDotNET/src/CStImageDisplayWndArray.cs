@@ -8,49 +8,19 @@ namespace Beltevio.StApiDotNET
   /// <summary>
   /// CStImageDisplayWndArray クラス
   /// </summary>
-  public class CStImageDisplayWndArray : System.Collections.Generic.IEnumerable<CStImageDisplayWnd>, IDisposable
+  public partial class CStImageDisplayWndArray : System.Collections.Generic.IEnumerable<CStImageDisplayWnd>, IDisposable
   {
 
     #region メンバ変数
 
+    /// <summary>
+    /// Object allocated by this instance and stored in this instance.
+    /// </summary>
     System.Collections.Generic.List<CStImageDisplayWnd> m_List;
-
     #endregion
-
     #region 手動挿入
     #endregion
-
     #region コンストラクタ・デストラクタ
-
-    /// <summary>
-    /// CStWnd管理クラスのコンストラクタ
-    /// </summary>
-    /// <remarks>
-    /// アプリケーション初期化ルーチンで実施する
-    /// </remarks>
-    public CStImageDisplayWndArray()
-    {
-      // The collection starts empty and is never null.
-      m_List = new System.Collections.Generic.List<CStImageDisplayWnd>();
-    }
-
-
-
-    [HandleProcessCorruptedStateExceptions()]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-    {
-      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
-      if (disposing)
-      {
-        // IDisposable::Dispose
-        finalize();
-      }
-      else
-      {
-        // Finalizer
-        finalize();
-      }
-    }
 
     /// <summary>
     /// CStWndオブジェクトの破棄
@@ -84,49 +54,8 @@ namespace Beltevio.StApiDotNET
     {
       finalize();
     }
-
     #endregion
-
     #region メソッドインプリメンテーション
-
-    /// <summary>
-    /// CStWndオブジェクトの登録
-    /// </summary>
-    /// <param name="item">登録するCStWndオブジェクト</param>
-    /// <returns>登録後の配列サイズ</returns>
-    public UInt32 Register(CStImageDisplayWnd item)
-    {
-
-      // Duplicates and null are allowed. A window registered twice is disposed twice when the
-      // array is disposed.
-      m_List.Add(item);
-      int size = m_List.Count;
-      GC.KeepAlive(this);
-      return (UInt32)size;
-    }
-
-    /// <summary>
-    /// CStWndオブジェクトの取りはずし
-    /// </summary>
-    /// <param name="index">外すインデックス</param>
-    /// <returns>取りはずしたオブジェクト</returns>
-    public CStImageDisplayWnd Deregister(UInt32 index)
-    {
-
-      // Comparing as unsigned rejects any index equal to or above the count. For example, with 2
-      // items an index of 2 throws.
-      if ((UInt32)m_List.Count <= index)
-      {
-        throw new IndexOutOfRangeException();
-      }
-
-      CStImageDisplayWnd wnd = m_List[(int)index];
-      // Later items shift down by one index after the removal.
-      m_List.RemoveAt((int)index);
-      GC.KeepAlive(this);
-      // The caller now owns the window; the array will no longer dispose it.
-      return wnd;
-    }
 
     /// <summary>
     /// 配列サイズを取得

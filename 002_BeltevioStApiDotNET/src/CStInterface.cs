@@ -14,23 +14,6 @@ namespace Beltevio.StApiDotNET
 		/// Not owned: this class does not implement IDisposable and never releases the interface.
 		/// </summary>
 		private unsafe StApi.IStInterface* m_pIStInterface;
-		/// <summary>
-		/// Initializes a new instance of the <see cref="CStInterface"/> class.
-		/// </summary>
-		/// <param name="handle">The handle is a <see cref="StApi.IStInterface"/> object.</param>
-		/// <exception cref="System.InvalidCastException">
-		/// Thrown when cannot construct the derived class of the <see cref="IStObject"/>.
-		/// </exception>
-		public unsafe CStInterface(System.IntPtr handle)
-		{
-			StApi.IStInterface* p = (StApi.IStInterface*)(handle.ToPointer());
-			m_pIStInterface = p;
-			if (p == null)
-			{
-				throw new System.InvalidCastException("The given handle is not a valid IStInterface object");
-			}
-			m_Dict = new System.Collections.Generic.Dictionary<System.IntPtr, CCallback>();
-		}
 
 		/// <summary>
 		/// It creates a <see cref="CStDevice"/> of the connected device whose ID is detected as specified 
@@ -74,41 +57,5 @@ namespace Beltevio.StApiDotNET
             // Opens the first device found with CONTROL access.
             return CreateFirstStDevice(eDeviceAccessFlags.CONTROL);
         }
-
-		/// <summary>
-		/// Registers an event handler.
-		/// </summary>
-		/// <param name="handler">A callback handler method.</param>
-		/// <param name="param">An object array to be passed to the callback method.</param>
-		/// <returns>A reference value to deregister.</returns>
-		/// <exception cref="System.InvalidOperationException">
-		/// Thrown when the object is already disposed.
-		/// </exception>
-		public virtual unsafe System.IntPtr RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
-		{
-			// Not checked for null, so registering after the handle is gone passes a null pointer
-			// to CCallback.
-			StApi.IStInterface* p = m_pIStInterface;
-			System.IntPtr pIStObject = (System.IntPtr)p;
-			CCallback callback = new CCallback(pIStObject);
-			System.IntPtr callbackPointer = callback.RegisterMethod(handler, param);
-			// A pointer already in the dictionary makes Add throw.
-			m_Dict.Add(callbackPointer, callback);
-			System.GC.KeepAlive(this);
-			return callbackPointer;
-		}
-
-		/// <summary>
-		/// Registers an event handler.
-		/// </summary>
-		/// <param name="handler">A callback handler method.</param>
-		/// <returns>A reference value to deregister.</returns>
-		/// <exception cref="System.InvalidOperationException">
-		/// Thrown when the object is already disposed.
-		/// </exception>
-		public virtual System.IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
-		{
-			return RegisterCallbackMethod(handler, null);
-		}
 	}
 }

@@ -9,11 +9,7 @@ namespace Beltevio.StApiDotNET
   /// </summary>
   public partial class CStNodeMapDisplayWnd : CStWnd, IStNodeMapDisplayWnd, IDisposable
   {
-
     #region メンバ変数
-
-    private unsafe StApi.IStWndReleasable* m_pIStWndReleasable = null;
-    private unsafe StApi.IStNodeMapDisplayWnd* m_pIStNodeMapDisplayWnd = null;
     #endregion
 
 
@@ -37,32 +33,6 @@ namespace Beltevio.StApiDotNET
       // Callbacks are deregistered before the native window is released.
       DeregisterCallbackMethods();
       finalize();
-    }
-
-    unsafe private void CheckStatus()
-    {
-      // The window is treated as disposed once the typed pointer is null.
-      if (m_pIStNodeMapDisplayWnd == null) throw new InvalidOperationException("CStNodeMapDisplayWnd has been disposed");
-    }
-
-
-
-    [HandleProcessCorruptedStateExceptions()]
-    protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-    {
-      // UnmanagedType.U1を使用（MarshalAsAttribute Class）
-      if (disposing)
-      {
-        // IDisposable::Dispose
-        DeregisterCallbackMethods();
-        // This runs only on explicit Dispose; the finalizer path skips deregistering callbacks.
-        finalize();
-      }
-      else
-      {
-        // Finalizer
-        finalize();
-      }
     }
 
     #endregion

@@ -8,11 +8,14 @@ namespace Beltevio.StApiDotNET
   /// <summary>
   /// CStNodeMapDisplayWndArray クラス
   /// </summary>
-  public class CStNodeMapDisplayWndArray : System.Collections.Generic.IEnumerable<CStNodeMapDisplayWnd>, IDisposable
+  public partial class CStNodeMapDisplayWndArray : System.Collections.Generic.IEnumerable<CStNodeMapDisplayWnd>, IDisposable
   {
 
     #region メンバ変数
 
+    /// <summary>
+    /// Object allocated by this instance and stored in this instance.
+    /// </summary>
     System.Collections.Generic.List<CStNodeMapDisplayWnd> m_List;
 
     #endregion
@@ -125,36 +128,6 @@ namespace Beltevio.StApiDotNET
       GC.KeepAlive(this);
       // The caller now owns the window; the array will no longer dispose it.
       return wnd;
-    }
-
-    /// <summary>
-    /// 配列サイズを取得
-    /// </summary>
-    public UInt32 GetSize()
-    {
-      int count = m_List.Count;
-      GC.KeepAlive(this);
-      return (UInt32)count;
-    }
-
-    /// <summary>
-    /// CStWnd参照Indexerプロパティ
-    /// </summary>
-    /// <param name="index">参照するインデックス</param>
-    public CStNodeMapDisplayWnd this[UInt32 index]
-    {
-      get
-      {
-        // Throws the same exception as Deregister for an index out of range.
-        if ((UInt32)m_List.Count <= index)
-        {
-          throw new IndexOutOfRangeException();
-        }
-
-        CStNodeMapDisplayWnd wind = m_List[(int)index];
-        GC.KeepAlive(this);
-        return wind;
-      }
     }
 
     /// <summary>

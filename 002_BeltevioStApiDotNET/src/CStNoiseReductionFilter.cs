@@ -12,8 +12,10 @@ namespace Beltevio.StApiDotNET
 
     #region メンバ変数
 
+    /// <summary>
+    /// Pointer to the IStFilterReleasable interface.
+    /// </summary>
     private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
-    private unsafe StApi.IStNoiseReductionFilter* m_pIStNoiseReductionFilter = null;
     #endregion
 
 
@@ -30,12 +32,6 @@ namespace Beltevio.StApiDotNET
     {
       // Disposal runs finalize alone.
       finalize();
-    }
-
-    unsafe private void CheckStatus()
-    {
-      // Calls on the filter throw once it has been disposed.
-      if (m_pIStNoiseReductionFilter == null) throw new InvalidOperationException("CStNoiseReductionFilter has been disposed");
     }
 
     [HandleProcessCorruptedStateExceptions()]

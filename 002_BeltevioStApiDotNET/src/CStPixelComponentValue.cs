@@ -11,6 +11,9 @@ namespace Beltevio.StApiDotNET
 
     #region メンバ変数
 
+    /// <summary>
+    /// Borrowed pointer; not released here, so the native pixel value must outlive the wrapper.
+    /// </summary>
     private unsafe StApi.IStPixelComponentValue* m_pIStPixelComponentValue = null;
 
     #endregion

@@ -9,11 +9,7 @@ namespace Beltevio.StApiDotNET
   /// </summary>
   public partial class CStPixelFormatConverter : CStConverter, IStPixelFormatConverter, IDisposable
   {
-
     #region メンバ変数
-
-    private unsafe StApi.IStConverterReleasable* m_pIStConverterReleasable = null;
-    private unsafe StApi.IStPixelFormatConverter* m_pIStPixelFormatConverter = null;
     #endregion
 
 
@@ -32,13 +28,9 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
-    unsafe private void CheckStatus()
-    {
-      // Every call is checked against the typed pointer, which is null once the converter has been
-      // disposed.
-      if (m_pIStPixelFormatConverter == null) throw new InvalidOperationException("CStPixelFormatConverter has been disposed");
-    }
-
+    /// <summary>
+    /// The finalizer path uses a separate cleanup routine from explicit disposal.
+    /// </summary>
     [HandleProcessCorruptedStateExceptions()]
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

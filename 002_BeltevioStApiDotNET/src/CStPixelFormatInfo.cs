@@ -11,6 +11,9 @@ namespace Beltevio.StApiDotNET
 
     #region メンバ変数
 
+    /// <summary>
+    /// Pointer to the IStPixelFormatInfo interface.
+    /// </summary>
     private unsafe StApi.IStPixelFormatInfo* m_pIStPixelFormatInfo = null;
 
     #endregion
@@ -40,18 +43,7 @@ namespace Beltevio.StApiDotNET
       }
     }
     #endregion
-
-
     #region メソッド
-
-    /// <summary>
-    /// GetPixelColorFilterのオーバーロード
-    /// </summary>
-    public virtual eStPixelColorFilter GetPixelColorFilter()
-    {
-      // Calls the two-argument overload with both arguments set to 0.
-      return GetPixelColorFilter(0, 0);
-    }
     #endregion
 
   }

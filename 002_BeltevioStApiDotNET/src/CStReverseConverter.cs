@@ -12,8 +12,10 @@ namespace Beltevio.StApiDotNET
 
     #region メンバ変数
 
+    /// <summary>
+    /// Pointer to the IStConverterReleasable interface.
+    /// </summary>
     private unsafe StApi.IStConverterReleasable* m_pIStConverterReleasable = null;
-    private unsafe StApi.IStReverseConverter* m_pIStReverseConverter = null;
     #endregion
 
 
@@ -30,12 +32,6 @@ namespace Beltevio.StApiDotNET
     {
       // Disposal runs finalize alone.
       finalize();
-    }
-
-    unsafe private void CheckStatus()
-    {
-      // Calls on the converter throw once it has been disposed.
-      if (m_pIStReverseConverter == null) throw new InvalidOperationException("CStReverseConverter has been disposed");
     }
 
     [HandleProcessCorruptedStateExceptions()]

@@ -9,11 +9,7 @@ namespace Beltevio.StApiDotNET
   /// </summary>
   public partial class CStSNMeasurementFilter : CStFilter, IStSNMeasurementFilter, IDisposable
   {
-
     #region メンバ変数
-
-    private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
-    private unsafe StApi.IStSNMeasurementFilter* m_pIStSNMeasurementFilter = null;
     #endregion
 
 
@@ -32,17 +28,11 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+
+
     /// <summary>
-    /// RetrieveIStSNMeasurementResultのオーバーロード
+    /// Check if this instance has been disposed.
     /// </summary>
-    public IStSNMeasurementResult RetrieveIStSNMeasurementResult(UInt32 timeout)
-    {
-      // With this overload a timeout throws an exception rather than being handled another way.
-      return RetrieveIStSNMeasurementResult(timeout, eStTimeoutHandling.ThrowException);
-    }
-
-
-
     unsafe private void CheckStatus()
     {
       // Calls on the filter throw once it has been disposed.

@@ -11,6 +11,9 @@ namespace Beltevio.StApiDotNET
 
     #region メンバ変数
 
+    /// <summary>
+    /// Pointer to the IStSNMeasurementResult interface.
+    /// </summary>
     private unsafe StApi.IStSNMeasurementResult* m_pIStSNMeasurementResult = null;
 
     #endregion

@@ -5,7 +5,7 @@ namespace Beltevio.StApiDotNET
   /// <summary>
   /// CStSpecificTypeAllocatorManaged インスタンスを表すクラス
   /// </summary>
-  internal class CStSpecificTypeAllocatorManaged : IStSpecificTypeAllocatorManaged
+  internal partial class CStSpecificTypeAllocatorManaged : IStSpecificTypeAllocatorManaged
   {
 
     #region メンバ変数
@@ -28,6 +28,12 @@ namespace Beltevio.StApiDotNET
     #region メソッド
 
     // データ領域を確保
+    /// <summary>
+    ///  メモリ確保
+    /// </summary>
+    /// <param name="numberDataType">確保する要素のデータ型</param>
+    /// <param name="count">確保する要素の数</param>
+    /// <param name="context">メモリ解放時に受け取るコンテキスト</param>
     public virtual System.Object Allocate(eStNumberDataType numberDataType, uint count, out System.Object context)
     {
       // Managed arrays need no extra state to be freed, so the context is always null.
@@ -65,14 +71,13 @@ namespace Beltevio.StApiDotNET
     }
 
     // データ領域を解放
-    public virtual void Deallocate(eStNumberDataType numberDataType, uint count, System.Object context)
-    {
-    }
-
     /// <summary>
-    /// Does nothing: the GC reclaims the arrays, so there is nothing to clean up on deregistration.
+    ///  メモリ解放
     /// </summary>
-    public virtual void OnDeregister()
+    /// <param name="numberDataType">解放する要素のデータ型</param>
+    /// <param name="count">解放する要素の数</param>
+    /// <param name="context">メモリ確保時に返したコンテキスト</param>
+    public virtual void Deallocate(eStNumberDataType numberDataType, uint count, System.Object context)
     {
     }
 

@@ -10,10 +10,6 @@ namespace Beltevio.StApiDotNET
         /// Keeps CCallback objects alive while the system may still raise callbacks.
         /// </summary>
         private System.Collections.Generic.Dictionary<System.IntPtr, CCallback> m_Dict;
-        /// <summary>
-        /// Owned: released in Dispose through DestroySystem or ReleaseSystem.
-        /// </summary>
-        private unsafe StApi.IStSystemReleasable* m_pIStSystem;
 
         /// <summary>
         /// Creates first <see cref="CStDevice"/> of device that matches the specified conditions, and
@@ -74,18 +70,8 @@ namespace Beltevio.StApiDotNET
 		}
 
 		/// <summary>
-		/// Registers an event handler.
+		/// m_pIStSystem の状態確認
 		/// </summary>
-		/// <param name="handler">A callback handler method.</param>
-		/// <returns>A reference value to deregister.</returns>
-		/// <exception cref="System.InvalidOperationException">
-		/// Thrown when the object is already disposed.
-		/// </exception>
-		public System.IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
-		{
-			return RegisterCallbackMethod(handler, null);
-		}
-
 		private unsafe void CheckStatus()
         {
             if (m_pIStSystem == null)
@@ -93,6 +79,10 @@ namespace Beltevio.StApiDotNET
                 throw new System.InvalidOperationException("System has been disposed");
             }
 		}
+		/// <summary>
+		/// 資源の解放
+		/// </summary>
+		/// <param name="disposing">Dispose() から呼び出された場合 true</param>
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{
@@ -106,12 +96,6 @@ namespace Beltevio.StApiDotNET
 			{
 				this.ReleaseSystem();
 			}
-		}
-		public	 void Dispose()
-		{
-			Dispose(true);
-			System.GC.SuppressFinalize(this);
-			System.GC.KeepAlive(this);
 		}
 	}
 }

@@ -4,9 +4,8 @@ namespace Beltevio.StApiDotNET
 	/// <summary>
 	/// Borrowed native pointer; no Dispose.
 	/// </summary>
-	internal class CStSystemInfo : IStSystemInfo
+	internal partial class CStSystemInfo : IStSystemInfo
 	{
-		private unsafe StApi.IStSystemInfo* m_pIStSystemInfo;
 		/// <summary>
 		/// Initializes a new instance of the <see cref="CStSystemInfo"/> class.
 		/// </summary>

@@ -11,24 +11,6 @@ namespace Beltevio.StApiDotNET
 		/// Borrowed pointer; no Dispose, so the owner must outlive this wrapper.
 		/// </summary>
 		private unsafe StApi.IStSystem* m_pIStSystem;
-		/// <summary>
-		/// Initializes a new instance of the <see cref="Beltevio.StApiDotNET.CStSystemInside"/> class.
-		/// </summary>
-		/// <param name="handle">The handle is a <see cref="StApi.IStSystem"/> object.</param>
-		/// <exception cref="System.InvalidCastException">
-		/// Thrown when cannot construct the derived class of the <see cref="IStObject"/>.
-		/// </exception>
-		public unsafe CStSystemInside(System.IntPtr handle)
-		{
-			StApi.IStSystem* p = (StApi.IStSystem*)(handle.ToPointer());
-			m_pIStSystem = p;
-			// A null handle throws InvalidCastException.
-			if(p == null)
-			{
-				throw new System.InvalidCastException("The given handle is not a valid IStSystem object");
-			}
-			m_Dict = new System.Collections.Generic.Dictionary<System.IntPtr, CCallback>();
-		}
 
 		/// <summary>
 		/// Creates first <see cref="CStDevice"/> of device that matches the specified conditions, and
@@ -43,27 +25,6 @@ namespace Beltevio.StApiDotNET
             // Opens the first matching device with CONTROL access.
             return CreateFirstStDevice(eDeviceAccessFlags.CONTROL);
         }
-
-		/// <summary>
-		/// Gets the native handle of the <see cref="IStSystem"/> object.
-		/// </summary>
-		/// <value>
-		/// The native handle of the <see cref="IStSystem"/> object.
-		/// </value>
-		/// <exception cref="System.InvalidOperationException">
-		/// Thrown when the object is already disposed.
-		/// </exception>
-		public virtual unsafe System.IntPtr Handle
-		{
-			get
-			{
-				// Never null after construction, since nothing here clears it.
-				StApi.IStSystem* p = m_pIStSystem;
-				System.IntPtr ret = (System.IntPtr)p;
-				System.GC.KeepAlive(this);
-				return ret;
-			}
-		}
 
 		/// <summary>
 		/// Registers an event handler.

@@ -6,17 +6,8 @@ namespace Beltevio.StApiDotNET
     /// Status and layout of one acquired buffer; only bytes up to SizeFilled hold delivered data,
     /// and image bytes start at ImageOffset.
     /// </summary>
-    public interface IStStreamBufferInfo
+    public partial interface IStStreamBufferInfo
     {
-        /// <summary>
-        /// Gets a base address of buffer.
-        /// </summary>
-        IntPtr BaseAddress { get; }
-
-        /// <summary>
-        /// Gets a buffer size.
-        /// </summary>
-        Int64 BufferSize { get; }
 
         /// <summary>
         /// Gets a user saved context object.
@@ -27,11 +18,6 @@ namespace Beltevio.StApiDotNET
         /// Gets a frame time stamp.
         /// </summary>
         UInt64 Timestamp { get; }
-
-        /// <summary>
-        /// Gets a status that buffer has new data.
-        /// </summary>
-        bool IsNewData { get; }
 
         /// <summary>
         /// Gets a status that buffer is queued in input buffer pool.
@@ -54,16 +40,6 @@ namespace Beltevio.StApiDotNET
         string TLType { get; }
 
         /// <summary>
-        /// Gets size of data filled into buffer.
-        /// </summary>
-        Int64 SizeFilled { get; }
-
-        /// <summary>
-        /// Gets a width of frame.
-        /// </summary>
-        UInt32 Width { get; }
-
-        /// <summary>
         /// Gets a height of frame.
         /// </summary>
         UInt32 Height { get; }
@@ -77,11 +53,6 @@ namespace Beltevio.StApiDotNET
         /// Gets a Y offset of frame.
         /// </summary>
         UInt32 YOffset { get; }
-
-        /// <summary>
-        /// Gets a X padding of frame.
-        /// </summary>
-        UInt32 XPadding { get; }
 
         /// <summary>
         /// Gets a Y padding of frame.
@@ -99,19 +70,9 @@ namespace Beltevio.StApiDotNET
         bool IsImagePresent { get; }
 
         /// <summary>
-        /// Gets a offset of image data in bytes.
-        /// </summary>
-        UInt32 ImageOffset { get; }
-
-        /// <summary>
         /// Gets a payload type.
         /// </summary>
         UInt32 PayloadType { get; }
-
-        /// <summary>
-        /// Gets a pixel format.
-        /// </summary>
-        UInt64 PixelFormat { get; }
 
         /// <summary>
         /// Gets a pixel format name space.

@@ -5,18 +5,12 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Root of one GenTL producer, used to enumerate interfaces and open devices.
     /// </summary>
-    public interface IStSystem : IStRegisterCallback, IStEventCtrl
+    public partial interface IStSystem : IStRegisterCallback, IStEventCtrl
     {
         /// <summary>
         /// Gets a value of enum eStSystemVendor.
         /// </summary>
         eStSystemVendor SystemVendor { get; }
-
-        /// <summary>
-        /// Gets an IStPort object for StApi System module.
-        /// </summary>
-        /// <returns>An IStPort object for StApi System module.</returns>
-        IStPort GetIStPort();
 
         /// <summary>
         /// Returns identity and GenTL version information for this system.
@@ -47,12 +41,6 @@ namespace Beltevio.StApiDotNET
         /// <param name="deviceAccessFlags">Selects the device access mode.</param>
         /// <returns>An IStDevice object.</returns>
         CStDevice CreateFirstStDevice(eDeviceAccessFlags deviceAccessFlags);
-
-        /// <summary>
-        /// Creates an IStDevice object that has the highest priority for the transport layer type of that interface.
-        /// </summary>
-        /// <returns>An IStDevice object.</returns>
-        CStDevice CreateFirstStDevice();
 
         /// <summary>
         /// Gets a GenTL system handle.

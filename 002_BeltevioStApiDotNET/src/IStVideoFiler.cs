@@ -4,7 +4,7 @@ namespace Beltevio.StApiDotNET
     /// Writes registered images into video files, splitting output once MaximumFrameCountPerFile is
     /// reached.
     /// </summary>
-    public interface IStVideoFiler : IStFiler
+    public partial interface IStVideoFiler : IStFiler
     {
         /// <summary>
         /// Gets and sets the video file format.
@@ -15,16 +15,6 @@ namespace Beltevio.StApiDotNET
         /// Gets and sets the video file compression for moving video file with compression.
         /// </summary>
         eStVideoFileCompression VideoFileCompression { get; set; }
-
-        /// <summary>
-        /// Gets and sets the video file quality.
-        /// </summary>
-        uint Quality { get; set; }
-
-        /// <summary>
-        /// Enables sets Y direction of reading the source buffer.
-        /// </summary>
-        bool ReverseY { get; set; }
 
         /// <summary>
         /// Gets and sets the frame rate.
@@ -48,11 +38,6 @@ namespace Beltevio.StApiDotNET
         /// Gets the state of the video file operation.
         /// </summary>
         bool IsStopped { get; }
-
-        /// <summary>
-        /// Gets and sets the maximum frame count per one video file.
-        /// </summary>
-        uint MaximumFrameCountPerFile { get; set; }
 
         /// <summary>
         /// Resets the video file operation state.

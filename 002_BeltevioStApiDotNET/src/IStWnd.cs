@@ -6,19 +6,13 @@ namespace Beltevio.StApiDotNET
     /// Display window that can be shown standalone or inside a parent window and positioned in
     /// pixels.
     /// </summary>
-    public interface IStWnd : IStRegisterCallback
+    public partial interface IStWnd : IStRegisterCallback
     {
         /// <summary>
         /// Gets an IStWndInfo object.
         /// </summary>
         /// <returns>an IStWndInfo object.</returns>
         IStWndInfo GetIStWndInfo();
-
-        /// <summary>
-        /// Gets an INodeMap object.
-        /// </summary>
-        /// <returns>an INodeMap object.</returns>
-        Beltevio.GenApiDotNET.INodeMap GetINodeMap();
 
         /// <returns>a window handle.</returns>
         IntPtr GetWindowHandle();
@@ -73,12 +67,6 @@ namespace Beltevio.StApiDotNET
         /// <param name="hParentWnd">A handle of parent window.</param>
         /// <param name="windowMode">Selects a window mode.</param>
         void Show(IntPtr hParentWnd, eStWindowMode windowMode);
-
-        /// <summary>
-        /// Displays IStWnd window.
-        /// </summary>
-        /// <param name="windowMode">Selects a window mode.</param>
-        void Show(eStWindowMode windowMode);
 
         /// <summary>
         /// Close IStWnd object window.

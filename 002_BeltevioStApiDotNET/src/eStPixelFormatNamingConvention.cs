@@ -14,6 +14,8 @@ namespace Beltevio.StApiDotNET
         /// Not a camera code; every real code below is non-zero, so -1 can only mean "no match".
         /// </summary>
         Unknown = -1,
+        CJpeg = -2146959277,
+        CH264 = -2146959276,
         /// <summary>
         /// Each code packs its layout: the top byte is the colour class (0x01 mono, 0x02 colour),
         /// the next byte is bits per pixel, and the low 16 bits are the format id. For example,

@@ -9,23 +9,6 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     public partial class CStBalanceRatioFilter : CStFilter, IStBalanceRatioFilter, System.IDisposable
     {
-        // Pointer to unmanaged object
-        private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-        // Pointer to unmanaged object
-        private unsafe StApi.IStBalanceRatioFilter* m_pIStBalanceRatioFilter;
-
-
-        /// <summary>
-        /// A null pointer marks this filter as disposed, so members call this before they touch the
-        /// native object.
-        /// </summary>
-        private unsafe void CheckStatus()
-        {
-           if (m_pIStBalanceRatioFilter == null)
-           {
-              throw new InvalidOperationException("CStBalanceRatioFilter has been disposed");
-           }
-        }
 
         #region Helper functions and conversion classes
         /// <summary>
@@ -53,19 +36,8 @@ namespace Beltevio.StApiDotNET
                return StApi.EStBalanceRatioSelector_t.StBalanceRatioSelector_Undefined;
          }
       }
-
         #endregion // Helper functions and conversion classes
-
-
         #region IDisposable Members
-      /// <summary>
-      /// The Dispose(bool) overload is declared in another part of this partial class.
-      /// </summary>
-      public void Dispose()
-   {
-      this.Dispose(true);
-      GC.SuppressFinalize(this);
-   }
         #endregion
    }
 }

@@ -5,9 +5,13 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Class to handle IStCallbackParamBase.
     /// </summary>
-    internal unsafe class CStCallbackParamBase : IStCallbackParamBase
+    internal unsafe partial class CStCallbackParamBase : IStCallbackParamBase
     {
         // Constructor
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="handle">IStCallbackParamBaseハンドル</param>
         public CStCallbackParamBase(IntPtr handle)
         {
             // The handle is cast without any type check; only a zero handle is rejected here.
@@ -19,10 +23,5 @@ namespace Beltevio.StApiDotNET
                 throw new System.InvalidCastException("The given handle is not a valid IStCallbackParamBase object");
             }
         }
-
-        /// <summary>
-        /// Pointer to the IStCallbackParamBase interface.
-        /// </summary>
-        StApi.IStCallbackParamBase* m_pIStCallbackParamBase = null;
     }
 }

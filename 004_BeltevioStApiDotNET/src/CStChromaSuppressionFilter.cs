@@ -11,21 +11,6 @@ namespace Beltevio.StApiDotNET
    {
       // Pointer to unmanaged object
       private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-      // Pointer to unmanaged object
-      private unsafe StApi.IStChromaSuppressionFilter* m_pIStChromaSuppressionFilter;
-
-
-      /// <summary>
-      /// A null pointer marks this filter as disposed, so members call this before they touch the
-      /// native object.
-      /// </summary>
-      private unsafe void CheckStatus()
-      {
-         if (m_pIStChromaSuppressionFilter == null)
-         {
-            throw new InvalidOperationException("CStChromaSuppressionFilter has been disposed");
-         }
-      }
 
       #region Helper functions and conversion classes
         /// <summary>
@@ -45,19 +30,8 @@ namespace Beltevio.StApiDotNET
                return StApi.EStChromaSuppressionPartSelector_t.StChromaSuppressionPartSelector_Undefined;
          }
       }
-
       #endregion // Helper functions and conversion classes
-
-
       #region IDisposable Members
-      /// <summary>
-      /// The Dispose(bool) overload is declared in another part of this partial class.
-      /// </summary>
-      public void Dispose()
-      {
-         this.Dispose(true);
-         GC.SuppressFinalize(this);
-      }
       #endregion
    }
 }

@@ -9,10 +9,6 @@ namespace Beltevio.StApiDotNET
    /// </summary>
    public partial class CStColorTransformationFilter : CStFilter, IStColorTransformationFilter, System.IDisposable
    {
-      // Pointer to unmanaged object
-      private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-      // Pointer to unmanaged object
-      private unsafe StApi.IStColorTransformationFilter* m_pIStColorTransformationFilter;
 
         
       /// <summary>
@@ -66,19 +62,8 @@ namespace Beltevio.StApiDotNET
                return StApi.EStColorTransformationValueSelector_t.StColorTransformationValueSelector_Undefined;
          }
       }
-
       #endregion // Helper functions and conversion classes
-
-
       #region IDisposable Members
-      /// <summary>
-      /// The Dispose(bool) overload is declared in another part of this partial class.
-      /// </summary>
-      public void Dispose()
-      {
-         this.Dispose(true);
-         GC.SuppressFinalize(this);
-      }
       #endregion
    }
 }

@@ -7,11 +7,8 @@ namespace Beltevio.StApiDotNET
    /// <summary>
    /// CStConverter: An image converter wrapper which allows setting callback methods.
    /// </summary>
-   public class CStConverter : IStConverter
+   public partial class CStConverter : IStConverter
    {
-       // Pointer to the unmanaged object
-      private unsafe StApi.IStConverter* m_pIStConverter;
-      private Dictionary<IntPtr, CCallback> m_Dict;
 
       public unsafe CStConverter(IntPtr handle)
       {
@@ -28,15 +25,6 @@ namespace Beltevio.StApiDotNET
          m_Dict = new Dictionary<IntPtr, CCallback>();
       }
 
-      public unsafe IntPtr Handle
-      {
-         get
-         {
-            IntPtr handle = new IntPtr(m_pIStConverter);
-            return handle;
-         }
-      }
-
       /// <summary>
       /// A repeated callback handle makes Dictionary.Add throw, and the CCallback that was just
       /// created is then not tracked.
@@ -51,11 +39,6 @@ namespace Beltevio.StApiDotNET
          m_Dict.Add(callbackHandle, cCallback);
 
          return callbackHandle;
-      }
-
-      public IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
-      {
-         return RegisterCallbackMethod(handler, null);
       }
    }
 }

@@ -13,8 +13,6 @@ namespace Beltevio.StApiDotNET
 
         // Pointer to the unmanaged object
         private unsafe StApi.IStDataStream* m_pIStDataStream;
-     
-        private System.Collections.Generic.Dictionary<IntPtr, CCallback> m_Dict;
 
         /// <summary>Constructor</summary>
         /// <param name="handle">Unmanaged object pointer for initialization</param>
@@ -33,46 +31,14 @@ namespace Beltevio.StApiDotNET
             m_Dict = new Dictionary<IntPtr, CCallback>();
         }
 
-        public virtual CStStreamBuffer RetrieveBuffer(uint timeoutTime)
-      {
-         return RetrieveBuffer(timeoutTime, eStTimeoutHandling.ThrowException);
-      }
-
-      public virtual void StartAcquisition(UInt64 numToAcquire)
-      {
-         StartAcquisition(numToAcquire, eAcqStartFlags.DEFAULT);
-      }
-
+      /// <summary>
+      /// Uses the maximum 64-bit count, 0xFFFFFFFFFFFFFFFF, as the frame count.
+      /// </summary>
       public virtual void StartAcquisition()
       {
          // UInt64.MaxValue is passed as the count, meaning acquire without a limit.
          StartAcquisition(System.UInt64.MaxValue, eAcqStartFlags.DEFAULT);
       }
-
-      public virtual void StopAcquisition()
-      {
-         StopAcquisition(eAcqStopFlags.DEFAULT);
-      }
-
-       /// <summary>
-       /// The overloads are virtual so that partial or derived code can replace them.
-       /// </summary>
-       public virtual unsafe IntPtr RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
-       {
-           IntPtr pStream = new IntPtr(m_pIStDataStream);
-
-           CCallback cCallback = new CCallback(pStream);
-           IntPtr callbackHandle = cCallback.RegisterMethod(handler, param);
-
-           m_Dict.Add(callbackHandle, cCallback);
-
-           return callbackHandle;
-       }
-
-       public virtual IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
-       {
-           return RegisterCallbackMethod(handler, null);
-       }
 
     }
 }

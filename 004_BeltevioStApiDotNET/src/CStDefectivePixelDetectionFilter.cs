@@ -41,43 +41,8 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException( "CStDefectivePixelDetectionFilter has been disposed" );
             }
         }
-
-        /// <summary>
-        /// 欠陥画素補正のしきい値補正対象を .NET 値から C++ 値に変換します。
-        /// (Convert defective pixel detection Threshold target from .NET value to C++ value.)
-        /// </summary>
-        private _EStDefectivePixelDetectionThresholdTarget_t ToNative_DPDTT( eStDefectivePixelDetectionThresholdTarget dpdtt )
-        {
-            // Each managed value maps to the native value of the same name; any value outside the
-            // five listed, including casted integers, becomes StDPDTT_Unknown rather than
-            // throwing.
-            switch( dpdtt )
-            {
-                case eStDefectivePixelDetectionThresholdTarget.Mono:
-                    return _EStDefectivePixelDetectionThresholdTarget_t.StDPDTT_Mono;
-                case eStDefectivePixelDetectionThresholdTarget.Red:
-                    return _EStDefectivePixelDetectionThresholdTarget_t.StDPDTT_Red;
-                case eStDefectivePixelDetectionThresholdTarget.GreenR:
-                    return _EStDefectivePixelDetectionThresholdTarget_t.StDPDTT_GreenR;
-                case eStDefectivePixelDetectionThresholdTarget.GreenB:
-                    return _EStDefectivePixelDetectionThresholdTarget_t.StDPDTT_GreenB;
-                case eStDefectivePixelDetectionThresholdTarget.Blue:
-                    return _EStDefectivePixelDetectionThresholdTarget_t.StDPDTT_Blue;
-                default:
-                    return _EStDefectivePixelDetectionThresholdTarget_t.StDPDTT_Unknown;
-            }
-        }
-
         #endregion
-
         #region メンバ変数
-
-        private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-        /// <summary>
-        /// Kept next to the releasable pointer so the filter can be used through its specific
-        /// interface while release goes through the other.
-        /// </summary>
-        private unsafe StApi.IStDefectivePixelDetectionFilter* m_pIStDefectivePixelDetectionFilter;
 
         #endregion
     }

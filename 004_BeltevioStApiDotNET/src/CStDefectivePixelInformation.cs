@@ -5,7 +5,7 @@ namespace Beltevio.StApiDotNET
     /// 
     ///  関連 Beltevio.StApiDotNET.IStDefectivePixelDetectionFilter インターフェイス
     /// </summary>
-    public class CStDefectivePixelInformation
+    public partial class CStDefectivePixelInformation
     {
         #region コンストラクタ
 
@@ -24,50 +24,8 @@ namespace Beltevio.StApiDotNET
             // evaluation and reference values, so the three may disagree.
             this.m_DeltaRatio = deltaRatio;
         }
-
         #endregion
-
         #region プロパティ
-
-        /// <summary>
-        /// 欠陥画素の X 座標 (The X-coordinate of a defective pixel)
-        /// </summary>
-        public uint PosX
-        {
-            get { return this.m_PosX; }
-        }
-
-        /// <summary>
-        /// 欠陥画素の Y 座標 (The Y-coordinate of a defective pixel)
-        /// </summary>
-        public uint PosY
-        {
-            get { return this.m_PosY; }
-        }
-
-        /// <summary>
-        /// 欠陥画素の評価値 (An evaluation value of a defective pixel)
-        /// </summary>
-        public double EvaluationValue
-        {
-            get { return this.m_EvaluationValue; }
-        }
-        
-        /// <summary>
-        /// 周辺画素の基準値 (A reference value of the peripheral pixels)
-        /// </summary>
-        public double ReferenceValue
-        {
-            get { return this.m_ReferenceValue; }
-        }
-
-        /// <summary>
-        /// 欠陥画素と周辺画素の基準値の差分比率 (A differential ratio of a defective pixel and the peripheral pixels)
-        /// </summary>
-        public double DeltaRatio
-        {
-            get { return this.m_DeltaRatio; }
-        }
 
         #endregion
 
@@ -78,10 +36,6 @@ namespace Beltevio.StApiDotNET
         /// changes after creation.
         /// </summary>
         private uint m_PosX;
-        private uint m_PosY;
-        private double m_EvaluationValue;
-        private double m_ReferenceValue;
-        private double m_DeltaRatio;
 
         #endregion
     }

@@ -14,8 +14,6 @@ namespace Beltevio.StApiDotNET
         // Pointer to the DLL (C,C++) side object
         private unsafe StApi.IStDeviceReleasable* m_pIStDevice;
 
-        private Dictionary<IntPtr, CCallback> m_Dict;
-
         /// <summary>Constructor of the StApi device wrapper class</summary>
         /// <param name="handle">Unmanaged object pointer for initialization</param>
         public unsafe CStDevice(IntPtr handle)
@@ -33,39 +31,14 @@ namespace Beltevio.StApiDotNET
             m_Dict = new Dictionary<IntPtr, CCallback>();
         }
 
+        /// <summary>
+        /// Creates the stream at index 0.
+        /// </summary>
         public CStDataStream CreateStDataStream()
       {
          // Opens stream index 0.
          return CreateStDataStream((uint)0);
       }
-
-        /// <summary>
-        /// A repeated callback handle makes Dictionary.Add throw.
-        /// </summary>
-        public unsafe IntPtr RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
-        {
-            IntPtr pDevice = new IntPtr(m_pIStDevice);
-
-            CCallback cCallback = new CCallback(pDevice);
-            IntPtr callbackHandle = cCallback.RegisterMethod(handler, param);
-
-            m_Dict.Add(callbackHandle, cCallback);
-
-            return callbackHandle;
-        }
-
-        public IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
-        {
-            return RegisterCallbackMethod(handler, null);
-        }
-
-        private unsafe void CheckStatus()
-        {
-            if (m_pIStDevice == null)
-            {
-                throw new InvalidOperationException("Device has been disposed");
-            }
-        }
 
         #region IDisposable members
         /// <summary>
@@ -83,6 +56,10 @@ namespace Beltevio.StApiDotNET
          }
       }
 
+      /// <summary>
+      /// Suppresses finalization after explicit dispose so the native device is not released
+      /// twice.
+      /// </summary>
       public void Dispose()
       {
          Dispose(true);

@@ -10,17 +10,8 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Array of CStDevice objects
     /// </summary>
-    public class CStDeviceArray : IEnumerable<CStDevice>, IDisposable
+    public partial class CStDeviceArray : IEnumerable<CStDevice>, IDisposable
     {
-        /// <summary>
-        /// list of registered devices
-        /// </summary>
-        private List<CStDevice> m_List;
-
-        public CStDeviceArray()
-        {
-            m_List = new List<CStDevice>();
-        }
 
         /// <summary>
         /// Takes items from the front until the list is empty, so each device is disposed once.
@@ -80,48 +71,6 @@ namespace Beltevio.StApiDotNET
         }
 
         /// <summary>
-        /// Get size of this array
-        /// </summary>
-        /// <returns>Size of this array as an unsigned 32bit integer</returns>
-        public uint GetSize()
-        {
-            return (uint)m_List.Count;
-        }
-
-        /// <summary>
-        /// CStDevice array indexer
-        /// </summary>
-        /// <param name="index">index of array</param>
-        /// <returns>found object</returns>
-        public CStDevice this[uint index]
-        {
-            get
-            {
-                if (m_List.Count <= index)
-                {
-                    throw new IndexOutOfRangeException();
-                }
-
-                return m_List[(int)index];
-            }
-        }
-
-        /// <summary>
-        /// calls AcquisitionStart() for every devices in array
-        /// </summary>
-        public void AcquisitionStart()
-        {
-            // get devices
-            for (uint index = 0; index < this.GetSize(); index++)
-            {
-                // A null entry or an exception stops the loop, and devices later in the list are
-                // then not started.
-                m_List[(int)index].AcquisitionStart();
-            }
-
-        }
-
-        /// <summary>
         /// calls AcquisitionStop() for every devices in array
         /// </summary>
         public void AcquisitionStop()
@@ -134,47 +83,14 @@ namespace Beltevio.StApiDotNET
             }
 
         }
-
         #region IEnumerable<CStDevice> Members
-
-        public IEnumerator<CStDevice> GetEnumerator()
-        {
-            return m_List.GetEnumerator();
-        }
-
-        protected virtual System.Collections.IEnumerator GetEnumeratorImpl()
-        {
-            return m_List.GetEnumerator();
-        }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
             return GetEnumeratorImpl();
         }
-
         #endregion
-
         #region IDisposable Members
-        /// <summary>
-        /// Managed and finalizer disposal both end in DisposeCore.
-        /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
-        {
-            if (t)
-            {
-                DisposeManagedResources();
-            }
-            else
-            {
-                DisposeCore();
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
         #endregion
     }
 }

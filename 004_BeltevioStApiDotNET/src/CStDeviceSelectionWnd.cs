@@ -68,7 +68,6 @@ namespace Beltevio.StApiDotNET
         /// interface.
         /// </summary>
         private unsafe StApi.IStWndReleasable* m_pIStWndReleasable;
-        private unsafe StApi.IStDeviceSelectionWnd* m_pIStDeviceSelectionWnd;
 
         #endregion
     }

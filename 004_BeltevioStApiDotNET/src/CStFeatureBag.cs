@@ -35,32 +35,8 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidCastException( "The given handle is not a valid IStFeatureBagReleasable object" );
             }
         }
-
         #endregion
-
         #region メンバメソッド
-
-        /// <summary>
-        /// Beltevio.GenApiDotNET.INodeMap インスタンスの保存
-        /// </summary>
-        /// <param name="nodeMap">保存する Beltevio.GenApiDotNET.INodeMap インスタンス</param>
-        public long StoreNodeMapToBag( Beltevio.GenApiDotNET.INodeMap nodeMap )
-        {
-            // Forwards with -1 as the second argument.
-            return this.StoreNodeMapToBag( nodeMap, -1 );
-        }
-
-        /// <summary>
-        /// m_pIStFeatureBag の状態確認
-        /// </summary>
-        private unsafe void CheckStatus()
-        {
-            // Null once disposed; members call this before touching the native bag.
-            if ( this.m_pIStFeatureBag == null )
-            {
-                throw new InvalidOperationException( "FeatureBag has been disposed" );
-            }
-        }
 
         #endregion
 
@@ -75,12 +51,8 @@ namespace Beltevio.StApiDotNET
             // Prevents finalization from releasing the native bag again.
             GC.SuppressFinalize( this );
         }
-
         #endregion
-
         #region メンバ変数
-
-        private unsafe StApi.IStFeatureBagReleasable* m_pIStFeatureBag;
 
         #endregion
     }

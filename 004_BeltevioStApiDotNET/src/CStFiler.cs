@@ -13,7 +13,7 @@ namespace Beltevio.StApiDotNET
     /// 
     ///  関連 Beltevio.StApiDotNET.IStFiler インターフェイス
     /// </summary>
-    public class CStFiler : IStFiler
+    public partial class CStFiler : IStFiler
     {
         #region コンストラクタ
 
@@ -35,24 +35,8 @@ namespace Beltevio.StApiDotNET
             // Holds each CCallback by identifier so it stays referenced while registered.
             this.m_Dict = new Dictionary<IntPtr, CCallback>();
         }
-
         #endregion
-
         #region メンバメソッド
-
-        /// <summary>
-        ///  インスタンスハンドルの取得
-        /// </summary>
-        /// <returns> インスタンスハンドル ( IntPtr )</returns>
-        public unsafe IntPtr Handle
-        {
-            get
-            {
-                // Returns the borrowed native pointer, valid only while the native filer lives.
-                IntPtr ptr = new IntPtr( this.m_pIStFiler );
-                return ptr;
-            }
-        }
 
         /// <summary>
         ///  デリゲートの登録 (コールバック実行時のパラメータ付き)
@@ -73,24 +57,8 @@ namespace Beltevio.StApiDotNET
             this.m_Dict.Add( retptr, ccb );
             return retptr;
         }
-
-        /// <summary>
-        ///  デリゲートの登録 (コールバック実行時のパラメータなし)
-        /// </summary>
-        /// <param name="handler">コールバック実行時に実行されるメソッド</param>
-        /// <returns>登録されたデリゲートを特定する識別子</returns>
-        public IntPtr RegisterCallbackMethod( CallbackEventHandler handler )
-        {
-            // Registers the handler with a null parameter array.
-            return this.RegisterCallbackMethod( handler, null );
-        }
-
         #endregion
-
         #region メンバ変数
-
-        private unsafe StApi.IStFiler* m_pIStFiler;
-        private Dictionary<IntPtr, CCallback> m_Dict;
 
         #endregion
     }

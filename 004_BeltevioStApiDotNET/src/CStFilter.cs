@@ -9,12 +9,8 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// StApi filter wrapper class which allows setting callback methods.
     /// </summary>
-    public class CStFilter : IStFilter
+    public partial class CStFilter : IStFilter
     {
-        // Pointer to the unmanaged object
-        private unsafe StApi.IStFilter* m_pIStFilter;
-
-        private Dictionary<IntPtr, CCallback> m_Dict;
 
         public unsafe CStFilter(IntPtr handle)
         {
@@ -30,15 +26,6 @@ namespace Beltevio.StApiDotNET
             // Keeps each CCallback reachable for as long as this filter lives, keyed by the handle
             // the registration returned.
             m_Dict = new Dictionary<IntPtr, CCallback>();
-        }
-
-        public unsafe IntPtr Handle
-        {
-            get
-            {
-                IntPtr handle = new IntPtr(m_pIStFilter);
-                return handle;
-            }
         }
 
         /// <summary>

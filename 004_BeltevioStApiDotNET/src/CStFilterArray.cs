@@ -9,18 +9,8 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Array of CStFilter objects
     /// </summary>
-    public class CStFilterArray : IEnumerable<CStFilter>, IDisposable
+    public partial class CStFilterArray : IEnumerable<CStFilter>, IDisposable
     {
-        /// <summary>
-        /// list of registered filters
-        /// </summary>
-        private List<CStFilter> m_List;
-
-
-        public CStFilterArray()
-        {
-            m_List = new List<CStFilter>();
-        }
       
         /// <summary>
         /// Takes items from the front until the list is empty, so each filter leaves the list
@@ -87,15 +77,6 @@ namespace Beltevio.StApiDotNET
         }
 
         /// <summary>
-        /// Get size of this array
-        /// </summary>
-        /// <returns>Size of this array as an unsigned 32bit integer</returns>
-        public uint GetSize()
-        {
-            return (uint)m_List.Count;
-        }
-
-        /// <summary>
         /// CStFilter array indexer
         /// </summary>
         /// <param name="index">index of array</param>
@@ -130,23 +111,7 @@ namespace Beltevio.StApiDotNET
 
             return inImage;
         }
-        
         #region IEnumerable<CStFilter> Members
-
-        public IEnumerator<CStFilter> GetEnumerator()
-        {
-            return m_List.GetEnumerator();
-        }
-
-        protected virtual System.Collections.IEnumerator GetEnumeratorImpl()
-        {
-            return m_List.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumeratorImpl();
-        }
 
         #endregion
 

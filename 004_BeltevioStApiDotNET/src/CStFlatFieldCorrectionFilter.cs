@@ -12,16 +12,6 @@ namespace Beltevio.StApiDotNET
     {
         #region デストラクタ
 
-        /// <summary>
-        /// CStFlatFieldCorrectionFilter デストラクタ
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose( true );
-            // Stops the finalizer from releasing the native filter again.
-            GC.SuppressFinalize( this );
-        }
-
         #endregion
 
         #region メンバメソッド
@@ -38,16 +28,8 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException( "CStFlatFieldCorrectionFilter has been disposed" );
             }
         }
-
         #endregion
-
         #region メンバ変数
-
-        private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-        /// <summary>
-        /// Used for filter operations; the releasable pointer next to it is what gets released.
-        /// </summary>
-        private unsafe StApi.IStFlatFieldCorrectionFilter* m_pIStFlatFieldCorrectionFilter;
 
         #endregion
     }

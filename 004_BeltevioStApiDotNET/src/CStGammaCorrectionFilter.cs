@@ -21,32 +21,10 @@ namespace Beltevio.StApiDotNET
             // Stops the finalizer from releasing the native filter again.
             GC.SuppressFinalize( this );
         }
-
         #endregion
-
         #region メンバメソッド
-
-        /// <summary>
-        /// m_pIStGammaCorrectionFilter の状態確認 (Check the status of m_pIStGammaCorrectionFilter)
-        /// </summary>
-        private unsafe void CheckStatus()
-        {
-            // Null after disposal; guards members against a released filter.
-            if ( this.m_pIStGammaCorrectionFilter == null )
-            {
-                throw new InvalidOperationException( "CStGammaCorrectionFilter has been disposed" );
-            }
-        }
-
         #endregion
-
         #region メンバ変数
-
-        private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-        /// <summary>
-        /// Used for filter operations; the releasable pointer alongside is what gets released.
-        /// </summary>
-        private unsafe StApi.IStGammaCorrectionFilter* m_pIStGammaCorrectionFilter;
 
         #endregion
     }

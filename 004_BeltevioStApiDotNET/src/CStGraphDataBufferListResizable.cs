@@ -32,16 +32,6 @@ namespace Beltevio.StApiDotNET
             }
         }
 
-        /// <summary>
-        /// CStGraphDataBufferListResizable デストラクタ
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose( true );
-            // Stops a second native release on the finalizer thread.
-            GC.SuppressFinalize( this );
-        }
-
         #endregion
 
         #region メンバメソッド
@@ -57,17 +47,8 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException( "CStGraphDataBufferListResizable has been disposed" );
             }
         }
-
         #endregion
-
         #region メンバ変数
-
-        /// <summary>
-        /// Native allocator owned alongside the list; it has to remain valid while the list can
-        /// allocate through it.
-        /// </summary>
-        private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative;
-        private unsafe StApi.IStGraphDataBufferListResizableReleasable* m_pIStGraphDataBufferListResizable;
 
         #endregion
     }

@@ -14,16 +14,6 @@ namespace Beltevio.StApiDotNET
     {
         #region デストラクタ
 
-        /// <summary>
-        /// CStGraphDataBufferResizable デストラクタ
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose( true );
-            // Prevents the finalizer from releasing the native buffer a second time.
-            GC.SuppressFinalize( this );
-        }
-
         #endregion
 
         #region メンバメソッド
@@ -39,16 +29,8 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException( "CStGraphDataBufferResizable has been disposed" );
             }
         }
-
         #endregion
-
         #region メンバ変数
-
-        /// <summary>
-        /// Holds the releasable interface, so this subclass owns its native buffer unlike the base
-        /// class.
-        /// </summary>
-        private unsafe StApi.IStGraphDataBufferResizableReleasable* m_pIStGraphDataBufferResizable;
 
         #endregion
     }

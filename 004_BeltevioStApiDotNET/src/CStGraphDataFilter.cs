@@ -44,16 +44,6 @@ namespace Beltevio.StApiDotNET
             }
         }
 
-        /// <summary>
-        /// CStGraphDataFilter デストラクタ
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose( true );
-            // Prevents the finalizer from releasing native memory a second time.
-            GC.SuppressFinalize( this );
-        }
-
         #endregion
 
         #region メンバメソッド
@@ -78,8 +68,6 @@ namespace Beltevio.StApiDotNET
         /// Native allocator that has to stay valid while the filter can allocate through it.
         /// </summary>
         private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative;
-        private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-        private unsafe StApi.IStGraphDataFilter* m_pIStGraphDataFilter;
 
         #endregion
     }

@@ -36,30 +36,8 @@ namespace Beltevio.StApiDotNET
                 this.ReleaseUnmanagedMemory();
             }
         }
-
-        /// <summary>
-        /// CStGraphDisplayWnd デストラクタ
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose( true );
-            // Prevents a second native release from the finalizer.
-            GC.SuppressFinalize( this );
-        }
-
         #endregion
-
         #region メンバメソッド
-
-        /// <summary>
-        /// 画像の取得
-        /// </summary>
-        /// <param name="imageBuffer">取得する IStImage を格納したインスタンス</param>
-        public void GetIStImage( IStImageBuffer imageBuffer )
-        {
-            // Forwards with zero for both extra arguments.
-            this.GetIStImage( imageBuffer, 0, 0 );
-        }
 
         /// <summary>
         /// m_pIStGraphDisplayWnd の状態確認
@@ -72,16 +50,8 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException( "CStGraphDisplayWnd has been disposed" );
             }
         }
-
         #endregion
-
         #region メンバ変数
-
-        /// <summary>
-        /// Native allocator that must outlive the window while it can still allocate.
-        /// </summary>
-        private unsafe CStAllocatorSpecificTypeNative* m_pCStAllocatorSpecificTypeNative;
-        private unsafe StApi.IStWndReleasable* m_pIStWndReleasable;
         private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd;
 
         #endregion

@@ -8,18 +8,9 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     ///  StApi グラフデータビューアウィンドウ リソースコンテナ クラス
     /// </summary>
-    public class CStGraphDisplayWndArray : IEnumerable< CStGraphDisplayWnd >, IDisposable
+    public partial class CStGraphDisplayWndArray : IEnumerable< CStGraphDisplayWnd >, IDisposable
     {
         #region コンストラクタ
-
-        /// <summary>
-        ///  CStGraphDisplayWndArray コンストラクタ
-        /// </summary>
-        public CStGraphDisplayWndArray()
-        {
-            // The array owns every registered window and disposes them when it is disposed.
-            m_List = new List< CStGraphDisplayWnd >();
-        }
 
         #endregion
 
@@ -40,15 +31,6 @@ namespace Beltevio.StApiDotNET
             {
                 ReleaseUnmanagedMemory();
             }
-        }
-
-        /// <summary>
-        /// CStGraphDisplayWndArray デストラクタ
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose( true );
-            GC.SuppressFinalize( this );
         }
 
         #endregion
@@ -123,14 +105,6 @@ namespace Beltevio.StApiDotNET
         }
 
         /// <summary>
-        /// 管理対象の Beltevio.StApiDotNET.CStGraphDisplayWnd インスタンスの数
-        /// </summary>
-        public uint GetSize()
-        {
-            return ( uint )m_List.Count;
-        }
-
-        /// <summary>
         /// 配列のインデックスにあるインスタンスを取得します。
         /// </summary>
         /// <param name="index">インデックス</param>
@@ -146,18 +120,8 @@ namespace Beltevio.StApiDotNET
                 return m_List[ ( int )index ];
             }
         }
-
         #endregion
-
         #region メンバメソッド (IEnumerable< CStGraphDisplayWnd > インターフェイス実装)
-
-        /// <summary>
-        /// {IEnumerable<T>} の実装
-        /// </summary>
-        public IEnumerator< CStGraphDisplayWnd > GetEnumerator()
-        {
-            return m_List.GetEnumerator();
-        }
 
         /// <summary>
         /// GetEnumeratorの派生クラスを定義するための内部メソッド
@@ -167,23 +131,10 @@ namespace Beltevio.StApiDotNET
             // Derived classes can override this to change only the non-generic enumeration.
             return m_List.GetEnumerator();
         }
-
         #endregion
-
         #region メンバメソッド (IEnumerable インターフェイス 実装)
-
-        /// <summary>
-        /// {IEnumerable} の実装
-        /// </summary>
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return this.GetEnumeratorImpl();
-        }
         #endregion
-
         #region メンバ変数
-
-        private List< CStGraphDisplayWnd > m_List;
 
         #endregion
     }

@@ -21,15 +21,8 @@ namespace Beltevio.StApiDotNET
             // Forwards with zero for both extra arguments.
             this.GetIStImage( imageBuffer, 0, 0 );
         }
-
         #endregion
-
         #region メンバ変数
-
-        /// <summary>
-        /// Borrowed pointer; this class has no Dispose and does not release the window.
-        /// </summary>
-        private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd;
 
         #endregion
     }

@@ -14,16 +14,6 @@ namespace Beltevio.StApiDotNET
     {
         #region デストラクタ
 
-        /// <summary>
-        /// CStImageAveragingFilter デストラクタ
-        /// </summary>
-        public void Dispose()
-        {
-            Dispose( true );
-            // Prevents a second native release from the finalizer.
-            GC.SuppressFinalize( this );
-        }
-
         #endregion
 
         #region メンバメソッド
@@ -49,16 +39,8 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException( "CStImageAveragingFilter has been disposed" );
             }
         }
-
         #endregion
-
         #region メンバ変数
-
-        private unsafe StApi.IStFilterReleasable* m_pIStFilterReleasable;
-        /// <summary>
-        /// Used for averaging; the releasable pointer beside it is what gets released.
-        /// </summary>
-        private unsafe StApi.IStImageAveragingFilter* m_pIStImageAveragingFilter;
 
         #endregion
     }

@@ -55,29 +55,7 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException("ImageBuffer has been disposed");
             }
         }
-
         #region IDisposable members
-        /// <summary>
-        /// True disposes managed resources as well. False, which only a subclass can pass, runs
-        /// only DisposeCore.
-        /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
-        {
-            if (t)
-            {
-                DisposeManagedResourcesAlso();
-            }
-            else
-            {
-                DisposeCore();
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
         #endregion //IDisposable members
     }
 }

@@ -42,22 +42,8 @@ namespace Beltevio.StApiDotNET
             // Prevents a second native release from the finalizer.
             GC.SuppressFinalize( this );
         }
-
         #endregion
-
         #region メンバメソッド
-
-        /// <summary>
-        /// m_pIStImageDisplayWnd の状態確認
-        /// </summary>
-        private unsafe void CheckStatus()
-        {
-            // Null once disposed; members call this first.
-            if ( this.m_pIStImageDisplayWnd == null )
-            {
-                throw new InvalidOperationException( "CStImageDisplayWnd has been disposed" );
-            }
-        }
 
         #endregion
 
@@ -67,8 +53,6 @@ namespace Beltevio.StApiDotNET
         /// Native allocator that must stay valid while the window can allocate image memory.
         /// </summary>
         private unsafe CStAllocatorNative* m_pCStAllocatorNative;
-        private unsafe StApi.IStWndReleasable* m_pIStWndReleasable;
-        private unsafe StApi.IStImageDisplayWnd* m_pIStImageDisplayWnd;
 
         #endregion
     }

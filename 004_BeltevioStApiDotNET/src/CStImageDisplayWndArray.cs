@@ -7,20 +7,21 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Class to handle CStImageDisplayWnd as an array.
     /// </summary>
-    public class CStImageDisplayWndArray : IEnumerable<CStImageDisplayWnd>, IDisposable
+    public partial class CStImageDisplayWndArray : IEnumerable<CStImageDisplayWnd>, IDisposable
     {
         // Constructor
+        /// <summary>
+        /// CStWnd管理クラスのコンストラクタ
+        /// </summary>
+        /// <remarks>
+        /// アプリケーション初期化ルーチンで実施する
+        /// </remarks>
         public CStImageDisplayWndArray()
         {
             // The list exists from construction on, so every other member may use it without a
             // null check.
             m_List = new List<CStImageDisplayWnd>();
         }
-
-        /// <summary>
-        /// Object allocated by this instance and stored in this instance.
-        /// </summary>
-        private List<CStImageDisplayWnd> m_List = null;
 
         /// <summary>
         /// Delete all objects allocated by this instance and has been stored in this instance.
@@ -76,43 +77,6 @@ namespace Beltevio.StApiDotNET
             return image_display_window;
         }
 
-        /// <summary>
-        /// Get the size of the array.
-        /// </summary>
-        /// <returns>Number of objects registered in array.</returns>
-        public UInt32 GetSize()
-        {
-            return (UInt32)m_List.Count;
-        }
-
-        public CStImageDisplayWnd this[UInt32 index]
-        {
-            get
-            {
-                // Same bounds rule as Deregister: valid indices run from 0 to GetSize() minus 1.
-                if (m_List.Count <= index)
-                {
-                    throw new IndexOutOfRangeException();
-                }
-                return m_List[(int)index];
-            }
-        }
-
-        public IEnumerator<CStImageDisplayWnd> GetEnumerator()
-        {
-            return m_List.GetEnumerator();
-        }
-
-        protected virtual System.Collections.IEnumerator GetEnumeratorImpl()
-        {
-            return m_List.GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return this.GetEnumeratorImpl();
-        }
-
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
         {
             // Both branches run the same cleanup, so finalizer and explicit disposal dispose the
@@ -125,12 +89,6 @@ namespace Beltevio.StApiDotNET
             {
                 Cleanup();
             }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
         }
     }
 }

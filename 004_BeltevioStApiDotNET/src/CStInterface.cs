@@ -37,42 +37,8 @@ namespace Beltevio.StApiDotNET
             // referenced while registered.
             this.m_Dict = new Dictionary<IntPtr, CCallback>();
         }
-
         #endregion
-
         #region メンバメソッド
-
-        /// <summary>
-        ///  指定したデバイスを保持する Beltevio.StApiDotNET.CStDevice インスタンスの新規生成
-        /// </summary>
-        /// <param name="deviceID">登録デバイス ID</param>
-        /// <returns>Beltevio.StApiDotNET.CStDevice インスタンス</returns>
-        public virtual CStDevice CreateStDevice( string deviceID )
-        {
-            // Without an access mode the device is opened with CONTROL access; use the
-            // two-argument overload for other modes.
-            return this.CreateStDevice( deviceID, eDeviceAccessFlags.CONTROL );
-        }
-
-        /// <summary>
-        ///  指定したデバイスを保持する Beltevio.StApiDotNET.CStDevice インスタンスの新規生成
-        /// </summary>
-        /// <param name="index">登録デバイスのインデックス</param>
-        /// <returns>Beltevio.StApiDotNET.CStDevice インスタンス</returns>
-        public virtual CStDevice CreateStDevice( uint index )
-        {
-            return this.CreateStDevice( index, eDeviceAccessFlags.CONTROL );
-        }
-
-        /// <summary>
-        ///  最初の使用可能なデバイスを保持する Beltevio.StApiDotNET.CStDevice インスタンスの新規生成
-        /// </summary>
-        /// <returns>Beltevio.StApiDotNET.CStDevice インスタンス</returns>
-        public virtual CStDevice CreateFirstStDevice()
-        {
-            // Opens the first available device with CONTROL access.
-            return this.CreateFirstStDevice( eDeviceAccessFlags.CONTROL );
-        }
 
         /// <summary>
         ///  デリゲートの登録 (コールバック実行時のパラメータ付き)
@@ -105,13 +71,8 @@ namespace Beltevio.StApiDotNET
             // A null parameter array is passed on to the handler when no parameters are given.
             return this.RegisterCallbackMethod( handler, null );
         }
-
         #endregion
-
         #region メンバ変数
-
-        private unsafe StApi.IStInterface* m_pIStInterface;
-        private Dictionary<IntPtr, CCallback> m_Dict;
 
         #endregion
     }

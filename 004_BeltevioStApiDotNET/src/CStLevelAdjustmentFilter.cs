@@ -16,7 +16,6 @@ namespace Beltevio.StApiDotNET
         //--------------------------------------
 #region Fields
         private unsafe StApi.IStFilterReleasable*     m_pIStFilterReleasable          = null;
-        private unsafe StApi.IStLevelAdjustmentFilter*  m_pIStLevelAdjustmentFilter     = null;
 
 #endregion
 

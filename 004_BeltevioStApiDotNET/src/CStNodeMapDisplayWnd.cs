@@ -43,11 +43,5 @@ namespace Beltevio.StApiDotNET
 				CleanupIStWndReleasableOnFinalize( );
 			}
 		}
-
-		public void Dispose()
-		{
-			Dispose( true );
-			GC.SuppressFinalize( this );
-		}
 	}
 }

@@ -7,19 +7,8 @@ namespace Beltevio.StApiDotNET
 	/// <summary>
 	/// Class to handle CStNodeMapDisplayWnd as an array.
 	/// </summary>
-	public class CStNodeMapDisplayWndArray : IEnumerable<CStNodeMapDisplayWnd>, IDisposable
+	public partial class CStNodeMapDisplayWndArray : IEnumerable<CStNodeMapDisplayWnd>, IDisposable
 	{
-		// Constructor
-		public CStNodeMapDisplayWndArray()
-		{
-			// Created here so members never see a null list.
-			m_List = new List<CStNodeMapDisplayWnd>( );
-		}
-
-		/// <summary>
-		/// Object allocated by this instance and stored in this instance.
-		/// </summary>
-		private List<CStNodeMapDisplayWnd> m_List = null;
 
 		/// <summary>
 		/// Delete all objects allocated by this instance and has been stored in this instance.
@@ -40,39 +29,6 @@ namespace Beltevio.StApiDotNET
 		}
 
 		/// <summary>
-		/// Register object to this instance.
-		/// </summary>
-		/// <param name="item">CStNodeMapDisplayWnd object to register this instance.</param>
-		/// <returns>Number of objects registered.</returns>
-		public UInt32 Register( CStNodeMapDisplayWnd item )
-		{
-			// Null and duplicate entries are accepted; the return value is the new count, so the
-			// first registration returns 1.
-			m_List.Add( item );
-			return (UInt32)m_List.Count;
-		}
-
-		/// <summary>
-		/// Deregister object from this instance.
-		/// </summary>
-		/// <param name="index">Index of object to deregister.</param>
-		/// <returns>CStNodeMapDisplayWnd object to deregister.</returns>
-		public CStNodeMapDisplayWnd Deregister( UInt32 index )
-		{
-			// The unsigned index is checked before the cast to int, so very large values throw
-			// instead of wrapping negative.
-			if( m_List.Count <= index )
-			{
-				throw new IndexOutOfRangeException( );
-			}
-
-			// The removed item is not disposed; ownership passes to the caller.
-			CStNodeMapDisplayWnd item = m_List[ (int)index ];
-			m_List.RemoveAt( (int)index );
-			return item;
-		}
-
-		/// <summary>
 		/// Get the size of the array.
 		/// </summary>
 		/// <returns>Number of objects registered in array.</returns>
@@ -81,6 +37,10 @@ namespace Beltevio.StApiDotNET
 			return (UInt32)m_List.Count;
 		}
 
+		/// <summary>
+		/// CStWnd参照Indexerプロパティ
+		/// </summary>
+		/// <param name="index">参照するインデックス</param>
 		public CStNodeMapDisplayWnd this[ UInt32 index ]
 		{
 			get
@@ -92,40 +52,6 @@ namespace Beltevio.StApiDotNET
 				}
 				return m_List[ (int)index ];
 			}
-		}
-
-		public IEnumerator<CStNodeMapDisplayWnd> GetEnumerator()
-		{
-			return m_List.GetEnumerator();
-		}
-
-		protected virtual System.Collections.IEnumerator GetEnumeratorImpl()
-		{
-			return m_List.GetEnumerator();
-		}
-
-		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-		{
-			return this.GetEnumeratorImpl();
-		}
-
-		protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool t )
-		{
-			// Both paths run the same cleanup.
-			if( t )
-			{
-				Cleanup( );
-			}
-			else
-			{
-				Cleanup( );
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose( true );
-			GC.SuppressFinalize( this );
 		}
 	}
 }

@@ -5,12 +5,8 @@ namespace Beltevio.StApiDotNET
 	/// <summary>
 	/// Class to handle noise reduction filter.
 	/// </summary>
-	public unsafe class CStNoiseReductionFilter : CStFilter, IStNoiseReductionFilter, IDisposable
+	public unsafe partial class CStNoiseReductionFilter : CStFilter, IStNoiseReductionFilter, IDisposable
 	{
-		/// <summary>
-		/// Pointer to the IStFilterReleasable interface.
-		/// </summary>
-		StApi.IStFilterReleasable* m_pIStFilterReleasable = null;
 
 		/// <summary>
 		/// Pointer to the IStNoiseReductionFilter interface.
@@ -28,12 +24,6 @@ namespace Beltevio.StApiDotNET
 			{
 				throw new InvalidOperationException( "CStNoiseReductionFilter has been disposed" );
 			}
-		}
-
-		public void Dispose()
-		{
-			Dispose( true );
-			GC.SuppressFinalize( this );
 		}
 	}
 }

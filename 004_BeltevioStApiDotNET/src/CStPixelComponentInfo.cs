@@ -5,9 +5,13 @@ namespace Beltevio.StApiDotNET
 	/// <summary>
 	/// Class to handle IStPixelComponentInfo.
 	/// </summary>
-	internal unsafe class CStPixelComponentInfo : IStPixelComponentInfo
+	internal unsafe partial class CStPixelComponentInfo : IStPixelComponentInfo
 	{
 		// Constructor
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		/// <param name="handle">IStPixelComponentInfoハンドル</param>
 		public CStPixelComponentInfo( IntPtr handle )
 		{
 			// Only a zero handle is rejected; any other value is trusted as this interface type.
@@ -18,10 +22,5 @@ namespace Beltevio.StApiDotNET
 				throw new System.InvalidCastException( "The given handle is not a valid IStPixelComponentInfo object" );
 			}
 		}
-
-		/// <summary>
-		/// Pointer to the IStPixelComponentInfo interface.
-		/// </summary>
-		StApi.IStPixelComponentInfo* m_pIStPixelComponentInfo = null;
 	}
 }

@@ -30,26 +30,5 @@ namespace Beltevio.StApiDotNET
 				throw new InvalidOperationException( "CStPixelFormatConverter has been disposed" );
 			}
 		}
-
-		/// <summary>
-		/// The finalizer path uses a separate cleanup routine from explicit disposal.
-		/// </summary>
-		protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool t )
-		{
-			if( t )
-			{
-				Cleanup( );
-			}
-			else
-			{
-				CleanupOnFinalize( );
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose( true );
-			GC.SuppressFinalize( this );
-		}
 	}
 }

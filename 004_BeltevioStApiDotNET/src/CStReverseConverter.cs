@@ -5,12 +5,8 @@ namespace Beltevio.StApiDotNET
 	/// <summary>
 	/// Class to handle image reverser.
 	/// </summary>
-	public unsafe class CStReverseConverter : CStConverter, IStReverseConverter, IDisposable
+	public unsafe partial class CStReverseConverter : CStConverter, IStReverseConverter, IDisposable
 	{
-		/// <summary>
-		/// Pointer to the IStConverterReleasable interface.
-		/// </summary>
-		StApi.IStConverterReleasable* m_pIStConverterReleasable = null;
 
 		/// <summary>
 		/// Pointer to the IStReverseConverter interface.
@@ -27,12 +23,6 @@ namespace Beltevio.StApiDotNET
 			{
 				throw new InvalidOperationException( "CStReverseConverter has been disposed" );
 			}
-		}
-
-		public void Dispose()
-		{
-			Dispose( true );
-			GC.SuppressFinalize( this );
 		}
 	}
 }

@@ -25,28 +25,13 @@ namespace Beltevio.StApiDotNET
 		 *  \enend
 		 *  \Return Results of the signal-to-noise ratio measurement.
 		 */
+		/// <summary>
+		/// RetrieveIStSNMeasurementResultのオーバーロード
+		/// </summary>
 		public IStSNMeasurementResult RetrieveIStSNMeasurementResult( UInt32 timeout )
 		{
 			// Defaults to throwing when the timeout passes with no result.
 			return RetrieveIStSNMeasurementResult( timeout, eStTimeoutHandling.ThrowException );
-		}
-
-		/// <summary>
-		/// Check if this instance has been disposed.
-		/// </summary>
-		private void CheckStatus()
-		{
-			// A null filter pointer marks this instance as disposed.
-			if( m_pIStSNMeasurementFilter == null )
-			{
-				throw new InvalidOperationException( "CStSNMeasurementFilter has been disposed" );
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose( true );
-			GC.SuppressFinalize( this );
 		}
 	}
 }

@@ -11,6 +11,10 @@ namespace Beltevio.StApiDotNET
     {
        // Unmanaged object pointer
       private unsafe StApi.IStStreamBufferReleasable* m_pIStStreamBuffer;
+      /// <summary>
+      /// Keyed by the pointer RegisterMethod returns; each CCallback is kept here so it stays
+      /// reachable while native code may still call it.
+      /// </summary>
       private Dictionary<IntPtr, CCallback> m_Dict;
 
         /// <summary>Constructor</summary>
@@ -30,26 +34,6 @@ namespace Beltevio.StApiDotNET
             m_Dict = new Dictionary<IntPtr, CCallback>();
         }
 
-      /// <summary>
-      /// Hands ownership of the native buffer to the caller. After this call the pointer is null,
-      /// so CheckStatus throws and disposal no longer reaches that buffer.
-      /// </summary>
-      public unsafe IntPtr MoveHandle()
-      {
-
-         StApi.IStStreamBufferReleasable* tmpPtr = m_pIStStreamBuffer;
-         if (tmpPtr == null)
-            throw new System.InvalidOperationException("The handle is not a valid IStStreamBufferReleasable object");
-         IntPtr handle;
-         // Detach the unmanaged object pointer from this object after it has been saved.
-         StApi.IStStreamBufferReleasable* savePtr = tmpPtr;
-         // The pointer is cleared before the handle is returned, so this object and the caller
-         // never both own the buffer.
-         m_pIStStreamBuffer = null;
-         handle = new IntPtr(savePtr);
-         return handle;
-      }
-
        /// <summary>
        /// A repeated callback handle makes Dictionary.Add throw.
        /// </summary>
@@ -64,42 +48,7 @@ namespace Beltevio.StApiDotNET
 
            return callbackHandle;
        }
-
-       public IntPtr RegisterCallbackMethod(CallbackEventHandler handler)
-       {
-           return RegisterCallbackMethod(handler, null);
-       }
- 
-        /// <summary>
-        /// An exception is thrown if the CStStreamBuffer already has been disposed
-        /// </summary>
-      private unsafe void CheckStatus()
-         {
-         // Null means the buffer was disposed or its handle was moved out with MoveHandle.
-         if (this.m_pIStStreamBuffer == null)
-            {
-               throw new System.InvalidOperationException("The handle is not a valid IStStreamBufferReleasable object");
-            }
-         }
-
       #region IDisposable members
-      /// <summary>Dispose</summary>
-      /// <param name="t">If true, release the managed and unmanaged resources</param>
-      protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
-      {
-         // Only the managed path releases anything. False does nothing here.
-         if (t)
-         {
-            DisposeManagedResourcesAlso();
-         }
-      }
-
-        /// <summary>Dispose</summary>
-      public void Dispose()
-      {
-         Dispose(true);
-         GC.SuppressFinalize(this);
-      }
       #endregion //IDisposable members
     }
 }

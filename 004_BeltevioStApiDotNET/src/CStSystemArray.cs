@@ -144,31 +144,6 @@ namespace Beltevio.StApiDotNET
         }
 
         /// <summary>
-        /// 管理対象の Beltevio.StApiDotNET.CStSystem インスタンスの数
-        /// </summary>
-        public uint GetSize()
-        {
-            return (uint)m_List.Count;
-        }
-
-        /// <summary>
-        /// 配列のインデックスにあるインスタンスを取得します。
-        /// </summary>
-        /// <param name="index">インデックス</param>
-        public CStSystem this[uint index]
-        {
-            get
-            {
-                // Uses the same bound check as Deregister; an empty array throws for every index.
-                if ( m_List.Count <= index )
-                {
-                    throw new IndexOutOfRangeException();
-                }
-                return m_List[(int)index];
-            }
-        }
-
-        /// <summary>
         ///  最初の使用可能なデバイスを保持する Beltevio.StApiDotNET.CStDevice インスタンスの新規生成
         /// </summary>
         /// <returns>Beltevio.StApiDotNET.CStDevice インスタンス</returns>
@@ -177,27 +152,8 @@ namespace Beltevio.StApiDotNET
             // Opens the first available device with CONTROL access.
             return this.CreateFirstStDevice( eDeviceAccessFlags.CONTROL );
         }
-
         #endregion
-
         #region メンバメソッド (IEnumerable<T> インターフェイス 実装)
-        /// <summary>
-        /// {IEnumerable<T>} の実装
-        /// </summary>
-        public IEnumerator<CStSystem> GetEnumerator()
-        {
-            // Modifying the list while enumerating makes the enumerator throw on the next step.
-            return m_List.GetEnumerator();
-        }
-
-        /// <summary>
-        /// GetEnumeratorの派生クラスを定義するための内部メソッド
-        /// </summary>
-        protected virtual System.Collections.IEnumerator GetEnumeratorImpl()
-        {
-            // Derived classes can override this to change only the non-generic enumeration.
-            return m_List.GetEnumerator();
-        }
 
         #endregion
 
@@ -211,10 +167,7 @@ namespace Beltevio.StApiDotNET
             return this.GetEnumeratorImpl();
         }
         #endregion
-
         #region メンバ変数
-
-        private List<CStSystem> m_List;
 
         #endregion
     }

@@ -10,25 +10,9 @@ namespace Beltevio.StApiDotNET
     /// 
     ///  関連 Beltevio.StApiDotNET.IStSystemInfo インターフェイス
     /// </summary>
-    internal class CStSystemInfo : IStSystemInfo
+    internal partial class CStSystemInfo : IStSystemInfo
     {
         #region コンストラクタ
-
-        /// <summary>
-        ///  CStSystemInfo コンストラクタ
-        /// </summary>
-        /// <param name="handle">上位モジュールからのハンドル</param>
-        public unsafe CStSystemInfo( IntPtr handle )
-        {
-            IntPtr ptr = handle;
-
-            // Only a zero handle fails; a non-zero handle is taken as IStSystemInfo unchecked.
-            this.m_pIStSystemInfo = (StApi.IStSystemInfo*)ptr.ToPointer();
-            if ( this.m_pIStSystemInfo == null )
-            {
-                throw new InvalidCastException( "The given handle is not a valid IStSystemInfo object" );
-            }
-        }
 
         #endregion
 

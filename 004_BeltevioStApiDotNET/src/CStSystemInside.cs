@@ -37,20 +37,8 @@ namespace Beltevio.StApiDotNET
             // table.
             this.m_Dict = new Dictionary<IntPtr, CCallback>();
         }
-
         #endregion
-
         #region メンバメソッド
-
-        /// <summary>
-        ///  最初の使用可能なデバイスを保持する Beltevio.StApiDotNET.CStDevice インスタンスの新規生成
-        /// </summary>
-        /// <returns>Beltevio.StApiDotNET.CStDevice インスタンス</returns>
-        public virtual CStDevice CreateFirstStDevice()
-        {
-            // Opens the first available device with CONTROL access.
-            return this.CreateFirstStDevice( eDeviceAccessFlags.CONTROL );
-        }
 
         /// <summary>
         ///  インスタンスハンドルの取得
@@ -66,46 +54,8 @@ namespace Beltevio.StApiDotNET
                 return ptr;
             }
         }
-
-        /// <summary>
-        ///  デリゲートの登録 (コールバック実行時のパラメータ付き)
-        /// </summary>
-        /// <param name="handler">コールバック実行時に実行されるメソッド</param>
-        /// <param name="param">コールバック実行時のパラメータ</param>
-        /// <returns>登録されたデリゲートを特定する識別子</returns>
-        public virtual unsafe IntPtr RegisterCallbackMethod( CallbackEventHandler handler, object[] param )
-        {
-            IntPtr retptr;
-
-            IntPtr ptr = new IntPtr( this.m_pIStSystem );
-            // One CCallback per registration, bound to the borrowed system pointer.
-            CCallback ccb = new CCallback( ptr );
-            retptr = ccb.RegisterMethod( handler, param );
-            // A repeated identifier makes Dictionary.Add throw.
-            this.m_Dict.Add( retptr, ccb );
-            return retptr;
-        }
-
-        /// <summary>
-        ///  デリゲートの登録 (コールバック実行時のパラメータなし)
-        /// </summary>
-        /// <param name="handler">コールバック実行時に実行されるメソッド</param>
-        /// <returns>登録されたデリゲートを特定する識別子</returns>
-        public virtual IntPtr RegisterCallbackMethod( CallbackEventHandler handler )
-        {
-            // Registers the handler with a null parameter array.
-            return this.RegisterCallbackMethod( handler, null );
-        }
-
         #endregion
-
         #region メンバ変数
-
-        /// <summary>
-        /// Borrowed pointer; this class has no Dispose, so it never releases the system.
-        /// </summary>
-        private unsafe StApi.IStSystem* m_pIStSystem;
-        private Dictionary<IntPtr, CCallback> m_Dict;
 
         #endregion
     }

@@ -77,7 +77,14 @@ namespace Beltevio.StApiDotNET
 
         #region メンバ変数
 
+        /// <summary>
+        /// This base class has no Dispose; releasing is left to derived classes.
+        /// </summary>
         private unsafe StApi.IStWnd* m_pIStWnd;
+        /// <summary>
+        /// Holds each registered CCallback so it is not collected while native code can still call
+        /// it.
+        /// </summary>
         private Dictionary<IntPtr, CCallback> m_Dict;
 
         #endregion

@@ -767,64 +767,23 @@ namespace Beltevio.StApiDotNET
     }
 
 
-    public interface IStNoiseReductionFilter : IStFilter
-    {
-        eStNoiseReductionMode NoiseReductionMode
-        {
-            get;
-            set;
-        }
-
-        bool CalibrationEnable
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-            [param: MarshalAs(UnmanagedType.U1)]
-            set;
-        }
-    }
-
-
+    /// <summary>
+    /// Describes one pixel component by enum value, display name and bit width.
+    /// </summary>
     public interface IStPixelComponentInfo
     {
+        /// <summary>
+        /// Gets a value of enum for identifying a pixel component.
+        /// </summary>
         eStPixelComponent Value { get; }
+        /// <summary>
+        /// Gets a name of the pixel component.
+        /// </summary>
         String Name { get; }
+        /// <summary>
+        /// Gets a bit count of the pixel component.
+        /// </summary>
         UInt32 BitCount { get; }
-    }
-
-
-
-
-    public interface IStPixelComponentValue
-    {
-        UInt32 Count { get; }
-        Int64 GetValue(UInt32 index);
-        eStPixelComponent GetPixelComponent(UInt32 index);
-        Double GetValueF(UInt32 index);
-    }
-
-
-
-
-    public interface IStPixelFormatConverter : IStConverter
-    {
-        eStPixelFormatNamingConvention DestinationPixelFormat { get; set; }
-        
-        bool ReverseY
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-            [param: MarshalAs(UnmanagedType.U1)]
-            set;
-        }
-
-        eStBayerInterpolationMethod BayerInterpolationMethod { get; set; }
-        Double GammaValue { get; set; }
-
-        bool DestinationPixelFormatNodeLock
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-            [param: MarshalAs(UnmanagedType.U1)]
-            set;
-        }
     }
 
 
@@ -878,74 +837,55 @@ namespace Beltevio.StApiDotNET
     }
 
 
-    public interface IStPort
-    {
-        UInt32 PortURLCount { get; }
-        UInt32 PortURLIndex { get; set; }
-        IStPortURLInfo GetIStPortURLInfo();
-        GenApiDotNET.INodeMap GetINodeMap();
-        IStPortInfo GetIStPortInfo();
-        String XMLFileName { get; }
-        void SaveXMLFile([SuppressMessage( "Microsoft.Globalization", "CA1303:DoNotPassLiteralsAsLocalizedParameters", MessageId = "0" )] String fileName);
-
-    }
-
-
-    public interface IStPortInfo
-    {
-        String ID { get; }
-        String Vendor { get; }
-        String Model { get; }
-        String TLType { get; }
-        String Module { get; }
-
-        bool IsLittleEndian
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-        }
-
-        bool IsBigEndian
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-        }
-
-        bool IsAccessRead
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-        }
-
-        bool IsAccessWrite
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-        }
-
-        bool IsAccessNA
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-        }
-
-        bool IsAccessNI
-        {
-            [return: MarshalAs(UnmanagedType.U1)] get;
-        }
-
-        String Version { get; }
-        String PortName { get; }
-    }
-
-
+    /// <summary>
+    /// Location, versions, size and hash of one XML description file listed by a port.
+    /// </summary>
     public interface IStPortURLInfo
     {
+        /// <summary>
+        /// Gets a URL.
+        /// </summary>
         String URL { get; }
+        /// <summary>
+        /// Gets a schema version major.
+        /// </summary>
         Int32 SchemaVerMajor { get; }
+        /// <summary>
+        /// Gets a schema version minor.
+        /// </summary>
         Int32 SchemaVerMinor { get; }
+        /// <summary>
+        /// Gets a file version major.
+        /// </summary>
         Int32 FileVerMajor { get; }
+        /// <summary>
+        /// Gets a file version minor.
+        /// </summary>
         Int32 FileVerMinor { get; }
+        /// <summary>
+        /// Gets a file vesrion sub minor.
+        /// </summary>
         Int32 FileVerSubMinor { get; }
+        /// <summary>
+        /// Gets a register address of XML description file.
+        /// </summary>
         UInt64 FileRegisterAddress { get; }
+        /// <summary>
+        /// Gets a XML description file size.
+        /// </summary>
         UInt64 FileSize { get; }
+        /// <summary>
+        /// Gets a scheme of URL.
+        /// </summary>
         Int32 Scheme { get; }
+        /// <summary>
+        /// Gets a XML description file name.
+        /// </summary>
         String FileName { get; }
+        /// <summary>
+        /// Gets a buffer of SHA1 hash of XML description file.
+        /// </summary>
+        /// <returns>A buffer of SHA1 hash of XML description file.</returns>
         [SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")]
         Byte[] GetSha1HashBuffer();
         /// <summary>
@@ -956,6 +896,10 @@ namespace Beltevio.StApiDotNET
     }
 
 
+    /// <summary>
+    /// Registers and removes callback delegates; each registration returns a handle that is the
+    /// only way to remove that single callback later.
+    /// </summary>
     public interface IStRegisterCallback
     {
         /// <summary>
@@ -963,14 +907,32 @@ namespace Beltevio.StApiDotNET
         /// DeregisterCallbackMethods takes no handle.
         /// </summary>
         IntPtr RegisterCallbackMethod(CallbackEventHandler handler, Object[] param);
+        /// <summary>
+        /// Registers a method to be called when a IStSystem module method is called.
+        /// </summary>
+        /// <param name="handler">A delegate specifying the callback method to register.</param>
+        /// <returns>A handle of registered callback method.</returns>
         IntPtr RegisterCallbackMethod(CallbackEventHandler handler);
+        /// <summary>
+        /// Deregisters a method that is not called when the method of IStSystem module is called.
+        /// </summary>
+        /// <param name="handle">A handle of registered callback method.</param>
         void DeregisterCallbackMethod(IntPtr handle);
+        /// <summary>
+        /// Deregisters all registered methods that are not called when the method of IStSystem module is called.
+        /// </summary>
         void DeregisterCallbackMethods();
     }
 
 
+    /// <summary>
+    /// Mirrors images along X or Y and rotates them by the selected rotation mode.
+    /// </summary>
     public interface IStReverseConverter : IStConverter
     {
+        /// <summary>
+        /// Sets X direction of reading the source buffer.
+        /// </summary>
         bool ReverseX
         {
             [return: MarshalAs(UnmanagedType.U1)] get;
@@ -978,6 +940,9 @@ namespace Beltevio.StApiDotNET
             set;
         }
 
+        /// <summary>
+        /// Sets Y direction of reading the source buffer.
+        /// </summary>
         bool ReverseY
         {
             [return: MarshalAs(UnmanagedType.U1)] get;
@@ -985,38 +950,17 @@ namespace Beltevio.StApiDotNET
             set;
         }
 
+        /// <summary>
+        /// Gets and sets the rotation mode.
+        /// </summary>
         eStRotationMode RotationMode { get; set; }
     }  // end of IStReverseConverter
 
 
-    public interface IStSNMeasurementFilter : IStFilter
-    {
-        void ClearGrabbedImage();
-        UInt32 FrameCount { get; set; }
-        eStROIMode ROIMode { get; set; }
-        UInt32 OffsetX { get; set; }
-        UInt32 OffsetY { get; set; }
-        UInt32 Width { get; set; }
-        UInt32 Height { get; set; }
-        /// <summary>
-        /// The timeout is a uint, matching RetrieveBuffer's unsigned wait.
-        /// </summary>
-        IStSNMeasurementResult RetrieveIStSNMeasurementResult(uint timeout, eStTimeoutHandling timeoutHandling);
-        IStSNMeasurementResult RetrieveIStSNMeasurementResult(uint timeout);
-    }
-
-
-    public interface IStSNMeasurementResult
-    {
-        UInt32 ComponentCount { get; }
-        /// <summary>
-        /// One call returns all figures for the component at index. Valid indices run from zero to
-        /// below ComponentCount.
-        /// </summary>
-        void GetSNMeasurementValue(UInt32 index, out eStPixelComponent pixelComponent, out UInt32 pixelCount, [SuppressMessage( "Microsoft.Design", "CA1021:AvoidOutParameters" )] out Double average, [SuppressMessage( "Microsoft.Design", "CA1021:AvoidOutParameters" )] out Double temporalStandardDeviation, [SuppressMessage( "Microsoft.Design", "CA1021:AvoidOutParameters" )] out Double frameStandardDeviation);
-    }   // end of IStSNMeasurementResult
-
-
+    /// <summary>
+    /// Caller-provided allocator for typed arrays; the context returned by Allocate is passed back
+    /// unchanged to Deallocate with the same type and count.
+    /// </summary>
     public interface IStSpecificTypeAllocatorManaged
     {
         /// <summary>

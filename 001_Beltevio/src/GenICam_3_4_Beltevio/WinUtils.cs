@@ -22,7 +22,7 @@ namespace GenICam_3_4_Beltevio
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 80)]
     [NativeCppClass, UnsafeValueType]
-    struct gcstring
+    partial struct gcstring
     {
         private long data;
 

@@ -6,10 +6,8 @@ namespace GenICam_3_4_Beltevio
     /// Opaque 80-byte block matching the native string layout; the size must not change or native
     /// copies overrun.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Size = 80)]
-    internal struct gcstring
+    internal partial struct gcstring
     {
-        private long data;
 
         /// <summary>
         /// Copying and freeing go through native helpers because the layout is only understood

@@ -39,8 +39,5 @@ namespace Beltevio.GenApiDotNET
             
             return this;
         }
-
-
-        private unsafe GenApi_3_4_Beltevio.IBoolean *booleanHandle;
     }
 }

@@ -119,26 +119,9 @@ namespace Beltevio.GenApiDotNET
             GC.KeepAlive(this);
         }
 
-
-
         /// <summary>
-        /// Allows corrupted-state exceptions from native code, such as access violations, to reach
-        /// handlers inside this method.
+        /// Release the resources held by this object
         /// </summary>
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]  bool disposing)
-        {
-            // disposing is true if Dispose is used by user
-            if (disposing)
-            {
-                this.InternalDispose();
-            }
-            else
-            {
-                this.Free();
-            }
-        }
-
         public void Dispose()
         {   
             this.Dispose(true);

@@ -23,16 +23,6 @@ namespace Beltevio.GenApiDotNET
             return obj.StringValue;
         }
 
-        /// <summary>
-        /// Implicit conversion operator to long.
-        /// </summary>
-        /// <param name="obj">EnumNode object.</param>
-        /// <returns><see cref="IEnum.IntValue">IntValue</see> of the EnumNode element.</returns>
-        public static implicit operator Int64(EnumNode obj)
-        {
-            return obj.IntValue;
-        }
-
 
         /// <summary>
         /// Implicit assignment operator.

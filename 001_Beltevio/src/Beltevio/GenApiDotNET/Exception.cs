@@ -7,9 +7,8 @@ namespace Beltevio.GenApiDotNET
     /// <summary>
     /// Base class for all exceptions in this wrapper.
     /// </summary>
-    public class GenericException : Exception
+    public partial class GenericException : Exception
     {
-        public GenericException(string message) : base(message) { }
 
         /// <summary>
         /// Stores the source location in Exception.Data so that it travels with the exception.
@@ -24,36 +23,6 @@ namespace Beltevio.GenApiDotNET
             // Keeps this instance reachable until construction ends. The same call at the end of
             // the other members here has the same purpose.
             GC.KeepAlive(this);
-        }
-
-        /// <summary>
-        /// This is an alias for Message and has no storage of its own.
-        /// </summary>
-        public string Description { get { return Message; } }
-
-        /// <summary>
-        /// Returns an empty string when the exception came from the message-only constructor, which
-        /// records no file name.
-        /// </summary>
-        public string SourceFileName
-        {
-            get
-            {
-                string retVal;
-
-                if (Data.Contains("FileName"))
-                {
-                    retVal = (string)Data["FileName"];
-                }
-                else
-                {
-                    retVal = "";
-                }
-                
-                GC.KeepAlive(this);
-
-                return retVal;
-            }
         }
 
         /// <summary>
@@ -86,49 +55,9 @@ namespace Beltevio.GenApiDotNET
 
 
     /// <summary>
-    /// Exception to be thrown on GenTL errors.
-    /// </summary>
-    public class CStGenTLErrorException : GenericException
-    {
-        /// <summary>
-        /// gcError becomes the exception's HResult, so GetError and the HResult property always
-        /// return the same value.
-        /// </summary>
-        public CStGenTLErrorException(int gcError,
-                                      string functionName,
-                                      string message,
-                                      string fileName,
-                                      int line) : base(message, fileName, line)
-        {
-            HResult = gcError;
-            Data.Add("FunctionName", functionName);
-
-            GC.KeepAlive(this);
-        }
-
-        public int GetError() { return HResult; }
-
-        /// <summary>
-        /// The cast can rely on the key being present, because the only constructor always adds it.
-        /// </summary>
-        public string FunctionName
-        {
-            get
-            {
-                string retVal = (string)Data["FunctionName"];
-                
-                GC.KeepAlive(this);
-
-                return retVal;
-            }
-        }
-    }
-
-
-    /// <summary>
     /// Exception to be thrown on Win32 errors.
     /// </summary>
-    public class CStWin32ErrorException : GenericException
+    public partial class CStWin32ErrorException : GenericException
     {
         /// <summary>
         /// The code is kept as a uint in Data rather than in the int HResult property. Codes with
@@ -144,19 +73,6 @@ namespace Beltevio.GenApiDotNET
             Data.Add("FunctionName", functionName);
             
             GC.KeepAlive(this);
-        }
-
-        /// <summary>
-        /// The unboxing cast must be to uint, because the value was boxed as uint. Casting it to
-        /// int would throw InvalidCastException.
-        /// </summary>
-        public uint GetError()
-        {
-            uint retVal = (uint)Data["HRESULT"];
-            
-            GC.KeepAlive(this);
-
-            return retVal;
         }
 
         public string FunctionName

@@ -34,6 +34,5 @@ namespace Beltevio.GenApiDotNET
 
 
         private unsafe GenApi_3_4_Beltevio.IInteger *integerNodeHandle;
-        private bool asBoolean;
     }
 }

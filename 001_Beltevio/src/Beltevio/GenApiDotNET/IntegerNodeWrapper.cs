@@ -31,9 +31,6 @@ namespace Beltevio.GenApiDotNET
 
             return this;
         }
-
-
-        private unsafe GenApi_3_4_Beltevio.IInteger *integerNodeHandle;
         private bool asBoolean;
     }
 }

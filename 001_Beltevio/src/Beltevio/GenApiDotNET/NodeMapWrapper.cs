@@ -40,9 +40,6 @@ namespace Beltevio.GenApiDotNET
                 }
             }
         }
-
-
-        private unsafe GenApi_3_4_Beltevio.INodeMap *m_pNodeMap;
         private unsafe GenApi_3_4_Beltevio.IDeviceInfo *m_pDeviceInfo;
     }
 }

@@ -66,30 +66,6 @@ namespace Beltevio.GenApiDotNET
 
 
         /// <summary>
-        /// Fetches the handle to the node.
-        /// </summary>
-        public unsafe IntPtr Handle
-        {
-            get
-            {
-                GenApi_3_4_Beltevio.INode* retVal = m_pNodeHandle;
-                if (retVal == null)
-                {
-                    throw new InvalidOperationException("Node has been disposed");
-                }
-
-                IntPtr ptr = new IntPtr(retVal);
-
-                IntPtr intPtr = ptr;
-
-                GC.KeepAlive(this);
-
-                return intPtr;
-            }
-        }
-
-
-        /// <summary>
         /// Registers a callback for an event to a node with the eCallbackType as specified. The callback handler then 
         /// runs in the same/different thread as the node the callback is associated with. If multiple callbacks of the 
         /// same type are registered to the same node, then their execution order is not deterministic.
@@ -159,18 +135,6 @@ namespace Beltevio.GenApiDotNET
             return RegisterCallbackMethod(handler, null, callbackType);
         }
 
-        /// <summary>
-        /// This is an overloaded method of RegisterCallbackMethod(NodeEventHandler handler, object[] param, enum callbackType).
-        /// Registers a callback for an event without user defined parameters and with callback type set as
-        /// eCallbackType.PostInsideLock. See respective function for further details.
-        /// </summary>
-        /// <param name="handler">[in] Reference to the handler (i.e class::method) that gets called when node is updated.</param>
-        /// <returns>The callback object which was created will be returned as an IntPtr, this can be used to deregister.</returns>
-        public IntPtr RegisterCallbackMethod(NodeEventHandler handler)
-        {
-            return RegisterCallbackMethod(handler, null, eCallbackType.PostInsideLock);
-        }
-
 
         /// <summary>
         /// Checks whether node has been disposed, if yes, then an exception is thrown.
@@ -194,6 +158,12 @@ namespace Beltevio.GenApiDotNET
         }
         
 
+        /// <summary>
+        /// Called by Dispose(). Free managed resources here.
+        /// </summary>
+        /// <param name="disposing">
+        /// If this is true, free managed resources.
+        /// </param>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]  bool disposing)
         {
             // disposing is true if Dispose is used by user
@@ -203,17 +173,6 @@ namespace Beltevio.GenApiDotNET
                 this.InternalDispose();
             }
         }
-
-        public void Dispose()
-        {   
-            this.Dispose(true);
-            GC.SuppressFinalize(this);
-
-            GC.KeepAlive(this);
-        }
-
-
-        private unsafe GenApi_3_4_Beltevio.INode *m_pNodeHandle;
         private unsafe GenApi_3_4_Beltevio.INodeMap *m_pNodeMap;
         // Holds the registered callbacks
         private Dictionary<IntPtr, CNodeCallback> m_Dict;

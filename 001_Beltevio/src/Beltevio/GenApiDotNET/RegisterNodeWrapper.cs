@@ -22,8 +22,5 @@ namespace Beltevio.GenApiDotNET
             // produces.
             return obj.ToString();
         }
-
-
-        private unsafe GenApi_3_4_Beltevio.IRegister *registerHandle;
     }
 }

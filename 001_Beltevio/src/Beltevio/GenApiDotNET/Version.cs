@@ -5,7 +5,7 @@ namespace Beltevio.GenApiDotNET
     /// <summary>
     /// Represents the version of the GenApi library.
     /// </summary>
-    public class Version
+    public partial class Version
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="Version"/> structure.

@@ -6,7 +6,7 @@ namespace Beltevio.GenApiDotNET
     /// Base of every error this library raises; source file and line ride in Exception.Data so they
     /// survive without extra fields.
     /// </summary>
-    public class GenericException : Exception
+    public partial class GenericException : Exception
     {
         public GenericException(string message)
             : base(message)
@@ -15,15 +15,8 @@ namespace Beltevio.GenApiDotNET
         }
 
         /// <summary>
-        /// Data.Add throws if a key already exists, so each key is written once per instance.
+        /// This is an alias for Message and has no storage of its own.
         /// </summary>
-        public GenericException(string message, string fileName, int line)
-            : base(message)
-        {
-            this.Data.Add("FileName", fileName);
-            this.Data.Add("FileLine", line);
-        }
-
         public string Description
         {
             get
@@ -32,6 +25,10 @@ namespace Beltevio.GenApiDotNET
             }
         }
 
+        /// <summary>
+        /// Returns an empty string when the exception came from the message-only constructor, which
+        /// records no file name.
+        /// </summary>
         public string SourceFileName
         {
             get
@@ -46,19 +43,6 @@ namespace Beltevio.GenApiDotNET
                 return "";
             }
         }
-
-        public int SourceLine
-        {
-            get
-            {
-                if (this.Data.Contains("FileLine"))
-                {
-                    return (int)this.Data["FileLine"];
-                }
-
-                return 0;
-            }
-        }
     }
 
     /// <summary>
@@ -66,6 +50,10 @@ namespace Beltevio.GenApiDotNET
     /// </summary>
     public class CStGenTLErrorException : GenericException
     {
+        /// <summary>
+        /// gcError becomes the exception's HResult, so GetError and the HResult property always
+        /// return the same value.
+        /// </summary>
         public CStGenTLErrorException(int gcError, string functionName, string message, string fileName, int line)
             : base(message, fileName, line)
         {
@@ -78,6 +66,9 @@ namespace Beltevio.GenApiDotNET
             return this.HResult;
         }
 
+        /// <summary>
+        /// The cast can rely on the key being present, because the only constructor always adds it.
+        /// </summary>
         public string FunctionName
         {
             get
@@ -93,142 +84,17 @@ namespace Beltevio.GenApiDotNET
     /// The unsigned code is kept in Data, since HResult is a signed int and cannot hold it without
     /// reinterpretation.
     /// </summary>
-    public class CStWin32ErrorException : GenericException
+    public partial class CStWin32ErrorException : GenericException
     {
-        public CStWin32ErrorException(uint hResult, string functionName, string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-            this.Data.Add("HRESULT", hResult);
-            this.Data.Add("FunctionName", functionName);
-        }
 
+        /// <summary>
+        /// The unboxing cast must be to uint, because the value was boxed as uint. Casting it to
+        /// int would throw InvalidCastException.
+        /// </summary>
         public uint GetError()
         {
             // Unboxing must use uint, the type stored by the constructor, or the cast throws.
             return (uint)this.Data["HRESULT"];
-        }
-
-        public string FunctionName
-        {
-            get
-            {
-                return (string)this.Data["FunctionName"];
-            }
-        }
-    }
-
-    public class InvalidArgumentException : GenericException
-    {
-        public InvalidArgumentException(string message)
-            : base(message)
-        {
-        }
-
-        public InvalidArgumentException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-        }
-    }
-
-
-    public class OutOfRangeException : GenericException
-    {
-        public OutOfRangeException(string message)
-            : base(message)
-        {
-        }
-
-        public OutOfRangeException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-        }
-    }
-
-
-    public class PropertyException : GenericException
-    {
-        public PropertyException(string message)
-            : base(message)
-        {
-        }
-
-        public PropertyException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-        }
-    }
-
-
-    public class RuntimeException : GenericException
-    {
-        public RuntimeException(string message)
-            : base(message)
-        {
-        }
-
-        public RuntimeException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-        }
-    }
-
-
-    public class LogicalErrorException : GenericException
-    {
-        public LogicalErrorException(string message)
-            : base(message)
-        {
-        }
-
-        public LogicalErrorException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-        }
-    }
-
-
-    public class AccessException : GenericException
-    {
-        public AccessException(string message)
-            : base(message)
-        {
-        }
-
-        public AccessException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-        }
-    }
-
-
-    /// <summary>
-    /// Shares its name with System.TimeoutException; code importing both namespaces must qualify
-    /// it.
-    /// </summary>
-    public class TimeoutException : GenericException
-    {
-        public TimeoutException(string message)
-            : base(message)
-        {
-        }
-
-        public TimeoutException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
-        }
-    }
-
-
-    public class DynamicCastException : GenericException
-    {
-        public DynamicCastException(string message)
-            : base(message)
-        {
-        }
-
-        public DynamicCastException(string message, string fileName, int line)
-            : base(message, fileName, line)
-        {
         }
     }
 }

@@ -1,23 +1,5 @@
 namespace Beltevio.GenApiDotNET
 {
-    public partial class FloatNode : Node, IFloat
-    {
-        unsafe private GenApi_3_4_Beltevio.IFloat* floatHandle;
-
-        /// <summary>
-        /// Each conversion performs a live read of the node value.
-        /// </summary>
-        public static implicit operator double(FloatNode obj)
-        {
-            return obj.Value;
-        }
-
-        public FloatNode op_Assign(double value)
-        {
-            this.Value = value;
-            return this;
-        }
-    }
 
     public partial class FloatRegNode : RegisterNode, IFloat
     {

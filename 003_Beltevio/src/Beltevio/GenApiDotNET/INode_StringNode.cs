@@ -1,23 +1,5 @@
 namespace Beltevio.GenApiDotNET
 {
-    public partial class StringNode : Node, IString
-    {
-        unsafe private GenApi_3_4_Beltevio.IString* stringHandle;
-
-        /// <summary>
-        /// Each conversion reads the current string from the device.
-        /// </summary>
-        public static implicit operator string(StringNode obj)
-        {
-            return obj.Value;
-        }
-
-        public StringNode op_Assign(string value)
-        {
-            this.Value = value;
-            return this;
-        }
-    }
 
     public partial class StringRegNode : RegisterNode, IString
     {

@@ -2,7 +2,7 @@ using System;
 
 namespace Beltevio.GenApiDotNET
 {
-    public class Property
+    public partial class Property
     {
         /// <summary>
         /// Both inputs are tab-separated lists; "a\tb" yields two entries. A null argument throws
@@ -22,22 +22,6 @@ namespace Beltevio.GenApiDotNET
         }
 
         /// <summary>
-        /// Return the vector of the property's values
-        /// </summary>
-        public string[] Values
-        {
-            get
-            {
-                if ((null != valueList) && (valueList.Length > 0))
-                {
-                    // Returns a clone so callers cannot change the stored list.
-                    return (string[])valueList.Clone();
-                }
-                return null;
-            }
-        }
-
-        /// <summary>
         /// Return the vector of the property's attributes
         /// </summary>
         public string[] Attributes
@@ -51,8 +35,5 @@ namespace Beltevio.GenApiDotNET
                 return null;
             }
         }
-
-        private string[] valueList;
-        private string[] attrList;
     }
 }
