@@ -56,40 +56,37 @@ internal unsafe partial class Module1
     [SecurityCritical]
     public static extern void* EncodePointer(void* _Ptr);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void* __RTDynamicCast(void* _P, int _VfDelta, void* _SrcType, void* _TargetType, int _isReference);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void __CxxUnregisterExceptionObject(void* _ExceptionPointers, int _RethrowException);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxDetectRethrow(void* _ExceptionPointers);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxRegisterExceptionObject(void* _ExceptionPointers, void* _FrameInfo);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __CxxExceptionFilter(void* _ExceptionPointers, void* _FrameInfo, int _CatchDepth, void* _UnwindState);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void DisposeGcString(GenICam_3_4_Beltevio.gcstring* this_);
+    internal static void DisposeGcString(GenICam_3_4_Beltevio.gcstring* this_)
+    {
+        // A gcstring holds a pointer to its null-terminated text in its first eight bytes.
+        Marshal.FreeHGlobal(*(IntPtr*)this_);
+        *(IntPtr*)this_ = IntPtr.Zero;
+    }
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -111,125 +108,103 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.ad* AssignNodeMap(GenApi_3_4_Beltevio.ad* this_, GenApi_3_4_Beltevio.IBase* value);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.IValue** GetValueIteratorItem(GenApi_3_4_Beltevio.value_vector.iterator* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool ValueIteratorsEqual(GenApi_3_4_Beltevio.value_vector.const_iterator* this_, GenApi_3_4_Beltevio.value_vector.const_iterator* i);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.value_vector.iterator* ValueIteratorNext(GenApi_3_4_Beltevio.value_vector.iterator* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void DisposeValueVector(GenApi_3_4_Beltevio.value_vector* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.value_vector* CopyValueVector(GenApi_3_4_Beltevio.value_vector* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring* AssignGcStringFromSBytes(GenICam_3_4_Beltevio.gcstring* this_, sbyte* pS);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring* AssignGcStringFromChars(GenICam_3_4_Beltevio.gcstring* this_, char* pWS);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring* GetStringIteratorItem(GenICam_3_4_Beltevio.gcstring_vector.iterator* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern sbyte* GetStringCStr(GenICam_3_4_Beltevio.gcstring* this_);
+    internal static sbyte* GetStringCStr(GenICam_3_4_Beltevio.gcstring* this_)
+    {
+        return *(sbyte**)this_ != null ? *(sbyte**)this_ : (sbyte*)EmptyCStr;
+    }
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool StringIteratorsEqual(GenICam_3_4_Beltevio.gcstring_vector.const_iterator* this_, GenICam_3_4_Beltevio.gcstring_vector.const_iterator* i);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring_vector.iterator* StringIteratorNext(GenICam_3_4_Beltevio.gcstring_vector.iterator* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void DisposeStringVector(GenICam_3_4_Beltevio.gcstring_vector* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring_vector* CopyStringVector(GenICam_3_4_Beltevio.gcstring_vector* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.INode** GetNodeIteratorItem(GenApi_3_4_Beltevio.node_vector.iterator* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool NodeIteratorsEqual(GenApi_3_4_Beltevio.node_vector.const_iterator* this_, GenApi_3_4_Beltevio.node_vector.const_iterator* i);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.node_vector.iterator* NodeIteratorNext(GenApi_3_4_Beltevio.node_vector.iterator* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void DisposeNodeVector(GenApi_3_4_Beltevio.node_vector* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.node_vector* CopyNodeVector(GenApi_3_4_Beltevio.node_vector* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern double* ResizeDoubleAutoVector(GenApi_3_4_Beltevio.double_autovector_t* this_, ulong cell);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern ulong GetDoubleAutoVectorSize(GenApi_3_4_Beltevio.double_autovector_t* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void DisposeDoubleAutoVector(GenApi_3_4_Beltevio.double_autovector_t* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern long* ResizeInt64AutoVector(GenApi_3_4_Beltevio.int64_autovector_t* this_, ulong cell);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern ulong GetInt64AutoVectorSize(GenApi_3_4_Beltevio.int64_autovector_t* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void DisposeInt64AutoVector(GenApi_3_4_Beltevio.int64_autovector_t* this_);
@@ -247,9 +222,12 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.an* AssignAn(GenApi_3_4_Beltevio.an* this_, GenApi_3_4_Beltevio.IBase* value);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern GenICam_3_4_Beltevio.gcstring* GetNodeDisplayName(GenICam_3_4_Beltevio.gcstring* result, GenApi_3_4_Beltevio.IBase* pNode);
+    internal static GenICam_3_4_Beltevio.gcstring* GetNodeDisplayName(GenICam_3_4_Beltevio.gcstring* result, GenApi_3_4_Beltevio.IBase* pNode)
+    {
+        *(IntPtr*)result = Marshal.StringToHGlobalAnsi(NativeNode<GenApi.Node>(pNode).DisplayName);
+        return result;
+    }
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -276,7 +254,6 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool IsNodeReadOnly(GenApi_3_4_Beltevio.IBase* pInode);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring* CloneGcString(GenICam_3_4_Beltevio.gcstring* this_);
@@ -290,12 +267,10 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void* AllocateMemory(ulong _Count);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring* GetStringConstIteratorItem(GenICam_3_4_Beltevio.gcstring_vector.const_iterator* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring_vector.const_iterator* StringConstIteratorNext(GenICam_3_4_Beltevio.gcstring_vector.const_iterator* this_);
@@ -304,75 +279,75 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.ba* AssignByteArray(GenICam_3_4_Beltevio.ba* this_, sbyte* additionalSpace, int unused, sbyte* suffix);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern GenApi_3_4_Beltevio.CNodeCallback* RegisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_, GenApi_3_4_Beltevio.INode* pNode, GenApi_3_4_Beltevio._ECallbackType callbackType);
+    internal static GenApi_3_4_Beltevio.CNodeCallback* RegisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_, GenApi_3_4_Beltevio.INode* pNode, GenApi_3_4_Beltevio._ECallbackType callbackType)
+    {
+        // this_ starts a NodeUpdatedHelper, whose GCHandle names the CNodeCallback to raise. The
+        // callback keeps the GCHandle of the stand-in's handler and the node it is registered on.
+        nint helper = (nint)this_;
+        Action<GenApi.Node> raise = changed => GetCallbackFromHandle(&((Beltevio.GenApiDotNET.Native.NodeUpdatedHelper*)helper)->Target).Raise();
+        NativeNode<GenApi.Node>(pNode).Changed += raise;
+        ((IntPtr*)this_)[0] = GCHandle.ToIntPtr(GCHandle.Alloc(raise));
+        ((IntPtr*)this_)[1] = (IntPtr)pNode;
+        return this_;
+    }
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void UnregisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_);
+    internal static void UnregisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_)
+    {
+        GCHandle raise = GCHandle.FromIntPtr(((IntPtr*)this_)[0]);
+        NativeNode<GenApi.Node>((void*)((IntPtr*)this_)[1]).Changed -= (Action<GenApi.Node>)raise.Target;
+        raise.Free();
+    }
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void SetLastErrorCode(long errorCode);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.GenericException* ConstructGenericException(GenICam_3_4_Beltevio.GenericException* this_, sbyte* msg, sbyte* path, uint line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.DynamicCastException* ConstructDynamicCastException(GenICam_3_4_Beltevio.DynamicCastException* this_, sbyte* msg, sbyte* path, int line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.TimeoutException* ConstructTimeoutException(GenICam_3_4_Beltevio.TimeoutException* this_, sbyte* msg, sbyte* path, int line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.LogicalErrorException* ConstructLogicalErrorException(GenICam_3_4_Beltevio.LogicalErrorException* this_, sbyte* msg, sbyte* path, int line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.RuntimeException* ConstructRuntimeException(GenICam_3_4_Beltevio.RuntimeException* this_, sbyte* msg, sbyte* path, int line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.PropertyException* ConstructPropertyException(GenICam_3_4_Beltevio.PropertyException* this_, sbyte* msg, sbyte* path, int line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.OutOfRangeException* ConstructOutOfRangeException(GenICam_3_4_Beltevio.OutOfRangeException* this_, sbyte* msg, sbyte* path, int line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.InvalidArgumentException* ConstructInvalidArgumentException(GenICam_3_4_Beltevio.InvalidArgumentException* this_, sbyte* msg, sbyte* path, int line);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenICam_3_4_Beltevio.gcstring* AppendGcString(GenICam_3_4_Beltevio.gcstring* this_, GenICam_3_4_Beltevio.gcstring* s);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern char* GetWideCharPointer(GenICam_3_4_Beltevio.gcstring.WideCharValue* this_);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void DisposeWideChars(GenICam_3_4_Beltevio.gcstring.WideCharValue* this_);
@@ -381,17 +356,14 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void* _getFiberPtrId();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _cexit();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void Sleep(uint millisec);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void abort();
@@ -400,22 +372,18 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void __security_init_cookie();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* param0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void** __current_exception_context();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void terminate();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void** __current_exception();

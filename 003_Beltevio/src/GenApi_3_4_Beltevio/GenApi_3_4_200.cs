@@ -59,4 +59,217 @@ namespace GenApi_3_4_Beltevio
     {
         private long data;
     }
+
+    /// <summary>
+    /// Node interfaces and holders. Every native object starts with the GCHandle of the node-map
+    /// object behind it, so a pointer may be cast between a node interface and its base.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct INode
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct INodeMap
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IValue
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IInteger
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IFloat
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IString
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IEnumeration
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IEnumEntry
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IRegister
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct IPort
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct ad
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct an
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    internal struct double_autovector_t
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    internal struct int64_autovector_t
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    internal struct value_vector
+    {
+        private long data;
+
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct iterator
+        {
+            private long data;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct const_iterator
+        {
+            private long data;
+        }
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    internal struct node_vector
+    {
+        private long data;
+
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct iterator
+        {
+            private long data;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct const_iterator
+        {
+            private long data;
+        }
+    }
+
+    internal enum _EVisibility
+    {
+        Beginner = 0,
+        Expert = 1,
+        Guru = 2,
+        Invisible = 3
+    }
+
+    internal enum _ECallbackType
+    {
+        cbPostInsideLock = 1,
+        cbPostOutsideLock = 2
+    }
+}
+
+namespace GenICam_3_4_Beltevio
+{
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
+    internal struct gcstring_vector
+    {
+        private long data;
+
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct iterator
+        {
+            private long data;
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 8)]
+        internal struct const_iterator
+        {
+            private long data;
+        }
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct ba
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct GenericException
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct DynamicCastException
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct TimeoutException
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct LogicalErrorException
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct RuntimeException
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct PropertyException
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct OutOfRangeException
+    {
+        private long data;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct InvalidArgumentException
+    {
+        private long data;
+    }
 }

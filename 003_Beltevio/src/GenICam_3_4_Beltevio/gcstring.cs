@@ -15,12 +15,12 @@ namespace GenICam_3_4_Beltevio
         /// </summary>
         public static unsafe void Assign(gcstring* target, gcstring* source)
         {
-            Module1.lj(target, source);
+            Module1.AppendGcString(target, source);
         }
 
         public static unsafe void Release(gcstring* target)
         {
-            Module1.lc(target);
+            Module1.DisposeGcString(target);
         }
 
         [StructLayout(LayoutKind.Sequential, Size = 8)]

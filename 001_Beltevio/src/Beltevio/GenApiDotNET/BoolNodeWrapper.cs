@@ -13,6 +13,36 @@ namespace Beltevio.GenApiDotNET
     public partial class BoolNode : Node, IBool
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe BoolNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            booleanHandle = (GenApi_3_4_Beltevio.IBoolean*)node.ToPointer();
+        }
+
+        /// <summary>
+        /// Value of the node.
+        /// </summary>
+        public unsafe Boolean Value
+        {
+            get
+            {
+                CheckStatus();
+                Boolean retVal = Module1.GetBoolValue(booleanHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+            set
+            {
+                CheckStatus();
+                Module1.SetBoolValue(booleanHandle, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Implicit conversion operator.
         /// </summary>
         /// <param name="obj">BoolNode object.</param>

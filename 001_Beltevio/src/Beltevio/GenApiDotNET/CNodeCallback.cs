@@ -120,6 +120,40 @@ namespace Beltevio.GenApiDotNET
         }
 
         /// <summary>
+        /// Registers the handler with its parameters on the node.
+        /// </summary>
+        /// <returns>The native callback, which identifies this registration.</returns>
+        internal unsafe IntPtr RegisterMethod(NodeEventHandler handler, object[] param, eCallbackType callbackType)
+        {
+            Updated += handler;
+            m_Param = param;
+
+            callbackHelper = (Native.NodeUpdatedHelper*)Marshal.AllocHGlobal(sizeof(Native.NodeUpdatedHelper));
+            *(long*)&callbackHelper->Target = GCHandle.ToIntPtr(GCHandle.Alloc(this)).ToInt64();
+            Module1.RegisterNodeCallback(&callbackHelper->NodeCallback, (GenApi_3_4_Beltevio.INode*)m_Node.Handle, (GenApi_3_4_Beltevio._ECallbackType)callbackType);
+
+            GC.KeepAlive(this);
+
+            return (IntPtr)callbackHelper;
+        }
+
+
+        /// <summary>
+        /// Takes the callback off the node and frees its native side.
+        /// </summary>
+        private unsafe void Free()
+        {
+            if (callbackHelper != null)
+            {
+                Module1.UnregisterNodeCallback(&callbackHelper->NodeCallback);
+                Module1.FreeGcHandle(&callbackHelper->Target);
+                Marshal.FreeHGlobal((IntPtr)callbackHelper);
+                callbackHelper = null;
+            }
+        }
+
+
+        /// <summary>
         /// Release the resources held by this object
         /// </summary>
         public void Dispose()

@@ -12,6 +12,44 @@ namespace Beltevio.GenApiDotNET
     public partial class EnumEntryNode : Node, IEnumEntry
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe EnumEntryNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            enumEntryHandle = (GenApi_3_4_Beltevio.IEnumEntry*)node.ToPointer();
+        }
+
+        /// <summary>
+        /// Symbolic name of the entry.
+        /// </summary>
+        public unsafe String Symbolic
+        {
+            get
+            {
+                CheckStatus();
+                String retVal = Module1.GetEntrySymbolic(enumEntryHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+        }
+
+        /// <summary>
+        /// Numeric value of the entry.
+        /// </summary>
+        public unsafe Int64 Value
+        {
+            get
+            {
+                CheckStatus();
+                Int64 retVal = Module1.GetEntryValue(enumEntryHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+        }
+
+        /// <summary>
         /// Implicit conversion operator to string.
         /// </summary>
         /// <param name="obj">EnumEntryNode object.</param>

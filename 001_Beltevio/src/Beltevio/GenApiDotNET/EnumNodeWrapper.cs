@@ -12,6 +12,56 @@ namespace Beltevio.GenApiDotNET
     public partial class EnumNode : Node, IEnum
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe EnumNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            enumHandle = (GenApi_3_4_Beltevio.IEnumeration*)node.ToPointer();
+        }
+
+        /// <summary>
+        /// Numeric value of the current entry.
+        /// </summary>
+        public unsafe Int64 IntValue
+        {
+            get
+            {
+                CheckStatus();
+                Int64 retVal = Module1.GetEnumIntValue(enumHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+            set
+            {
+                CheckStatus();
+                Module1.SetEnumIntValue(enumHandle, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Symbolic name of the current entry.
+        /// </summary>
+        public unsafe String StringValue
+        {
+            get
+            {
+                CheckStatus();
+                String retVal = Module1.GetEnumStringValue(enumHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+            set
+            {
+                CheckStatus();
+                Module1.SetEnumStringValue(enumHandle, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Implicit conversion operator to string.
         /// </summary>
         /// <param name="obj">EnumNode object.</param>

@@ -12,6 +12,36 @@ namespace Beltevio.GenApiDotNET
     public partial class FloatNode : Node, IFloat
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe FloatNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            floatHandle = (GenApi_3_4_Beltevio.IFloat*)node.ToPointer();
+        }
+
+        /// <summary>
+        /// Value of the node.
+        /// </summary>
+        public unsafe Double Value
+        {
+            get
+            {
+                CheckStatus();
+                Double retVal = Module1.GetFloatValue(floatHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+            set
+            {
+                CheckStatus();
+                Module1.SetFloatValue(floatHandle, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Implicit conversion operator.
         /// </summary>
         /// <param name="obj">FloatNode object.</param>

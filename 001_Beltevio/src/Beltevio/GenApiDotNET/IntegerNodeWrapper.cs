@@ -12,6 +12,36 @@ namespace Beltevio.GenApiDotNET
     public partial class IntegerNode : Node, IInteger
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe IntegerNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            integerNodeHandle = (GenApi_3_4_Beltevio.IInteger*)node.ToPointer();
+        }
+
+        /// <summary>
+        /// Value of the node.
+        /// </summary>
+        public unsafe Int64 Value
+        {
+            get
+            {
+                CheckStatus();
+                Int64 retVal = Module1.GetIntValue(integerNodeHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+            set
+            {
+                CheckStatus();
+                Module1.SetIntValue(integerNodeHandle, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Implicit conversion operator.
         /// </summary>
         /// <param name="obj">IntegerNode object.</param>

@@ -137,6 +137,41 @@ namespace Beltevio.GenApiDotNET
 
 
         /// <summary>
+        /// Fetches the display name of the node.
+        /// </summary>
+        public unsafe string DisplayName
+        {
+            get
+            {
+                CheckStatus();
+
+                GenICam_3_4_Beltevio.gcstring name;
+                Module1.GetNodeDisplayName(&name, (GenApi_3_4_Beltevio.IBase*)m_pNodeHandle);
+                string retVal = Module1.SByteToString(Module1.GetStringCStr(&name));
+                GenICam_3_4_Beltevio.gcstring.Destroy(&name);
+
+                GC.KeepAlive(this);
+
+                return retVal;
+            }
+        }
+
+
+        /// <summary>
+        /// Releases the registered callbacks; the node counts as disposed afterwards.
+        /// </summary>
+        private unsafe void InternalDispose()
+        {
+            foreach (CNodeCallback cb in m_Dict.Values)
+            {
+                cb.Dispose();
+            }
+            m_Dict.Clear();
+            m_pNodeHandle = null;
+        }
+
+
+        /// <summary>
         /// Checks whether node has been disposed, if yes, then an exception is thrown.
         /// </summary>
         protected unsafe void CheckStatus()

@@ -12,6 +12,16 @@ namespace Beltevio.GenApiDotNET
     public partial class PortNode : Node, IPort
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe PortNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            portHandle = (GenApi_3_4_Beltevio.IPort*)node.ToPointer();
+        }
+
+        /// <summary>
         /// Overrides the default string representation of the class.
         /// </summary>
         public override String ToString()

@@ -12,6 +12,16 @@ namespace Beltevio.GenApiDotNET
     public partial class RegisterNode : Node, IRegister
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe RegisterNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            registerHandle = (GenApi_3_4_Beltevio.IRegister*)node.ToPointer();
+        }
+
+        /// <summary>
         /// Implicit conversion operator.
         /// </summary>
         /// <param name="obj">RegisterNode object.</param>

@@ -12,6 +12,36 @@ namespace Beltevio.GenApiDotNET
     public partial class StringNode : Node, IString
     {
         /// <summary>
+        /// Wraps a node of the node map; the node map's indexer creates it.
+        /// </summary>
+        /// <param name="nodeMap">Handle to the parent NodeMap object of this node.</param>
+        /// <param name="node">Handle to this node.</param>
+        public unsafe StringNode(IntPtr nodeMap, IntPtr node) : base(nodeMap, node)
+        {
+            stringHandle = (GenApi_3_4_Beltevio.IString*)node.ToPointer();
+        }
+
+        /// <summary>
+        /// Value of the node.
+        /// </summary>
+        public unsafe String Value
+        {
+            get
+            {
+                CheckStatus();
+                String retVal = Module1.GetStringValue(stringHandle);
+                GC.KeepAlive(this);
+                return retVal;
+            }
+            set
+            {
+                CheckStatus();
+                Module1.SetStringValue(stringHandle, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Implicit conversion operator.
         /// </summary>
         /// <param name="obj">StringNode object.</param>

@@ -23,12 +23,12 @@ namespace Beltevio.GenApiDotNET
             if (disposing)
             {
                 // Free managed resources
-                this.DisposeManagedResources();
+                this.InternalDispose();
             }
             else
             {
                 // Free native resources
-                this.DisposeNativeResources();
+                this.Free();
             }
         }
 
