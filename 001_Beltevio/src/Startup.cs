@@ -29,7 +29,8 @@ namespace c
 
 internal enum __scrt_native_startup_state
 {
-    __uninitialized
+    __uninitialized,
+    uninitialized = __uninitialized
 }
 
 internal unsafe partial class Module1

@@ -4,6 +4,21 @@ namespace Beltevio.StApiDotNET
 {
     partial class CCallback : IDisposable
     {
+		/// <summary>
+		/// Disposes every callback a wrapper keeps and empties its table.
+		/// </summary>
+		internal static void DisposeAll(System.Collections.Generic.Dictionary<System.IntPtr, CCallback> callbacks)
+		{
+			if (callbacks != null)
+			{
+				foreach (CCallback callback in callbacks.Values)
+				{
+					callback.Dispose();
+				}
+				callbacks.Clear();
+			}
+		}
+
         /// <summary>
         /// Raw native handle this callback was created for; it is only checked for null here and
         /// handed back through Handle.
@@ -69,9 +84,30 @@ namespace Beltevio.StApiDotNET
             raise_Updated(paramBase, m_Param);
         }
 
+        /// <summary>
+        /// Registers handler with its parameters on the native object and returns the handle that
+        /// identifies the registration.
+        /// </summary>
+        public IntPtr RegisterMethod(CallbackEventHandler handler, object[] param)
+        {
+            throw new NotImplementedException("events");
+        }
+
         private void DisposeManaged()
         {
             DisposeUnmanaged();
+        }
+
+        /// <summary>
+        /// Drops the handlers and the native helper; safe to call more than once.
+        /// </summary>
+        private unsafe void DisposeUnmanaged()
+        {
+            // Nothing is registered natively until RegisterMethod sets callbackHelper.
+            callbackHelper = null;
+            callbackEvent = null;
+            m_Param = null;
+            GC.KeepAlive(this);
         }
 
 #pragma warning disable

@@ -15,6 +15,71 @@ namespace Beltevio.StApiDotNET
             DisposeUnmanaged();
         }
 
+        /// <summary>
+        /// Creates the native balance ratio filter.
+        /// </summary>
+        public unsafe CStBalanceRatioFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.BalanceRatio))
+        {
+        }
+
+        /// <summary>
+        /// Keeps the releasable view of the new native object and its typed view.
+        /// </summary>
+        private unsafe CStBalanceRatioFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+        {
+            m_pIStFilterReleasable = pIStFilterReleasable;
+            m_pIStBalanceRatioFilter = (StApi.IStBalanceRatioFilter*)pIStFilterReleasable;
+        }
+
+        /// <summary>
+        /// Releases the native object once; a second call finds the pointers null and does nothing.
+        /// </summary>
+        private unsafe void DisposeUnmanaged()
+        {
+            if (m_pIStFilterReleasable != null)
+            {
+                m_pIStFilterReleasable->Release();
+            }
+            m_pIStFilterReleasable = null;
+            m_pIStBalanceRatioFilter = null;
+        }
+
+        public double GetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public void SetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector, double value)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public int GetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public void SetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector, int value)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public int GetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public void SetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector, int value)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public eStBalanceWhiteAuto BalanceWhiteAuto
+        {
+            get { throw new System.NotImplementedException("filters-1"); }
+            set { throw new System.NotImplementedException("filters-1"); }
+        }
+
         #region Dispose
 
 #pragma warning disable

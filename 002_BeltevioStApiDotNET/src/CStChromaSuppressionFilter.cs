@@ -11,6 +11,55 @@ namespace Beltevio.StApiDotNET
             DisposeUnmanaged();
         }
 
+        /// <summary>
+        /// Creates the native chroma suppression filter.
+        /// </summary>
+        public unsafe CStChromaSuppressionFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.ChromaSuppression))
+        {
+        }
+
+        /// <summary>
+        /// Keeps the releasable view of the new native object and its typed view.
+        /// </summary>
+        private unsafe CStChromaSuppressionFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+        {
+            m_pIStFilterReleasable = pIStFilterReleasable;
+            m_pIStChromaSuppressionFilter = (StApi.IStChromaSuppressionFilter*)pIStFilterReleasable;
+        }
+
+        /// <summary>
+        /// Releases the native object once; a second call finds the pointers null and does nothing.
+        /// </summary>
+        private unsafe void DisposeUnmanaged()
+        {
+            if (m_pIStFilterReleasable != null)
+            {
+                m_pIStFilterReleasable->Release();
+            }
+            m_pIStFilterReleasable = null;
+            m_pIStChromaSuppressionFilter = null;
+        }
+
+        public uint GetThresholdValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public void SetThresholdValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector, uint value)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public uint GetSuppressionValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public void SetSuppressionValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector, uint value)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
         #region Dispose
 
 #pragma warning disable

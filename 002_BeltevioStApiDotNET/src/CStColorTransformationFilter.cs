@@ -12,6 +12,63 @@ namespace Beltevio.StApiDotNET
             DisposeUnmanaged();
         }
 
+        /// <summary>
+        /// Creates the native color transformation filter.
+        /// </summary>
+        public unsafe CStColorTransformationFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.ColorTransformation))
+        {
+        }
+
+        /// <summary>
+        /// Keeps the releasable view of the new native object and its typed view.
+        /// </summary>
+        private unsafe CStColorTransformationFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+        {
+            m_pIStFilterReleasable = pIStFilterReleasable;
+            m_pIStColorTransformationFilter = (StApi.IStColorTransformationFilter*)pIStFilterReleasable;
+        }
+
+        /// <summary>
+        /// Releases the native object once; a second call finds the pointers null and does nothing.
+        /// </summary>
+        private unsafe void DisposeUnmanaged()
+        {
+            if (m_pIStFilterReleasable != null)
+            {
+                m_pIStFilterReleasable->Release();
+            }
+            m_pIStFilterReleasable = null;
+            m_pIStColorTransformationFilter = null;
+        }
+
+        public bool ColorTransformationEnable
+        {
+            get { throw new System.NotImplementedException("filters-1"); }
+            set { throw new System.NotImplementedException("filters-1"); }
+        }
+
+        public double GetColorTransformationValue(eStColorTransformationValueSelector colorTransformationValueSelector)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public void SetColorTransformationValue(eStColorTransformationValueSelector colorTransformationValueSelector, double value)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
+
+        public double HueCorrection
+        {
+            get { throw new System.NotImplementedException("filters-1"); }
+            set { throw new System.NotImplementedException("filters-1"); }
+        }
+
+        public double SaturationCorrection
+        {
+            get { throw new System.NotImplementedException("filters-1"); }
+            set { throw new System.NotImplementedException("filters-1"); }
+        }
+
         #region Dispose
 
 #pragma warning disable

@@ -83,6 +83,28 @@ namespace Beltevio.StApiDotNET
         }
 #pragma warning restore
 
+        /// <summary>
+        /// Disposes the held callbacks, then releases the native stream.
+        /// </summary>
+        private void DisposeManaged()
+        {
+            DeregisterCallbackMethods();
+            DisposeUnmanaged();
+        }
+
+        /// <summary>
+        /// Releases the native stream; safe to call more than once.
+        /// </summary>
+        private unsafe void DisposeUnmanaged()
+        {
+            if (m_pIStDataStream != null)
+            {
+                m_pIStDataStream->Release();
+                m_pIStDataStream = null;
+            }
+            GC.KeepAlive(this);
+        }
+
         #endregion
     }
 }

@@ -27,14 +27,14 @@ namespace Beltevio.StApiDotNET
             m_List = new List<CStDataStream>();
             // The size 24 passed to @new must match the size passed to delete in the finally
             // block.
-            var datast = (Native.DataStreamArrayHelper*)NativeModule.@new(24);
+            var datast = (Native.DataStreamArrayHelper*)Module1.@new(24);
             bool success = false;
             Native.DataStreamArrayHelper* helper;
             try
             {
                 if (datast != null)
                 {
-                    helper = NativeModule.ConstructDataStreamArrayHelper(datast);
+                    helper = Module1.ConstructDataStreamArrayHelper(datast);
                     success = true;
                 }
                 else
@@ -48,7 +48,7 @@ namespace Beltevio.StApiDotNET
                 // Frees the raw allocation only when construction did not complete.
                 if (!success)
                 {
-                    NativeModule.delete(datast, 24);
+                    Module1.delete(datast, 24);
                 }
             }
             m_pDataStreamArrayHelper = helper;
@@ -71,6 +71,14 @@ namespace Beltevio.StApiDotNET
             Clear();
         }
 
+        /// <summary>
+        /// Disposes the registered streams and frees the native helper.
+        /// </summary>
+        private void Clear()
+        {
+            DisposeCore();
+        }
+
         #region
 
         /// <summary>
@@ -79,6 +87,14 @@ namespace Beltevio.StApiDotNET
         public CStStreamBuffer RetrieveBuffer(uint timeoutTime)
         {
             return RetrieveBuffer(timeoutTime, eStTimeoutHandling.ThrowException);
+        }
+
+        /// <summary>
+        /// Waits up to timeoutTime ms for a buffer from any of the streams.
+        /// </summary>
+        public CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
+        {
+            throw new NotImplementedException("acquire");
         }
 
         /// <summary>

@@ -49,6 +49,77 @@ namespace Beltevio.StApiDotNET
             return RegisterCallbackMethod(handler, null);
         }
 
+        public virtual IStDevice GetIStDevice()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual IStPort GetIStPort()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual IStDataStreamInfo GetIStDataStreamInfo()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual uint StreamBufferCount
+        {
+            get { throw new NotImplementedException("acquire"); }
+            set { throw new NotImplementedException("acquire"); }
+        }
+
+        public virtual bool IsGrabbing
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public virtual double CurrentFPS
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public virtual double CurrentBPS
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public virtual CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual void StartAcquisition(ulong numToAcquire, eAcqStartFlags acqStartFlags)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual void StopAcquisition(eAcqStopFlags acqStopFlags)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void DeregisterCallbackMethods()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void StartEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void StopEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
         #endregion
     }
 }

@@ -23,6 +23,83 @@ namespace Beltevio.StApiDotNET
 		{
 			ReleaseFilter();
 		}
+		/// <summary>
+		/// Creates the native defective pixel detection filter.
+		/// </summary>
+		public unsafe CStDefectivePixelDetectionFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.DefectivePixelDetection))
+		{
+		}
+
+		/// <summary>
+		/// Keeps the releasable view of the new native object and its typed view.
+		/// </summary>
+		private unsafe CStDefectivePixelDetectionFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+		{
+			m_pIStFilterReleasable = pIStFilterReleasable;
+			m_pIStDefectivePixelDetectionFilter = (StApi.IStDefectivePixelDetectionFilter*)pIStFilterReleasable;
+		}
+
+		/// <summary>
+		/// Releases the native object once; a second call finds the pointers null and does nothing.
+		/// </summary>
+		private unsafe void ReleaseFilter()
+		{
+			if (m_pIStFilterReleasable != null)
+			{
+				m_pIStFilterReleasable->Release();
+			}
+			m_pIStFilterReleasable = null;
+			m_pIStDefectivePixelDetectionFilter = null;
+		}
+
+		public CStDefectivePixelInformation[] GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus)
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public void GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus, uint count, out CStDefectivePixelInformation[] defectivePixelInfoList)
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public void GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus, out uint count)
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public void ClearDetectionResult()
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public double GetThreshold(eStDefectivePixelDetectionThresholdTarget defectivePixelDetectionThresholdTarget)
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public void SetThreshold(eStDefectivePixelDetectionThresholdTarget defectivePixelDetectionThresholdTarget, double value)
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public eStDefectivePixelDetectionAveragingArea DefectivePixelDetectionAveragingArea
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+			set { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public uint PeripheralAreaSize
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+			set { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public uint MaximumPixelCount
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+			set { throw new System.NotImplementedException("filters-2"); }
+		}
+
 
 		/// <summary>
 		/// Cast \ref eStDefectivePixelDetectionThresholdTarget_t to StApi._EStDefectivePixelDetectionThresholdTarget_t

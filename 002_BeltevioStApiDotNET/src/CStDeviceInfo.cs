@@ -7,6 +7,107 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     class CStDeviceInfo : IStDeviceInfo
     {
+
+        public unsafe string ID
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetID());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string Vendor
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetVendor());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string Model
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetModel());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string TLType
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetTLType());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string DisplayName
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetDisplayName());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string UserDefinedName
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetUserDefinedName());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string SerialNumber
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetSerialNumber());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string Version
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDeviceInfo->GetVersion());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe eDeviceAccessStatus AccessStatus
+        {
+            get
+            {
+                eDeviceAccessStatus value = (eDeviceAccessStatus)this.m_pIStDeviceInfo->GetAccessStatus();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe ulong TimestampFrequency
+        {
+            get
+            {
+                ulong value = this.m_pIStDeviceInfo->GetTimestampFrequency();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
         private unsafe StApi.IStDeviceInfo* m_pIStDeviceInfo;
 
         /// <summary>

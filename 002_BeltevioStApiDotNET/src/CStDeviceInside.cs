@@ -5,6 +5,96 @@ namespace Beltevio.StApiDotNET
 {
     partial class CStDeviceInside : IStDevice
     {
+
+        public virtual unsafe IStInterface GetIStInterface()
+        {
+            IStInterface iInterface = new CStInterface((IntPtr)this.m_pIStDevice->GetIStInterface());
+            GC.KeepAlive(this);
+            return iInterface;
+        }
+
+        /// <summary>
+        /// The port of the device module on the host.
+        /// </summary>
+        public virtual unsafe IStPort GetLocalIStPort()
+        {
+            IStPort port = new CStPort((IntPtr)this.m_pIStDevice->GetLocalIStPort());
+            GC.KeepAlive(this);
+            return port;
+        }
+
+        /// <summary>
+        /// The port of the camera itself, whose node map holds the camera's features.
+        /// </summary>
+        public virtual unsafe IStPort GetRemoteIStPort()
+        {
+            IStPort port = new CStPort((IntPtr)this.m_pIStDevice->GetRemoteIStPort());
+            GC.KeepAlive(this);
+            return port;
+        }
+
+        public virtual unsafe IStDeviceInfo GetIStDeviceInfo()
+        {
+            IStDeviceInfo info = new CStDeviceInfo((IntPtr)this.m_pIStDevice->GetIStDeviceInfo());
+            GC.KeepAlive(this);
+            return info;
+        }
+
+        public virtual uint DataStreamCount
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public virtual CStDataStream CreateStDataStream(uint index, IStAllocatorManaged allocator)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual CStDataStream CreateStDataStream(uint index)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual void AcquisitionStart()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual void AcquisitionStop()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public virtual unsafe bool IsDeviceLost
+        {
+            get
+            {
+                bool lost = this.m_pIStDevice->IsDeviceLost();
+                GC.KeepAlive(this);
+                return lost;
+            }
+        }
+
+        public virtual void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+        }
+
+        public virtual void StartEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void StopEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
         private unsafe StApi.IStDevice* m_pIStDevice;
         private Dictionary<nint,CCallback> m_Dict;
 

@@ -14,5 +14,20 @@ namespace Beltevio.StApiDotNET
 			DeregisterCallbackMethods();
 			ReleaseWnd();
 		}
+		/// <summary>
+		/// Releases the native window; safe to call more than once.
+		/// </summary>
+		private unsafe void ReleaseWnd()
+		{
+			if (m_pIStWndReleasable != null)
+			{
+				m_pIStWndReleasable->Release();
+				m_pIStWndReleasable = null;
+			}
+			m_pIStDeviceSelectionWnd = null;
+			System.GC.KeepAlive(this);
+		}
+		private void DisposeResources() => DestroyWnd();
+		private void ReleaseUnmanagedMemory() => ReleaseWnd();
     }
 }

@@ -20,6 +20,47 @@ namespace Beltevio.StApiDotNET
 			ReleaseFilter();
 		}
 		/// <summary>
+		/// Creates the native edge enhancement filter.
+		/// </summary>
+		public unsafe CStEdgeEnhancementFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.EdgeEnhancement))
+		{
+		}
+
+		/// <summary>
+		/// Keeps the releasable view of the new native object and its typed view.
+		/// </summary>
+		private unsafe CStEdgeEnhancementFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+		{
+			m_pIStFilterReleasable = pIStFilterReleasable;
+			m_pIStEdgeEnhancementFilter = (StApi.IStEdgeEnhancementFilter*)pIStFilterReleasable;
+		}
+
+		/// <summary>
+		/// Releases the native object once; a second call finds the pointers null and does nothing.
+		/// </summary>
+		private unsafe void ReleaseFilter()
+		{
+			if (m_pIStFilterReleasable != null)
+			{
+				m_pIStFilterReleasable->Release();
+			}
+			m_pIStFilterReleasable = null;
+			m_pIStEdgeEnhancementFilter = null;
+		}
+
+		public double Strength
+		{
+			get { throw new System.NotImplementedException("filters-1"); }
+			set { throw new System.NotImplementedException("filters-1"); }
+		}
+
+		public uint Threshold
+		{
+			get { throw new System.NotImplementedException("filters-1"); }
+			set { throw new System.NotImplementedException("filters-1"); }
+		}
+
+		/// <summary>
 		/// m_pIStEdgeEnhancementFilter の状態確認 (Check the status of m_pIStEdgeEnhancementFilter)
 		/// </summary>
 		private unsafe void CheckStatus()

@@ -16,6 +16,18 @@ namespace Beltevio.StApiDotNET
 			ReleaseFeatureBag();
 		}
 		/// <summary>
+		/// Releases the native feature bag; safe to call more than once.
+		/// </summary>
+		private unsafe void ReleaseFeatureBag()
+		{
+			if (m_pIStFeatureBag != null)
+			{
+				m_pIStFeatureBag->Release();
+				m_pIStFeatureBag = null;
+			}
+			System.GC.KeepAlive(this);
+		}
+		/// <summary>
 		/// Stores node data in current node map to FeatureBag.
 		/// </summary>
 		/// <param name="nodeMap">Node map object to save.</param>

@@ -21,6 +21,53 @@ namespace Beltevio.StApiDotNET
 		{
 			ReleaseFilter();
 		}
+		/// <summary>
+		/// Creates the native flat field correction filter.
+		/// </summary>
+		public unsafe CStFlatFieldCorrectionFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.FlatFieldCorrection))
+		{
+		}
+
+		/// <summary>
+		/// Keeps the releasable view of the new native object and its typed view.
+		/// </summary>
+		private unsafe CStFlatFieldCorrectionFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+		{
+			m_pIStFilterReleasable = pIStFilterReleasable;
+			m_pIStFlatFieldCorrectionFilter = (StApi.IStFlatFieldCorrectionFilter*)pIStFilterReleasable;
+		}
+
+		/// <summary>
+		/// Releases the native object once; a second call finds the pointers null and does nothing.
+		/// </summary>
+		private unsafe void ReleaseFilter()
+		{
+			if (m_pIStFilterReleasable != null)
+			{
+				m_pIStFilterReleasable->Release();
+			}
+			m_pIStFilterReleasable = null;
+			m_pIStFlatFieldCorrectionFilter = null;
+		}
+
+		public eStFlatFieldCorrectionMode FlatFieldCorrectionMode
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+			set { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public bool CalibrationEnable
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+			set { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public uint CalibrationTargetValue
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+			set { throw new System.NotImplementedException("filters-2"); }
+		}
+
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{

@@ -18,6 +18,41 @@ namespace Beltevio.StApiDotNET
 		{
 			ReleaseFilter();
 		}
+		/// <summary>
+		/// Creates the native gamma correction filter.
+		/// </summary>
+		public unsafe CStGammaCorrectionFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.GammaCorrection))
+		{
+		}
+
+		/// <summary>
+		/// Keeps the releasable view of the new native object and its typed view.
+		/// </summary>
+		private unsafe CStGammaCorrectionFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+		{
+			m_pIStFilterReleasable = pIStFilterReleasable;
+			m_pIStGammaCorrectionFilter = (StApi.IStGammaCorrectionFilter*)pIStFilterReleasable;
+		}
+
+		/// <summary>
+		/// Releases the native object once; a second call finds the pointers null and does nothing.
+		/// </summary>
+		private unsafe void ReleaseFilter()
+		{
+			if (m_pIStFilterReleasable != null)
+			{
+				m_pIStFilterReleasable->Release();
+			}
+			m_pIStFilterReleasable = null;
+			m_pIStGammaCorrectionFilter = null;
+		}
+
+		public double GammaValue
+		{
+			get { throw new System.NotImplementedException("filters-1"); }
+			set { throw new System.NotImplementedException("filters-1"); }
+		}
+
         /// <summary>
         /// m_pIStGammaCorrectionFilter の状態確認 (Check the status of m_pIStGammaCorrectionFilter)
         /// </summary>

@@ -28,5 +28,40 @@ namespace Beltevio.StApiDotNET
                 throw new System.InvalidCastException("The given handle is not a valid IStGraphData object");
             }
 		}
+
+		public eStGraphDataType GraphDataType
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public eStNumberDataType NumberDataType
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public uint DataCount
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public object GetDataArray()
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public object UserContext
+		{
+			get { throw new System.NotImplementedException("filters-2"); }
+		}
+
+		public uint GetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo)
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
+
+		public double GetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF)
+		{
+			throw new System.NotImplementedException("filters-2");
+		}
 	}
 }

@@ -43,6 +43,83 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Creates an empty native graph data buffer list with a native allocator of its own.
+    /// </summary>
+    public unsafe CStGraphDataBufferListResizable() : this(CreateAllocator())
+    {
+    }
+
+    private unsafe CStGraphDataBufferListResizable(CStAllocatorSpecificTypeNative* pAllocator)
+      : this(pAllocator, Module1.CreateGraphDataBufferList((StApi.IStSpecificTypeAllocator*)pAllocator))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the allocator and the releasable view of the new native list.
+    /// </summary>
+    private unsafe CStGraphDataBufferListResizable(CStAllocatorSpecificTypeNative* pAllocator, StApi.IStGraphDataBufferListResizableReleasable* pIStGraphDataBufferListResizable) : base((IntPtr)pIStGraphDataBufferListResizable)
+    {
+      m_pCStAllocatorSpecificTypeNative = pAllocator;
+      m_pIStGraphDataBufferListResizable = pIStGraphDataBufferListResizable;
+    }
+
+    /// <summary>
+    /// A native allocator whose first 8 bytes hold the GCHandle of a CStSpecificTypeAllocatorManaged.
+    /// </summary>
+    private static unsafe CStAllocatorSpecificTypeNative* CreateAllocator()
+    {
+      CStAllocatorSpecificTypeNative* p = (CStAllocatorSpecificTypeNative*)Module1.@new((ulong)sizeof(CStAllocatorSpecificTypeNative));
+      *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(new CStSpecificTypeAllocatorManaged()));
+      return p;
+    }
+
+    /// <summary>
+    /// Releases the native object, then its allocator, once; a second call finds the pointers
+    /// null and does nothing.
+    /// </summary>
+    private unsafe void ReleaseUnmanagedMemory()
+    {
+      if (m_pIStGraphDataBufferListResizable != null)
+      {
+        m_pIStGraphDataBufferListResizable->Release();
+      }
+      m_pIStGraphDataBufferListResizable = null;
+      if (m_pCStAllocatorSpecificTypeNative != null)
+      {
+        Module1.FreeSpecificTypeAllocatorHandle((bj*)m_pCStAllocatorSpecificTypeNative);
+        Module1.delete(m_pCStAllocatorSpecificTypeNative, (ulong)sizeof(CStAllocatorSpecificTypeNative));
+      }
+      m_pCStAllocatorSpecificTypeNative = null;
+    }
+
+    private void finalize() => ReleaseUnmanagedMemory();
+
+    public bool IsLoadSupported(eStGraphDataFileFormat graphDataFileFormat)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public void Load(string fileName)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public void CreateBufferList(uint componentCount)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public void CopyGraphDataBufferList(IStGraphDataBufferList graphDataBufferList)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public IStGraphDataBufferResizable GetIStGraphDataBufferResizable(uint index)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
     #endregion
 
     #region IDisposable

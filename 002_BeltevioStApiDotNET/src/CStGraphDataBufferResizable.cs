@@ -48,6 +48,46 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Takes over a native resizable graph data buffer; Dispose releases it.
+    /// </summary>
+    internal unsafe CStGraphDataBufferResizable(StApi.IStGraphDataBufferResizableReleasable* pIStGraphDataBufferResizable) : base((IntPtr)pIStGraphDataBufferResizable)
+    {
+      m_pIStGraphDataBufferResizable = pIStGraphDataBufferResizable;
+    }
+
+    /// <summary>
+    /// Releases the native object once; a second call finds the pointers null and does nothing.
+    /// </summary>
+    private unsafe void finalize()
+    {
+      if (m_pIStGraphDataBufferResizable != null)
+      {
+        m_pIStGraphDataBufferResizable->Release();
+      }
+      m_pIStGraphDataBufferResizable = null;
+    }
+
+    public void CopyGraphData(IStGraphDataBuffer graphDataBuffer)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public void Resize(eStNumberDataType numberDataType, uint dataCount)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public void SetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo, uint value)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public void SetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF, double value)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
 
 
     [HandleProcessCorruptedStateExceptions()]

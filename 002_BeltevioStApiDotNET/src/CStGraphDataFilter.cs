@@ -39,6 +39,101 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Creates the native graph data filter with a native allocator of its own.
+    /// </summary>
+    public unsafe CStGraphDataFilter() : this(CreateAllocator())
+    {
+    }
+
+    private unsafe CStGraphDataFilter(CStAllocatorSpecificTypeNative* pAllocator)
+      : this(pAllocator, Module1.CreateFilterWithAllocator((StApi.IStSpecificTypeAllocator*)pAllocator))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the allocator, the releasable view of the new native filter and its typed view.
+    /// </summary>
+    private unsafe CStGraphDataFilter(CStAllocatorSpecificTypeNative* pAllocator, StApi.IStFilterReleasable* pIStFilterReleasable) : base((IntPtr)pIStFilterReleasable)
+    {
+      m_pCStAllocatorSpecificTypeNative = pAllocator;
+      m_pIStFilterReleasable = pIStFilterReleasable;
+      m_pIStGraphDataFilter = (StApi.IStGraphDataFilter*)pIStFilterReleasable;
+    }
+
+    /// <summary>
+    /// A native allocator whose first 8 bytes hold the GCHandle of a CStSpecificTypeAllocatorManaged.
+    /// </summary>
+    private static unsafe CStAllocatorSpecificTypeNative* CreateAllocator()
+    {
+      CStAllocatorSpecificTypeNative* p = (CStAllocatorSpecificTypeNative*)Module1.@new((ulong)sizeof(CStAllocatorSpecificTypeNative));
+      *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(new CStSpecificTypeAllocatorManaged()));
+      return p;
+    }
+
+    /// <summary>
+    /// Releases the native object, then its allocator, once; a second call finds the pointers
+    /// null and does nothing.
+    /// </summary>
+    private unsafe void ReleaseUnmanagedMemory()
+    {
+      if (m_pIStFilterReleasable != null)
+      {
+        m_pIStFilterReleasable->Release();
+      }
+      m_pIStFilterReleasable = null;
+      m_pIStGraphDataFilter = null;
+      if (m_pCStAllocatorSpecificTypeNative != null)
+      {
+        Module1.FreeSpecificTypeAllocatorHandle((bj*)m_pCStAllocatorSpecificTypeNative);
+        Module1.delete(m_pCStAllocatorSpecificTypeNative, (ulong)sizeof(CStAllocatorSpecificTypeNative));
+      }
+      m_pCStAllocatorSpecificTypeNative = null;
+    }
+
+    private void finalize() => ReleaseUnmanagedMemory();
+
+    public eStROIMode ROIMode
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint OffsetX
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint OffsetY
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint Width
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint Height
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public eStGraphDataType GraphDataType
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public IStGraphDataBufferList GetIStGraphDataBufferList()
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
     #endregion
 
     #region IDisposable

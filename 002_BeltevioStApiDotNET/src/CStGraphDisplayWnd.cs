@@ -27,6 +27,24 @@ namespace Beltevio.StApiDotNET
 
     #region コンストラクタ
 
+    /// <summary>
+    /// コンストラクタ (新しいウィンドウを作成)
+    /// </summary>
+    public unsafe CStGraphDisplayWnd()
+      : this(Module1.CreateWnd((StApi._EStWindowType_t)eStWindowType.GraphDisplay))
+    {
+    }
+
+    /// <summary>
+    /// 作成したネイティブウィンドウを保持する
+    /// </summary>
+    private unsafe CStGraphDisplayWnd(StApi.IStWndReleasable* pIStWndReleasable)
+      : base((IntPtr)pIStWndReleasable)
+    {
+      m_pIStWndReleasable = pIStWndReleasable;
+      m_pIStGraphDisplayWnd = (StApi.IStGraphDisplayWnd*)pIStWndReleasable;
+    }
+
     #endregion
 
 
@@ -42,6 +60,22 @@ namespace Beltevio.StApiDotNET
       DeregisterCallbackMethods();
       finalize();
     }
+
+    /// <summary>
+    /// ネイティブウィンドウの解放 (2 回呼んでもよい)
+    /// </summary>
+    private unsafe void ReleaseUnmanagedMemory()
+    {
+      if (m_pIStWndReleasable != null)
+      {
+        m_pIStWndReleasable->Release();
+        m_pIStWndReleasable = null;
+      }
+      m_pIStGraphDisplayWnd = null;
+      GC.KeepAlive(this);
+    }
+
+    private void finalize() => ReleaseUnmanagedMemory();
 
     /// <summary>
     /// GetIStImage

@@ -18,6 +18,16 @@ namespace Beltevio.StApiDotNET
     private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd = null;
     #endregion
     #region コンストラクタ
+
+    /// <summary>
+    /// コンストラクタ (上位モジュールのウィンドウを借りる)
+    /// </summary>
+    public unsafe CStGraphDisplayWndInside(IntPtr handle)
+      : base(handle)
+    {
+      m_pIStGraphDisplayWnd = (StApi.IStGraphDisplayWnd*)handle.ToPointer();
+    }
+
     #endregion
     #region メソッド
 

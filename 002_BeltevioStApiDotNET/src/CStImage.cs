@@ -35,6 +35,81 @@ namespace Beltevio.StApiDotNET
             }
         }
 
+        public uint ImageWidth
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint ImageHeight
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint ImageLinePitch
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint ImagePlanePitch
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public eStPixelFormatNamingConvention ImagePixelFormat
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public byte[] GetByteArray()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public object ImageData
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint ImageOffset
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public object UserContext
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public IStImage GetROIImage(uint x, uint y, uint width, uint height)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public IStPixelComponentValue GetIStPixelComponentValue(uint x, uint y)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void ClearComponentData(eStPixelComponent pixelComponent)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void ImportComponentData(eStPixelComponent pixelComponent, IStImage image)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void ExportComponentData(eStPixelComponent pixelComponent, IStImageBuffer imageBuffer)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public bool IsSameImage(IStImage image)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
         #endregion
     }
 }

@@ -36,6 +36,50 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Creates the native image averaging filter.
+    /// </summary>
+    public unsafe CStImageAveragingFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.ImageAveraging))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the releasable view of the new native object and its typed view.
+    /// </summary>
+    private unsafe CStImageAveragingFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+    {
+      m_pIStFilterReleasable = pIStFilterReleasable;
+      m_pIStImageAveragingFilter = (StApi.IStImageAveragingFilter*)pIStFilterReleasable;
+    }
+
+    /// <summary>
+    /// Releases the native object once; a second call finds the pointers null and does nothing.
+    /// </summary>
+    private unsafe void finalize()
+    {
+      if (m_pIStFilterReleasable != null)
+      {
+        m_pIStFilterReleasable->Release();
+      }
+      m_pIStFilterReleasable = null;
+      m_pIStImageAveragingFilter = null;
+    }
+
+    public void GetAveragedImage(IStImageBuffer imageBuffer, uint eachComponentBitsCount)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public void ClearImageData()
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public uint FrameCount
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+    }
+
     [HandleProcessCorruptedStateExceptions()]
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

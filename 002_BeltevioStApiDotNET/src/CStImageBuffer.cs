@@ -9,6 +9,19 @@ namespace Beltevio.StApiDotNET
         {
             DisposeUnmanaged();
         }
+
+        /// <summary>
+        /// Releases the native buffer; safe to call more than once.
+        /// </summary>
+        private unsafe void DisposeUnmanaged()
+        {
+            if (m_pIStImageBuffer != null)
+            {
+                m_pIStImageBuffer->Release();
+                m_pIStImageBuffer = null;
+            }
+            GC.KeepAlive(this);
+        }
         #region Public Method
         #endregion
         #region 

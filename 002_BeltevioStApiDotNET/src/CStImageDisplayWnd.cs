@@ -25,6 +25,24 @@ namespace Beltevio.StApiDotNET
 
     #region コンストラクタ
 
+    /// <summary>
+    /// コンストラクタ (新しいウィンドウを作成)
+    /// </summary>
+    public unsafe CStImageDisplayWnd()
+      : this(Module1.CreateWnd((StApi._EStWindowType_t)eStWindowType.ImageDisplay))
+    {
+    }
+
+    /// <summary>
+    /// 作成したネイティブウィンドウを保持する
+    /// </summary>
+    private unsafe CStImageDisplayWnd(StApi.IStWndReleasable* pIStWndReleasable)
+      : base((IntPtr)pIStWndReleasable)
+    {
+      m_pIStWndReleasable = pIStWndReleasable;
+      m_pIStImageDisplayWnd = (StApi.IStImageDisplayWnd*)pIStWndReleasable;
+    }
+
     #endregion
 
 
@@ -40,6 +58,22 @@ namespace Beltevio.StApiDotNET
       DeregisterCallbackMethods();
       finalize();
     }
+
+    /// <summary>
+    /// ネイティブウィンドウの解放 (2 回呼んでもよい)
+    /// </summary>
+    private unsafe void ReleaseUnmanagedMemory()
+    {
+      if (m_pIStWndReleasable != null)
+      {
+        m_pIStWndReleasable->Release();
+        m_pIStWndReleasable = null;
+      }
+      m_pIStImageDisplayWnd = null;
+      GC.KeepAlive(this);
+    }
+
+    private void finalize() => ReleaseUnmanagedMemory();
 
     /// <summary>
     /// m_pIStImageDisplayWnd の状態確認

@@ -57,6 +57,67 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Creates the native level adjustment filter.
+    /// </summary>
+    public unsafe CStLevelAdjustmentFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.LevelAdjustment))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the releasable view of the new native object and its typed view.
+    /// </summary>
+    private unsafe CStLevelAdjustmentFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+    {
+      m_pIStFilterReleasable = pIStFilterReleasable;
+      m_pIStLevelAdjustmentFilter = (StApi.IStLevelAdjustmentFilter*)pIStFilterReleasable;
+    }
+
+    /// <summary>
+    /// Releases the native object once; a second call finds the pointers null and does nothing.
+    /// </summary>
+    private unsafe void finalize()
+    {
+      if (m_pIStFilterReleasable != null)
+      {
+        m_pIStFilterReleasable->Release();
+      }
+      m_pIStFilterReleasable = null;
+      m_pIStLevelAdjustmentFilter = null;
+    }
+
+    public eStLevelAdjustmentMode LevelAdjustmentMode
+    {
+      get { throw new System.NotImplementedException("filters-1"); }
+      set { throw new System.NotImplementedException("filters-1"); }
+    }
+
+    public eStLevelAdjustmentCorrectionPointsInterpolationMode LevelAdjustmentCorrectionPointsInterpolationMode
+    {
+      get { throw new System.NotImplementedException("filters-1"); }
+      set { throw new System.NotImplementedException("filters-1"); }
+    }
+
+    public SStLevelAdjustPointInfo[] GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent)
+    {
+      throw new System.NotImplementedException("filters-1");
+    }
+
+    public void GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, uint pointCount, out SStLevelAdjustPointInfo[] levelAdjustPointList)
+    {
+      throw new System.NotImplementedException("filters-1");
+    }
+
+    public void GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, out uint pointCount)
+    {
+      throw new System.NotImplementedException("filters-1");
+    }
+
+    public void SetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, System.Collections.Generic.IList<SStLevelAdjustPointInfo> levelAdjustPointList)
+    {
+      throw new System.NotImplementedException("filters-1");
+    }
+
     [HandleProcessCorruptedStateExceptions()]
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

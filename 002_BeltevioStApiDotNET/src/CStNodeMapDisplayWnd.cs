@@ -20,6 +20,24 @@ namespace Beltevio.StApiDotNET
 
     #region コンストラクタ・デストラクタ
 
+    /// <summary>
+    /// コンストラクタ (新しいウィンドウを作成)
+    /// </summary>
+    public unsafe CStNodeMapDisplayWnd()
+      : this(Module1.CreateWnd((StApi._EStWindowType_t)eStWindowType.NodeMapDisplay))
+    {
+    }
+
+    /// <summary>
+    /// 作成したネイティブウィンドウを保持する
+    /// </summary>
+    private unsafe CStNodeMapDisplayWnd(StApi.IStWndReleasable* pIStWndReleasable)
+      : base((IntPtr)pIStWndReleasable)
+    {
+      m_pIStWndReleasable = pIStWndReleasable;
+      m_pIStNodeMapDisplayWnd = (StApi.IStNodeMapDisplayWnd*)pIStWndReleasable;
+    }
+
     #endregion
 
 
@@ -34,6 +52,8 @@ namespace Beltevio.StApiDotNET
       DeregisterCallbackMethods();
       finalize();
     }
+
+    private void finalize() => CleanupIStWndReleasableOnFinalize();
 
     #endregion
 

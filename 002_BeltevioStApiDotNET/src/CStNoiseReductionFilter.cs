@@ -34,6 +34,47 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Creates the native noise reduction filter.
+    /// </summary>
+    public unsafe CStNoiseReductionFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.NoiseReduction))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the releasable view of the new native object and its typed view.
+    /// </summary>
+    private unsafe CStNoiseReductionFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+    {
+      m_pIStFilterReleasable = pIStFilterReleasable;
+      m_pIStNoiseReductionFilter = (StApi.IStNoiseReductionFilter*)pIStFilterReleasable;
+    }
+
+    /// <summary>
+    /// Releases the native object once; a second call finds the pointers null and does nothing.
+    /// </summary>
+    private unsafe void finalize()
+    {
+      if (m_pIStFilterReleasable != null)
+      {
+        m_pIStFilterReleasable->Release();
+      }
+      m_pIStFilterReleasable = null;
+      m_pIStNoiseReductionFilter = null;
+    }
+
+    public eStNoiseReductionMode NoiseReductionMode
+    {
+      get { throw new System.NotImplementedException("filters-1"); }
+      set { throw new System.NotImplementedException("filters-1"); }
+    }
+
+    public bool CalibrationEnable
+    {
+      get { throw new System.NotImplementedException("filters-1"); }
+      set { throw new System.NotImplementedException("filters-1"); }
+    }
+
     [HandleProcessCorruptedStateExceptions()]
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

@@ -48,6 +48,25 @@ namespace Beltevio.StApiDotNET
 
 
     #region メソッド
+    public uint Count
+    {
+      get { throw new System.NotImplementedException("convert"); }
+    }
+
+    public long GetValue(uint index)
+    {
+      throw new System.NotImplementedException("convert");
+    }
+
+    public eStPixelComponent GetPixelComponent(uint index)
+    {
+      throw new System.NotImplementedException("convert");
+    }
+
+    public double GetValueF(uint index)
+    {
+      throw new System.NotImplementedException("convert");
+    }
     #endregion
 
   }

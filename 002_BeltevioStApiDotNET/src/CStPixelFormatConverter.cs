@@ -29,6 +29,65 @@ namespace Beltevio.StApiDotNET
     }
 
     /// <summary>
+    /// Creates the native pixel format converter.
+    /// </summary>
+    public unsafe CStPixelFormatConverter() : this(Module1.CreateConverter((StApi.EStConverterType_t)eStConverterType.PixelFormat))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the releasable view of the new native object and its typed view.
+    /// </summary>
+    private unsafe CStPixelFormatConverter(StApi.IStConverterReleasable* pIStConverterReleasable) : base((IntPtr)pIStConverterReleasable)
+    {
+      m_pIStConverterReleasable = pIStConverterReleasable;
+      m_pIStPixelFormatConverter = (StApi.IStPixelFormatConverter*)pIStConverterReleasable;
+    }
+
+    /// <summary>
+    /// Releases the native object once; a second call finds the pointers null and does nothing.
+    /// </summary>
+    private unsafe void finalize()
+    {
+      if (m_pIStConverterReleasable != null)
+      {
+        m_pIStConverterReleasable->Release();
+      }
+      m_pIStConverterReleasable = null;
+      m_pIStPixelFormatConverter = null;
+    }
+
+    public eStPixelFormatNamingConvention DestinationPixelFormat
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
+    public bool ReverseY
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
+    public eStBayerInterpolationMethod BayerInterpolationMethod
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
+    public double GammaValue
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
+    public bool DestinationPixelFormatNodeLock
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
+    /// <summary>
     /// The finalizer path uses a separate cleanup routine from explicit disposal.
     /// </summary>
     [HandleProcessCorruptedStateExceptions()]

@@ -34,6 +34,53 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Creates the native reverse converter.
+    /// </summary>
+    public unsafe CStReverseConverter() : this(Module1.CreateConverter((StApi.EStConverterType_t)eStConverterType.Reverse))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the releasable view of the new native object and its typed view.
+    /// </summary>
+    private unsafe CStReverseConverter(StApi.IStConverterReleasable* pIStConverterReleasable) : base((IntPtr)pIStConverterReleasable)
+    {
+      m_pIStConverterReleasable = pIStConverterReleasable;
+      m_pIStReverseConverter = (StApi.IStReverseConverter*)pIStConverterReleasable;
+    }
+
+    /// <summary>
+    /// Releases the native object once; a second call finds the pointers null and does nothing.
+    /// </summary>
+    private unsafe void finalize()
+    {
+      if (m_pIStConverterReleasable != null)
+      {
+        m_pIStConverterReleasable->Release();
+      }
+      m_pIStConverterReleasable = null;
+      m_pIStReverseConverter = null;
+    }
+
+    public bool ReverseX
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
+    public bool ReverseY
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
+    public eStRotationMode RotationMode
+    {
+      get { throw new System.NotImplementedException("convert"); }
+      set { throw new System.NotImplementedException("convert"); }
+    }
+
     [HandleProcessCorruptedStateExceptions()]
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

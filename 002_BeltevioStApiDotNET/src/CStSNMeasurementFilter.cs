@@ -28,6 +28,81 @@ namespace Beltevio.StApiDotNET
       finalize();
     }
 
+    /// <summary>
+    /// Creates the native S/N measurement filter.
+    /// </summary>
+    public unsafe CStSNMeasurementFilter() : this(Module1.CreateFilter((StApi.EStFilterType_t)eStFilterType.SNMeasurement))
+    {
+    }
+
+    /// <summary>
+    /// Keeps the releasable view of the new native object and its typed view.
+    /// </summary>
+    private unsafe CStSNMeasurementFilter(StApi.IStFilterReleasable* pIStFilterReleasable) : base((System.IntPtr)pIStFilterReleasable)
+    {
+      m_pIStFilterReleasable = pIStFilterReleasable;
+      m_pIStSNMeasurementFilter = (StApi.IStSNMeasurementFilter*)pIStFilterReleasable;
+    }
+
+    /// <summary>
+    /// Releases the native object once; a second call finds the pointers null and does nothing.
+    /// </summary>
+    private unsafe void finalize()
+    {
+      if (m_pIStFilterReleasable != null)
+      {
+        m_pIStFilterReleasable->Release();
+      }
+      m_pIStFilterReleasable = null;
+      m_pIStSNMeasurementFilter = null;
+    }
+
+    public void ClearGrabbedImage()
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    public uint FrameCount
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public eStROIMode ROIMode
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint OffsetX
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint OffsetY
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint Width
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public uint Height
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+      set { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public IStSNMeasurementResult RetrieveIStSNMeasurementResult(uint timeout, eStTimeoutHandling timeoutHandling)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
 
 
     /// <summary>

@@ -45,5 +45,19 @@ namespace Beltevio.StApiDotNET
 
     #endregion
 
+    #region メソッド
+
+    public uint ComponentCount
+    {
+      get { throw new System.NotImplementedException("filters-2"); }
+    }
+
+    public void GetSNMeasurementValue(uint index, out eStPixelComponent pixelComponent, out uint pixelCount, out double average, out double temporalStandardDeviation, out double frameStandardDeviation)
+    {
+      throw new System.NotImplementedException("filters-2");
+    }
+
+    #endregion
+
   }
 }

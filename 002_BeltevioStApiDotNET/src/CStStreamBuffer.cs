@@ -62,6 +62,20 @@ namespace Beltevio.StApiDotNET
 				this.DestroyStreamBuffer();
 			}
 		}
+		/// <summary>
+		/// Disposes the held callbacks, then releases the native buffer unless MoveHandle handed
+		/// it on; safe to call more than once.
+		/// </summary>
+		private unsafe void DestroyStreamBuffer()
+		{
+			DeregisterCallbackMethods();
+			if (m_pIStStreamBuffer != null)
+			{
+				m_pIStStreamBuffer->Release();
+				m_pIStStreamBuffer = null;
+			}
+			System.GC.KeepAlive(this);
+		}
 		/// <summary>Dispose</summary>
 		public	 void Dispose()
 		{

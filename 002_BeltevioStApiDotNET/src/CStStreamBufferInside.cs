@@ -66,6 +66,51 @@ namespace Beltevio.StApiDotNET
 		{
 			return RegisterCallbackMethod(handler, null);
 		}
+
+		public virtual IStDataStream GetIStDataStream()
+		{
+			throw new System.NotImplementedException("acquire");
+		}
+
+		public virtual IStPort GetIStPort()
+		{
+			throw new System.NotImplementedException("acquire");
+		}
+
+		public virtual IStStreamBufferInfo GetIStStreamBufferInfo()
+		{
+			throw new System.NotImplementedException("acquire");
+		}
+
+		public virtual IStImage GetIStImage()
+		{
+			throw new System.NotImplementedException("acquire");
+		}
+
+		public virtual Beltevio.GenApiDotNET.INodeMap GetChunkINodeMap()
+		{
+			throw new System.NotImplementedException("acquire");
+		}
+
+		public virtual void DeregisterCallbackMethod(System.IntPtr handle)
+		{
+			throw new System.NotImplementedException("events");
+		}
+
+		public virtual void DeregisterCallbackMethods()
+		{
+			throw new System.NotImplementedException("events");
+		}
+
+		public virtual void StartEventAcquisitionThread()
+		{
+			throw new System.NotImplementedException("events");
+		}
+
+		public virtual void StopEventAcquisitionThread()
+		{
+			throw new System.NotImplementedException("events");
+		}
 	}
 
 }

@@ -59,49 +59,52 @@ internal partial class Module1
 	/// <summary>
 	/// The GCHandle helpers below assume each holder type stores its handle in the first 8 bytes.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void DestroyGcString(GenICam_3_4_Beltevio.gcstring* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	internal static unsafe void DestroyGcString(GenICam_3_4_Beltevio.gcstring* p0)
+	{
+		// A gcstring holds a pointer to its null-terminated text in its first eight bytes.
+		Marshal.FreeHGlobal(*(IntPtr*)p0);
+		*(IntPtr*)p0 = IntPtr.Zero;
+	}
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern int __CxxQueryExceptionSize();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxDetectRethrow(void* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe StApi.IStFilterReleasable* CreateFilter(StApi.EStFilterType_t p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	internal static unsafe StApi.IStFilterReleasable* CreateFilter(StApi.EStFilterType_t p0)
+	{
+		return StApi.Functions.CreateIStFilter(p0);
+	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* p0, char* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* p0, sbyte* p1);
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe Beltevio.StApiDotNET.Native.DataStreamArrayHelper* ConstructDataStreamArrayHelper(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0);
+	internal static unsafe Beltevio.StApiDotNET.Native.DataStreamArrayHelper* ConstructDataStreamArrayHelper(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0)
+	{
+		// An empty std::vector: begin, end and capacity all null.
+		ulong* slots = (ulong*)p0;
+		slots[0] = 0uL;
+		slots[1] = 0uL;
+		slots[2] = 0uL;
+		return p0;
+	}
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ulong AddDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, StApi.IStDataStreamReleasable* p1);
@@ -112,11 +115,15 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StApi.IStStreamBufferReleasable* RetrieveStreamBuffer(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, uint p1, StApi.EStTimeoutHandling_t p2);
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void* @new(ulong p0);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	internal static unsafe void* @new(ulong p0)
+	{
+		return (void*)Marshal.AllocHGlobal((IntPtr)(long)p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0, ulong p1);
+	internal static unsafe void delete(void* p0, ulong p1)
+	{
+		Marshal.FreeHGlobal((IntPtr)p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal static extern unsafe StApi._SStDefectivePixelInformation_t* DefectivePixelListAt(std.aa* p0, ulong p1);
@@ -130,46 +137,47 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal static extern unsafe std.aa* ConstructDefectivePixelList(std.aa* p0);
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	internal static extern unsafe StApi.IStWndReleasable* CreateWnd(StApi._EStWindowType_t p0);
+	internal static unsafe StApi.IStWndReleasable* CreateWnd(StApi._EStWindowType_t p0)
+	{
+		return StApi.Functions.CreateIStWnd(p0);
+	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* p0);
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring* DereferenceGcStringIterator(GenICam_3_4_Beltevio.gcstring_vector.iterator* p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool GcStringIteratorsDiffer(GenICam_3_4_Beltevio.gcstring_vector.const_iterator* p0, GenICam_3_4_Beltevio.gcstring_vector.const_iterator* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring_vector.iterator* IncrementGcStringIterator(GenICam_3_4_Beltevio.gcstring_vector.iterator* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyGcStringVector(GenICam_3_4_Beltevio.gcstring_vector* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring_vector* ConstructGcStringVector(GenICam_3_4_Beltevio.gcstring_vector* p0);
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe StApi.IStFilterReleasable* CreateFilterWithAllocator(StApi.IStSpecificTypeAllocator* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	internal static unsafe StApi.IStFilterReleasable* CreateFilterWithAllocator(StApi.IStSpecificTypeAllocator* p0)
+	{
+		// Only the graph data filter takes a specific-type allocator.
+		return StApi.Functions.CreateIStFilter((StApi.EStFilterType_t)Beltevio.StApiDotNET.eStFilterType.GraphData, p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe StApi.IStWndReleasable* CreateWndWithSpecificAllocator(StApi.IStSpecificTypeAllocator* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
+	internal static unsafe StApi.IStWndReleasable* CreateWndWithSpecificAllocator(StApi.IStSpecificTypeAllocator* p0)
+	{
+		// Only the graph display window takes a specific-type allocator.
+		return StApi.Functions.CreateIStWnd((StApi._EStWindowType_t)Beltevio.StApiDotNET.eStWindowType.GraphDisplay, p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe StApi.IStWndReleasable* CreateWndWithAllocator(StApi.IStAllocator* p0);
+	internal static unsafe StApi.IStWndReleasable* CreateWndWithAllocator(StApi.IStAllocator* p0)
+	{
+		// Only the image display window takes an image allocator.
+		return StApi.Functions.CreateIStWnd((StApi._EStWindowType_t)Beltevio.StApiDotNET.eStWindowType.ImageDisplay, p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal static extern unsafe StApi._SStLevelAdjustPointInfo* LevelAdjustPointListAt(std.bm* p0, ulong p1);
@@ -185,47 +193,36 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.bs* ConstructSourceLocation(GenICam_3_4_Beltevio.bs* p0, sbyte* p1, int p2, sbyte* p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.GenericException* ConstructGenericException(GenICam_3_4_Beltevio.GenericException* p0, sbyte* p1, sbyte* p2, uint p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.DynamicCastException* ConstructDynamicCastException(GenICam_3_4_Beltevio.DynamicCastException* p0, sbyte* p1, sbyte* p2, int p3);
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe GenICam_3_4_Beltevio.TimeoutException* ConstructTimeoutException(GenICam_3_4_Beltevio.TimeoutException* p0, sbyte* p1, sbyte* p2, int p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe GenICam_3_4_Beltevio.LogicalErrorException* ConstructLogicalErrorException(GenICam_3_4_Beltevio.LogicalErrorException* p0, sbyte* p1, sbyte* p2, int p3);
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe GenICam_3_4_Beltevio.RuntimeException* ConstructRuntimeException(GenICam_3_4_Beltevio.RuntimeException* p0, sbyte* p1, sbyte* p2, int p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.PropertyException* ConstructPropertyException(GenICam_3_4_Beltevio.PropertyException* p0, sbyte* p1, sbyte* p2, int p3);
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe GenICam_3_4_Beltevio.OutOfRangeException* ConstructOutOfRangeException(GenICam_3_4_Beltevio.OutOfRangeException* p0, sbyte* p1, sbyte* p2, int p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe GenICam_3_4_Beltevio.InvalidArgumentException* ConstructInvalidArgumentException(GenICam_3_4_Beltevio.InvalidArgumentException* p0, sbyte* p1, sbyte* p2, int p3);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe StApi.CStWin32ErrorException* ConstructWin32ErrorException(StApi.CStWin32ErrorException* p0, int p1, sbyte* p2, sbyte* p3, sbyte* p4, int p5, sbyte* p6);
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StApi.CStGenTLErrorException* ConstructGenTLErrorException(StApi.CStGenTLErrorException* p0, StGenTL_1_5.GC_ERROR_LIST p1, sbyte* p2, sbyte* p3, sbyte* p4, int p5, sbyte* p6);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -234,115 +231,105 @@ internal partial class Module1
 	internal static extern unsafe void DeleteSized(void* p0, ulong p1);
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe char* GetWideString(GenICam_3_4_Beltevio.gcstring.gcwchar* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyWideString(GenICam_3_4_Beltevio.gcstring.gcwchar* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe StApi.IStConverterReleasable* CreateConverter(StApi.EStConverterType_t p0);
+	internal static unsafe StApi.IStConverterReleasable* CreateConverter(StApi.EStConverterType_t p0)
+	{
+		return StApi.Functions.CreateIStConverter(p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	internal static extern unsafe StApi.IStGraphDataBufferListResizableReleasable* CreateGraphDataBufferList(StApi.IStSpecificTypeAllocator* p0);
+	internal static unsafe StApi.IStGraphDataBufferListResizableReleasable* CreateGraphDataBufferList(StApi.IStSpecificTypeAllocator* p0)
+	{
+		return StApi.Functions.CreateIStGraphDataBufferList(p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void ReleaseImage(StApi.IStImage* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StApi.IStFilterInfo* GetFilterInfo(StApi.EStFilterType_t p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe StApi.IStPixelComponentInfo* GetPixelComponentInfo(StApi.EStPixelComponent_t p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(sbyte* p0);
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(StApi.EStPixelFormatNamingConvention_t p0);
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe StApi.IStFeatureBagReleasable* CreateFeatureBag();
+	internal static unsafe StApi.IStFeatureBagReleasable* CreateFeatureBag()
+	{
+		return StApi.Functions.CreateIStFeatureBag();
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe StApi.IStImageBufferReleasable* CreateImageBuffer(StApi.IStAllocator* p0);
+	internal static unsafe StApi.IStImageBufferReleasable* CreateImageBuffer(StApi.IStAllocator* p0)
+	{
+		return StApi.Functions.CreateIStImageBuffer(p0);
+	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring* GetVersionText(GenICam_3_4_Beltevio.gcstring* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern uint GetNativeCode();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void InvokeNativeRoutine();
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern void SetNativeCode(uint p0);
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe void DestroyGenericException(GenICam_3_4_Beltevio.GenericException* p0);
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	internal static extern unsafe GenICam_3_4_Beltevio.GenericException* ConstructGenericException(GenICam_3_4_Beltevio.GenericException* p0, GenICam_3_4_Beltevio.GenericException* p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* p0, GenICam_3_4_Beltevio.gcstring* p1);
+	internal static unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* p0, GenICam_3_4_Beltevio.gcstring* p1)
+	{
+		// Copy construction: p0 gets its own copy of p1's text.
+		sbyte* text = *(sbyte**)p1;
+		*(IntPtr*)p0 = Marshal.StringToHGlobalAnsi(text == null ? "" : new string(text));
+		return p0;
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	internal static extern unsafe StApi.IStFilerReleasable* CreateFiler(StApi.EStFilerType_t p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+	internal static unsafe StApi.IStFilerReleasable* CreateFiler(StApi.EStFilerType_t p0)
+	{
+		return StApi.Functions.CreateIStFiler(p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe StApi.IStSystemReleasable* CreateSystem(StApi._EStSystemVendor_t p0, StApi._EStInterfaceType_t p1);
+	internal static unsafe StApi.IStSystemReleasable* CreateSystem(StApi._EStSystemVendor_t p0, StApi._EStInterfaceType_t p1)
+	{
+		return StApi.Functions.CreateIStSystem(p0, p1);
+	}
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* _getFiberPtrId();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _cexit();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void Sleep(uint p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void abort();
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal static extern void __security_init_cookie();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void** __current_exception_context();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void terminate();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe void** __current_exception();
@@ -354,6 +341,15 @@ internal partial class Module1
 	internal static unsafe string ToManagedString(sbyte* str)
 	{
 		return new string(str);
+	}
+
+	/// <summary>
+	/// Turns a failure of the SDK into the library's own exception, keeping its GenTL error code,
+	/// function, message and source location.
+	/// </summary>
+	internal static Exception ToManagedException(StApi.GenTLException e)
+	{
+		return new Beltevio.GenApiDotNET.CStGenTLErrorException(e.Error, e.FunctionName, e.Message, e.SourceFileName, e.SourceLine);
 	}
 
 	/// <summary>
@@ -398,6 +394,9 @@ internal partial class Module1
 		*(long*)r = 0L;
 	}
 
+	/// <summary>
+	/// Returns the target without a cast, so the caller handles any type, including null.
+	/// </summary>
 	[SecuritySafeCritical]
 	internal static unsafe object GetObjectTarget(ai* r)
 	{

@@ -7,6 +7,23 @@ namespace Beltevio.StApiDotNET
 	/// </summary>
 	public static partial class CStApiDotNet
 	{
+
+        /// <summary>
+        /// Starts the API; each call needs one StApiTerminate.
+        /// </summary>
+        public static void StApiInitialize()
+        {
+            StApi.Functions.StApiInitialize();
+        }
+
+        /// <summary>
+        /// Ends one StApiInitialize; after the last one no system can be created.
+        /// </summary>
+        public static void StApiTerminate()
+        {
+            StApi.Functions.StApiTerminate();
+        }
+
 		/// <summary>
 		/// The function that creates a StApiCLR system module instance.
 		/// </summary>

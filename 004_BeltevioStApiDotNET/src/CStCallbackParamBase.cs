@@ -23,5 +23,10 @@ namespace Beltevio.StApiDotNET
                 throw new System.InvalidCastException("The given handle is not a valid IStCallbackParamBase object");
             }
         }
+
+        public eStCallbackType CallbackType
+        {
+            get { throw new NotImplementedException("events"); }
+        }
     }
 }

@@ -40,5 +40,41 @@ namespace Beltevio.StApiDotNET
 
          return callbackHandle;
       }
+
+      public void DeregisterCallbackMethod(IntPtr handle)
+      {
+         throw new NotImplementedException("events");
+      }
+
+      public void DeregisterCallbackMethods()
+      {
+         throw new NotImplementedException("events");
+      }
+
+      public IStConverterInfo GetIStConverterInfo()
+      {
+         throw new NotImplementedException("convert");
+      }
+
+      public void Convert(IStImage srcImage, IStImageBuffer dstImageBuffer)
+      {
+         throw new NotImplementedException("convert");
+      }
+
+      public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+      {
+         throw new NotImplementedException("convert");
+      }
+
+      public UInt32 LinePitchAlignment
+      {
+         get { throw new NotImplementedException("convert"); }
+         set { throw new NotImplementedException("convert"); }
+      }
+
+      public void CopySettings(IStConverter converter)
+      {
+         throw new NotImplementedException("convert");
+      }
    }
 }

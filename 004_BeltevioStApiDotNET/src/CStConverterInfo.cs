@@ -24,5 +24,20 @@ namespace Beltevio.StApiDotNET
             }
         }
     
+
+        public eStConverterType ConverterType
+        {
+            get { throw new System.NotImplementedException("convert"); }
+        }
+
+        public String ConverterName
+        {
+            get { throw new System.NotImplementedException("convert"); }
+        }
+
+        public bool IsSupported(eStPixelFormatNamingConvention pixelFormatNamingConvention)
+        {
+            throw new System.NotImplementedException("convert");
+        }
     }
 }

@@ -44,6 +44,82 @@ namespace Beltevio.StApiDotNET
 
            return callbackHandle;
        }
+
+        /// <summary>
+        /// Disposes the held callbacks and forgets them; does nothing when none are held.
+        /// </summary>
+        public void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+            GC.KeepAlive(this);
+        }
+
+        public IStDevice GetIStDevice()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public IStPort GetIStPort()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public IStDataStreamInfo GetIStDataStreamInfo()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public uint StreamBufferCount
+        {
+            get { throw new NotImplementedException("acquire"); }
+            set { throw new NotImplementedException("acquire"); }
+        }
+
+        public bool IsGrabbing
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public double CurrentFPS
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public double CurrentBPS
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void StartAcquisition(ulong numToAcquire, eAcqStartFlags acqStartFlags)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void StopAcquisition(eAcqStopFlags acqStopFlags)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public void StartEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public void StopEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
         #region Other members
 
         /// <summary>

@@ -11,6 +11,31 @@ namespace Beltevio.StApiDotNET
     public partial class CStDataStreamArray : IEnumerable<CStDataStream>, IDisposable
     {
 
+        /// <summary>
+        /// Takes items from the front until the list is empty, so each stream is disposed once,
+        /// then frees the native helper. Null entries are skipped.
+        /// </summary>
+        private unsafe void DisposeCore()
+        {
+            while (m_List.Count > 0)
+            {
+                CStDataStream item = m_List[0];
+                m_List.RemoveAt(0);
+
+                if (item != null)
+                {
+                    item.Dispose();
+                }
+            }
+
+            if (m_pDataStreamArrayHelper != null)
+            {
+                Module1.delete(m_pDataStreamArrayHelper, 24);
+                m_pDataStreamArrayHelper = null;
+            }
+            GC.KeepAlive(this);
+        }
+
         private void DisposeManagedResources()
         {
             DisposeCore();

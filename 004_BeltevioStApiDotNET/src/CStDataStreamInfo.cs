@@ -22,5 +22,75 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidCastException("The given handle is not a valid IStDataStreamInfo object");
             }
         }
+
+        public string ID
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public ulong NumDelivered
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public ulong NumUnderrun
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint NumAnnounced
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint NumQueued
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint NumAwaitDelivery
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public ulong NumStarted
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public long PayloadSize
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public bool IsGrabbing
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public bool DefinesPayloadSize
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public string TLType
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint NumChunksMax
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint BufAnnounceMin
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public uint BufAlignment
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
     }
 }

@@ -11,6 +11,110 @@ namespace Beltevio.StApiDotNET
    /// </summary>
    public partial class CStDevice : IStDevice, System.IDisposable
    {
+
+        /// <summary>
+        /// The device's members over the same native device, once the device is known to be open.
+        /// </summary>
+        private unsafe CStDeviceInside Inside
+        {
+            get
+            {
+                CheckStatus();
+                return new CStDeviceInside((IntPtr)m_pIStDevice);
+            }
+        }
+
+        public IStInterface GetIStInterface()
+        {
+            return Inside.GetIStInterface();
+        }
+
+        public IStPort GetLocalIStPort()
+        {
+            return Inside.GetLocalIStPort();
+        }
+
+        public IStPort GetRemoteIStPort()
+        {
+            return Inside.GetRemoteIStPort();
+        }
+
+        public IStDeviceInfo GetIStDeviceInfo()
+        {
+            return Inside.GetIStDeviceInfo();
+        }
+
+        public CStDataStream CreateStDataStream(uint index, IStAllocatorManaged allocator)
+        {
+            return Inside.CreateStDataStream(index, allocator);
+        }
+
+        public CStDataStream CreateStDataStream(uint index)
+        {
+            return Inside.CreateStDataStream(index);
+        }
+
+        public void AcquisitionStart()
+        {
+            Inside.AcquisitionStart();
+        }
+
+        public void AcquisitionStop()
+        {
+            Inside.AcquisitionStop();
+        }
+
+        public uint DataStreamCount
+        {
+            get { return Inside.DataStreamCount; }
+        }
+
+        public bool IsDeviceLost
+        {
+            get { return Inside.IsDeviceLost; }
+        }
+
+        /// <summary>
+        /// Deregisters the callbacks, then releases the device.
+        /// </summary>
+        private void DisposeManagedResourcesAlso()
+        {
+            DeregisterCallbackMethods();
+            DisposeCore();
+        }
+
+        /// <summary>
+        /// Closes the native device; later calls do nothing.
+        /// </summary>
+        private unsafe void DisposeCore()
+        {
+            if (m_pIStDevice != null)
+            {
+                m_pIStDevice->Release();
+                m_pIStDevice = null;
+            }
+        }
+
+        public void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+        }
+
+        public void StartEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public void StopEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
         // Pointer to the DLL (C,C++) side object
         private unsafe StApi.IStDeviceReleasable* m_pIStDevice;
 

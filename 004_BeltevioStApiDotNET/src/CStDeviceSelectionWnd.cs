@@ -12,6 +12,29 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     public partial class CStDeviceSelectionWnd : CStWnd, IStDeviceSelectionWnd, IDisposable
     {
+        #region コンストラクタ
+
+        /// <summary>
+        ///  CStDeviceSelectionWnd コンストラクタ (新しいウィンドウを作成)
+        /// </summary>
+        public unsafe CStDeviceSelectionWnd()
+            : this( Module1.CreateWnd( (StApi._EStWindowType_t)eStWindowType.DeviceSelection ) )
+        {
+        }
+
+        /// <summary>
+        ///  作成したネイティブウィンドウを保持する
+        /// </summary>
+        /// <param name="pIStWndReleasable">作成したウィンドウ</param>
+        private unsafe CStDeviceSelectionWnd( StApi.IStWndReleasable* pIStWndReleasable )
+            : base( (IntPtr)pIStWndReleasable )
+        {
+            this.m_pIStWndReleasable = pIStWndReleasable;
+            this.m_pIStDeviceSelectionWnd = (StApi.IStDeviceSelectionWnd*)pIStWndReleasable;
+        }
+
+        #endregion
+
         #region デストラクタ
 
         /// <summary>
@@ -57,6 +80,21 @@ namespace Beltevio.StApiDotNET
             {
                 throw new InvalidOperationException( "CStDeviceSelectionWnd has been disposed" );
             }
+        }
+
+        public void RegisterTargetIStSystem( IStSystem system )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void RegisterTargetStSystemList( CStSystemArray systemArray )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void GetSelectedDeviceInfo( out IStInterface iInterface, out IStDeviceInfo deviceInfo )
+        {
+            throw new NotImplementedException("windows");
         }
 
         #endregion

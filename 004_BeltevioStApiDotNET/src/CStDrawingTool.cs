@@ -30,6 +30,15 @@ namespace Beltevio.StApiDotNET
 
         #endregion
 
+        #region メンバメソッド
+
+        public void DrawOnIStImageBuffer( IStImageBuffer imageBuffer )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        #endregion
+
         #region メンバ変数
 
         /// <summary>

@@ -35,8 +35,55 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidCastException( "The given handle is not a valid IStFeatureBagReleasable object" );
             }
         }
+
+        /// <summary>
+        ///  CStFeatureBag コンストラクタ (新しいフィーチャバグを作成)
+        /// </summary>
+        public unsafe CStFeatureBag() : this( (IntPtr)Module1.CreateFeatureBag() )
+        {
+        }
         #endregion
         #region メンバメソッド
+
+        public long StoreNodeMapToBag( Beltevio.GenApiDotNET.INodeMap nodeMap, int maxNumPersistScriptEntries )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public void StoreStringToBag( string features )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public void StoreFileToBag( string fileName )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap, bool verify, out string[] errorList )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap, bool verify )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public void SaveToString( out string features )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public void SaveToFile( string fileName )
+        {
+            throw new NotImplementedException("files");
+        }
 
         #endregion
 

@@ -57,6 +57,35 @@ namespace Beltevio.StApiDotNET
             this.m_Dict.Add( retptr, ccb );
             return retptr;
         }
+
+        /// <summary>
+        ///  全デリゲートの登録解除: 保持している CCallback を破棄して空にする
+        /// </summary>
+        public void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+            GC.KeepAlive( this );
+        }
+
+        public IStFilerInfo GetIStFilerInfo()
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public void CopySettings( IStFiler filer )
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public void DeregisterCallbackMethod( IntPtr handle )
+        {
+            throw new NotImplementedException("events");
+        }
         #endregion
         #region メンバ変数
 

@@ -32,6 +32,20 @@ namespace Beltevio.StApiDotNET
 
         #endregion
 
+        #region プロパティ
+
+        public eStFilerType FilerType
+        {
+            get { throw new NotImplementedException("files"); }
+        }
+
+        public string FilerName
+        {
+            get { throw new NotImplementedException("files"); }
+        }
+
+        #endregion
+
         #region メンバ変数
 
         /// <summary>

@@ -51,5 +51,35 @@ namespace Beltevio.StApiDotNET
         {
             return RegisterCallbackMethod(handler, null);
         }
+
+        public void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public void DeregisterCallbackMethods()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public IStFilterInfo GetIStFilterInfo()
+        {
+            throw new NotImplementedException("filters-1");
+        }
+
+        public IStImage Filter(IStImage image)
+        {
+            throw new NotImplementedException("filters-1");
+        }
+
+        public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+        {
+            throw new NotImplementedException("filters-1");
+        }
+
+        public void CopySettings(IStFilter filter)
+        {
+            throw new NotImplementedException("filters-1");
+        }
     }
 }

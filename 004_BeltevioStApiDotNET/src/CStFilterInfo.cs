@@ -25,5 +25,20 @@ namespace Beltevio.StApiDotNET
               throw new InvalidCastException("The given handle is not a valid IStFilterInfo object");
            }
         }
+
+        public eStFilterType FilterType
+        {
+            get { throw new System.NotImplementedException("filters-1"); }
+        }
+
+        public String FilterName
+        {
+            get { throw new System.NotImplementedException("filters-1"); }
+        }
+
+        public bool IsSupported(eStPixelFormatNamingConvention pixelFormatNamingConvention)
+        {
+            throw new System.NotImplementedException("filters-1");
+        }
     }
 }

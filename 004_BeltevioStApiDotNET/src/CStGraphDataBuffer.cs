@@ -15,6 +15,20 @@ namespace Beltevio.StApiDotNET
         #region コンストラクタ
         #endregion
         #region メンバメソッド
+        public IStGraphData GetIStGraphData()
+        {
+            throw new System.NotImplementedException("filters-2");
+        }
+
+        public UInt32 BufferSize
+        {
+            get { throw new System.NotImplementedException("filters-2"); }
+        }
+
+        public Object GetBufferArray()
+        {
+            throw new System.NotImplementedException("filters-2");
+        }
 
         #endregion
 

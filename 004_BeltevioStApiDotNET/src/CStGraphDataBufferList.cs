@@ -15,6 +15,25 @@ namespace Beltevio.StApiDotNET
         #region コンストラクタ
         #endregion
         #region メンバメソッド
+        public UInt32 GraphDataBufferCount
+        {
+            get { throw new System.NotImplementedException("filters-2"); }
+        }
+
+        public IStGraphDataBuffer GetIStGraphDataBuffer(UInt32 index)
+        {
+            throw new System.NotImplementedException("filters-2");
+        }
+
+        public bool IsSaveSupported(eStGraphDataFileFormat graphDataFileFormat)
+        {
+            throw new System.NotImplementedException("filters-2");
+        }
+
+        public void Save(eStGraphDataFileFormat graphDataFileFormat, String fileName)
+        {
+            throw new System.NotImplementedException("filters-2");
+        }
 
         #endregion
 

@@ -50,6 +50,21 @@ namespace Beltevio.StApiDotNET
                 throw new InvalidOperationException( "CStGraphDisplayWnd has been disposed" );
             }
         }
+
+        public void RegisterIStGraphDataBufferList( IStGraphDataBufferList graphDataBufferList )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void Draw( IntPtr hDC, uint width, uint height )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void GetIStImage( IStImageBuffer imageBuffer, uint imageWidth, uint imageHeight )
+        {
+            throw new NotImplementedException("windows");
+        }
         #endregion
         #region メンバ変数
         private unsafe StApi.IStGraphDisplayWnd* m_pIStGraphDisplayWnd;

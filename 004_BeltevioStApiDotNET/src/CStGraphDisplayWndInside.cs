@@ -21,6 +21,21 @@ namespace Beltevio.StApiDotNET
             // Forwards with zero for both extra arguments.
             this.GetIStImage( imageBuffer, 0, 0 );
         }
+
+        public virtual void RegisterIStGraphDataBufferList( IStGraphDataBufferList graphDataBufferList )
+        {
+            throw new System.NotImplementedException("windows");
+        }
+
+        public virtual void Draw( System.IntPtr hDC, uint width, uint height )
+        {
+            throw new System.NotImplementedException("windows");
+        }
+
+        public virtual void GetIStImage( IStImageBuffer imageBuffer, uint imageWidth, uint imageHeight )
+        {
+            throw new System.NotImplementedException("windows");
+        }
         #endregion
         #region メンバ変数
 

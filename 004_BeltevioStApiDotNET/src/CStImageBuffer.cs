@@ -27,6 +27,11 @@ namespace Beltevio.StApiDotNET
             }
         }
 
+        /// <summary>Creates a new native image buffer that uses the SDK's own allocator.</summary>
+        public unsafe CStImageBuffer() : this((IntPtr)Module1.CreateImageBuffer(null))
+        {
+        }
+
       /// <summary>
       /// Passes DoNothing, so the pixel memory is left uninitialized.
       /// </summary>
@@ -34,6 +39,36 @@ namespace Beltevio.StApiDotNET
       {
          CreateBuffer(width, height, pixelFormatNamingConvention, eStMemoryInitialization.DoNothing);
       }
+
+        public void CreateBuffer(uint width, uint height, eStPixelFormatNamingConvention pixelFormatNamingConvention, eStMemoryInitialization memoryInitialization)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public IStImage GetIStImage()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void CopyImage(IStImage image)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void StoreComputedImage(eStOperationType operationType, eStPixelFormatNamingConvention destPixelFormat, IStImage image1, IStImage image2)
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public long BufferSize
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
+
+        public object BufferData
+        {
+            get { throw new NotImplementedException("acquire"); }
+        }
 
         public unsafe IntPtr Handle
         {

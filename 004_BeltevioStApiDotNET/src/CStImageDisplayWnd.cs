@@ -45,6 +45,127 @@ namespace Beltevio.StApiDotNET
         #endregion
         #region メンバメソッド
 
+        public void RegisterIStImage( IStImage image )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public bool HasImage
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public IStImage GetRegisteredIStImage()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public IStImage GetConvertedIStImage()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void ScreenToImage( ref int x, ref int y )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public IStPixelFormatConverter GetIStPixelFormatConverter()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public eStPreviewPixelFormatMode PreviewPixelFormatMode
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollHMaximum
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollHPosition
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollVMaximum
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollVPosition
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public int RefreshInterval
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public eStZoomMode ZoomMode
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public double ManualZoomMagnification
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public eStBackgroundStyle BackgroundStyle
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public uint ForegroundColor
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public uint BackgroundColor
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool BuiltInDrawingToolbar
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool EnableDrawingOnSavingImage
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public IStDrawingTool GetIStDrawingTool()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void RegisterCStStreamBuffer( IntPtr handle )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void ReleaseRegisteredCStStreamBuffer()
+        {
+            throw new NotImplementedException("windows");
+        }
+
         #endregion
 
         #region メンバ変数

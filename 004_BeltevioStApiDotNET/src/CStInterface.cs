@@ -15,6 +15,181 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     internal partial class CStInterface : IStInterface
     {
+
+        public virtual unsafe IStSystem GetIStSystem()
+        {
+            IStSystem system = new CStSystemInside((IntPtr)this.m_pIStInterface->GetIStSystem());
+            GC.KeepAlive(this);
+            return system;
+        }
+
+        public virtual unsafe IStPort GetIStPort()
+        {
+            IStPort port = new CStPort((IntPtr)this.m_pIStInterface->GetIStPort());
+            GC.KeepAlive(this);
+            return port;
+        }
+
+        public virtual unsafe IStInterfaceInfo GetIStInterfaceInfo()
+        {
+            IStInterfaceInfo info = new CStInterfaceInfo((IntPtr)this.m_pIStInterface->GetIStInterfaceInfo());
+            GC.KeepAlive(this);
+            return info;
+        }
+
+        /// <summary>
+        /// Looks for devices again; true when the list changed.
+        /// </summary>
+        public virtual unsafe bool UpdateDeviceList()
+        {
+            bool changed = this.m_pIStInterface->UpdateDeviceList();
+            GC.KeepAlive(this);
+            return changed;
+        }
+
+        /// <summary>
+        /// How long, in ms, a device list update may take.
+        /// </summary>
+        public virtual unsafe ulong UpdateDeviceListTimeout
+        {
+            get
+            {
+                ulong timeout = this.m_pIStInterface->GetUpdateDeviceListTimeout();
+                GC.KeepAlive(this);
+                return timeout;
+            }
+            set
+            {
+                this.m_pIStInterface->SetUpdateDeviceListTimeout(value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public virtual unsafe uint DeviceCount
+        {
+            get
+            {
+                uint value = this.m_pIStInterface->GetDeviceCount();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        /// <summary>
+        /// The information of the device at index; an index past the last device throws.
+        /// </summary>
+        public virtual unsafe IStDeviceInfo GetIStDeviceInfo(uint index)
+        {
+            try
+            {
+    IStDeviceInfo info = new CStDeviceInfo((IntPtr)this.m_pIStInterface->GetIStDeviceInfo(index));
+    GC.KeepAlive(this);
+    return info;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
+        }
+
+        /// <summary>
+        /// Whether the device at index can be opened with these access flags.
+        /// </summary>
+        public virtual unsafe bool IsDeviceAvailable(uint index, eDeviceAccessFlags deviceAccessFlags)
+        {
+            try
+            {
+    bool available = this.m_pIStInterface->IsDeviceAvailable(index, (int)deviceAccessFlags);
+    GC.KeepAlive(this);
+    return available;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
+        }
+
+        /// <summary>
+        /// Opens the device with this ID; an ID no device has throws.
+        /// </summary>
+        public virtual unsafe CStDevice CreateStDevice(string deviceID, eDeviceAccessFlags deviceAccessFlags)
+        {
+            try
+            {
+    CStDevice device = new CStDevice((IntPtr)this.m_pIStInterface->CreateIStDevice(deviceID, (int)deviceAccessFlags));
+    GC.KeepAlive(this);
+    return device;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
+        }
+
+        /// <summary>
+        /// Opens the device at index; an index past the last device throws.
+        /// </summary>
+        public virtual unsafe CStDevice CreateStDevice(uint index, eDeviceAccessFlags deviceAccessFlags)
+        {
+            try
+            {
+    CStDevice device = new CStDevice((IntPtr)this.m_pIStInterface->CreateIStDevice(index, (int)deviceAccessFlags));
+    GC.KeepAlive(this);
+    return device;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
+        }
+
+        /// <summary>
+        /// Opens the first device that is available with these access flags.
+        /// </summary>
+        public virtual unsafe CStDevice CreateFirstStDevice(eDeviceAccessFlags deviceAccessFlags)
+        {
+            try
+            {
+                CStDevice device = new CStDevice((IntPtr)this.m_pIStInterface->CreateFirstIStDevice((int)deviceAccessFlags));
+                GC.KeepAlive(this);
+                return device;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
+        }
+
+        public virtual unsafe eStInterfaceType InterfaceType
+        {
+            get
+            {
+                eStInterfaceType type = (eStInterfaceType)this.m_pIStInterface->GetInterfaceType();
+                GC.KeepAlive(this);
+                return type;
+            }
+        }
+
+        public virtual void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+        }
+
+        public virtual void StartEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void StopEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
         #region コンストラクタ
 
         /// <summary>

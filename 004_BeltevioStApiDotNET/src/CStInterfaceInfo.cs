@@ -12,6 +12,37 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     internal class CStInterfaceInfo : IStInterfaceInfo
     {
+
+        public unsafe string ID
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStInterfaceInfo->GetID());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string DisplayName
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStInterfaceInfo->GetDisplayName());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string TLType
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStInterfaceInfo->GetTLType());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
         #region コンストラクタ
 
         /// <summary>

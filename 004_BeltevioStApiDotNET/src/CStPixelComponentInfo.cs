@@ -22,5 +22,20 @@ namespace Beltevio.StApiDotNET
 				throw new System.InvalidCastException( "The given handle is not a valid IStPixelComponentInfo object" );
 			}
 		}
+
+		public eStPixelComponent Value
+		{
+			get { throw new System.NotImplementedException("convert"); }
+		}
+
+		public String Name
+		{
+			get { throw new System.NotImplementedException("convert"); }
+		}
+
+		public UInt32 BitCount
+		{
+			get { throw new System.NotImplementedException("convert"); }
+		}
 	}
 }

@@ -12,6 +12,137 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     internal class CStPortInfo : IStPortInfo
     {
+
+        public unsafe string ID
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStPortInfo->GetID());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string Vendor
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStPortInfo->GetVendor());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string Model
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStPortInfo->GetModel());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string TLType
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStPortInfo->GetTLType());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string Module
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStPortInfo->GetModule());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string Version
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStPortInfo->GetVersion());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe string PortName
+        {
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStPortInfo->GetPortName());
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe bool IsLittleEndian
+        {
+            get
+            {
+                bool value = this.m_pIStPortInfo->IsLittleEndian();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe bool IsBigEndian
+        {
+            get
+            {
+                bool value = this.m_pIStPortInfo->IsBigEndian();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe bool IsAccessRead
+        {
+            get
+            {
+                bool value = this.m_pIStPortInfo->IsAccessRead();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe bool IsAccessWrite
+        {
+            get
+            {
+                bool value = this.m_pIStPortInfo->IsAccessWrite();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe bool IsAccessNA
+        {
+            get
+            {
+                bool value = this.m_pIStPortInfo->IsAccessNA();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public unsafe bool IsAccessNI
+        {
+            get
+            {
+                bool value = this.m_pIStPortInfo->IsAccessNI();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
         #region コンストラクタ
 
         /// <summary>

@@ -18,6 +18,19 @@ namespace Beltevio.StApiDotNET
 		StApi.IStStillImageFiler* m_pIStStillImageFiler = null;
 
 		/// <summary>
+		/// Creates a new native still image filer.
+		/// </summary>
+		public CStStillImageFiler() : this( Module1.CreateFiler( (StApi.EStFilerType_t)eStFilerType.StillImage ) )
+		{
+		}
+
+		private CStStillImageFiler( StApi.IStFilerReleasable* p ) : base( (IntPtr)p )
+		{
+			m_pIStFilerReleasable = p;
+			m_pIStStillImageFiler = (StApi.IStStillImageFiler*)p;
+		}
+
+		/// <summary>
 		/// Check if this instance has been disposed.
 		/// </summary>
 		private void CheckStatus()
@@ -72,6 +85,61 @@ namespace Beltevio.StApiDotNET
 		{
 			Dispose( true );
 			GC.SuppressFinalize( this );
+		}
+
+		/// <summary>
+		/// Disposes the registered callbacks, then releases the native filer.
+		/// </summary>
+		private void Cleanup()
+		{
+			DeregisterCallbackMethods();
+			CleanupOnFinalize();
+		}
+
+		/// <summary>
+		/// Releases the native filer; safe to call more than once.
+		/// </summary>
+		private void CleanupOnFinalize()
+		{
+			if( m_pIStFilerReleasable != null )
+			{
+				m_pIStFilerReleasable->Release();
+				m_pIStFilerReleasable = null;
+			}
+			m_pIStStillImageFiler = null;
+			GC.KeepAlive( this );
+		}
+
+		public bool IsSaveSupported( eStPixelFormatNamingConvention pixelFormatNamingConvention, eStStillImageFileFormat stillImageFileFormat )
+		{
+			throw new NotImplementedException("files");
+		}
+
+		public bool IsLoadSupported( eStPixelFormatNamingConvention pixelFormatNamingConvention, eStStillImageFileFormat stillImageFileFormat )
+		{
+			throw new NotImplementedException("files");
+		}
+
+		public void Save( IStImage image, eStStillImageFileFormat stillImageFileFormat, string fileName )
+		{
+			throw new NotImplementedException("files");
+		}
+
+		public void Load( IStImageBuffer imageBuffer, string fileName )
+		{
+			throw new NotImplementedException("files");
+		}
+
+		public uint Quality
+		{
+			get { throw new NotImplementedException("files"); }
+			set { throw new NotImplementedException("files"); }
+		}
+
+		public int CompressionLevel
+		{
+			get { throw new NotImplementedException("files"); }
+			set { throw new NotImplementedException("files"); }
 		}
 	}
 }

@@ -48,6 +48,56 @@ namespace Beltevio.StApiDotNET
 
            return callbackHandle;
        }
+
+        /// <summary>
+        /// Disposes the held callbacks and forgets them; does nothing when none are held.
+        /// </summary>
+        public void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+            GC.KeepAlive(this);
+        }
+
+        public IStDataStream GetIStDataStream()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public IStPort GetIStPort()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public IStStreamBufferInfo GetIStStreamBufferInfo()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public IStImage GetIStImage()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public Beltevio.GenApiDotNET.INodeMap GetChunkINodeMap()
+        {
+            throw new NotImplementedException("acquire");
+        }
+
+        public void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public void StartEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public void StopEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
       #region IDisposable members
       #endregion //IDisposable members
     }

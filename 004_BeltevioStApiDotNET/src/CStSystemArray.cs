@@ -16,6 +16,27 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     public partial class CStSystemArray : IEnumerable<CStSystem>, IDisposable
     {
+
+        /// <summary>
+        /// Opens the first device that any system of the array has available.
+        /// </summary>
+        public CStDevice CreateFirstStDevice(eDeviceAccessFlags deviceAccessFlags)
+        {
+            Beltevio.GenApiDotNET.CStGenTLErrorException last = null;
+            foreach (CStSystem system in m_List)
+            {
+                try
+                {
+                    return system.CreateFirstStDevice(deviceAccessFlags);
+                }
+                catch (Beltevio.GenApiDotNET.CStGenTLErrorException e)
+                {
+                    last = e;
+                }
+            }
+            throw last ?? new Beltevio.GenApiDotNET.CStGenTLErrorException((int)eGC_Error.ERR_NO_DATA, "CreateFirstStDevice", "The array holds no system.", "", 0);
+        }
+
         #region コンストラクタ
 
         /// <summary>

@@ -15,6 +15,117 @@ namespace Beltevio.StApiDotNET
     /// </summary>
     internal partial class CStSystemInside : IStSystem
     {
+
+        /// <summary>
+        /// The vendor of the system.
+        /// </summary>
+        public virtual unsafe eStSystemVendor SystemVendor
+        {
+            get
+            {
+                eStSystemVendor vendor = (eStSystemVendor)this.m_pIStSystem->GetStSystemVendor();
+                GC.KeepAlive(this);
+                return vendor;
+            }
+        }
+
+        /// <summary>
+        /// The information of the system.
+        /// </summary>
+        public virtual unsafe IStSystemInfo GetIStSystemInfo()
+        {
+            IStSystemInfo info = new CStSystemInfo((IntPtr)this.m_pIStSystem->GetIStSystemInfo());
+            GC.KeepAlive(this);
+            return info;
+        }
+
+        /// <summary>
+        /// Looks for interfaces again; true when the list changed.
+        /// </summary>
+        public virtual unsafe bool UpdateInterfaceList()
+        {
+            bool changed = this.m_pIStSystem->UpdateInterfaceList();
+            GC.KeepAlive(this);
+            return changed;
+        }
+
+        /// <summary>
+        /// The number of interfaces the system found.
+        /// </summary>
+        public virtual unsafe uint InterfaceCount
+        {
+            get
+            {
+                uint count = this.m_pIStSystem->GetInterfaceCount();
+                GC.KeepAlive(this);
+                return count;
+            }
+        }
+
+        /// <summary>
+        /// The interface at index; an index past the last interface throws.
+        /// </summary>
+        public virtual unsafe IStInterface GetIStInterface(uint index)
+        {
+            try
+            {
+    IStInterface iInterface = new CStInterface((IntPtr)this.m_pIStSystem->GetIStInterface(index));
+    GC.KeepAlive(this);
+    return iInterface;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
+        }
+
+        /// <summary>
+        /// The port of the system module.
+        /// </summary>
+        public virtual unsafe IStPort GetIStPort()
+        {
+            IStPort port = new CStPort((IntPtr)this.m_pIStSystem->GetIStPort());
+            GC.KeepAlive(this);
+            return port;
+        }
+
+        /// <summary>
+        /// Opens the first available device of any interface of the system.
+        /// </summary>
+        public virtual unsafe CStDevice CreateFirstStDevice(eDeviceAccessFlags deviceAccessFlags)
+        {
+            try
+            {
+    CStDevice device = new CStDevice((IntPtr)this.m_pIStSystem->CreateFirstIStDevice((int)deviceAccessFlags));
+    GC.KeepAlive(this);
+    return device;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
+        }
+
+        public virtual void DeregisterCallbackMethod(IntPtr handle)
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+        }
+
+        public virtual void StartEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public virtual void StopEventAcquisitionThread()
+        {
+            throw new NotImplementedException("events");
+        }
+
         #region コンストラクタ
 
         /// <summary>

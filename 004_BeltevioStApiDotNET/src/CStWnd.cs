@@ -73,6 +73,88 @@ namespace Beltevio.StApiDotNET
             return this.RegisterCallbackMethod( handler, null );
         }
 
+        /// <summary>
+        ///  全デリゲートの登録解除: 保持している CCallback を破棄して空にする
+        /// </summary>
+        public void DeregisterCallbackMethods()
+        {
+            CCallback.DisposeAll(m_Dict);
+            GC.KeepAlive( this );
+        }
+
+        public IStWndInfo GetIStWndInfo()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public IntPtr GetWindowHandle()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public string Title
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public void GetPosition( out int x, out int y, out int width, out int height )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void SetPosition( int x, int y, int width, int height )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public bool IsVisible
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleMenu
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleStatusBar
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public void SetUserStatusBarText( string value )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void Show( IntPtr hParentWnd, eStWindowMode windowMode )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void Close()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void Show( eStWindowMode windowMode )
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void DeregisterCallbackMethod( IntPtr handle )
+        {
+            throw new NotImplementedException("events");
+        }
+
         #endregion
 
         #region メンバ変数

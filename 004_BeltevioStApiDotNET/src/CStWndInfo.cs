@@ -32,6 +32,20 @@ namespace Beltevio.StApiDotNET
 
         #endregion
 
+        #region プロパティ
+
+        public eStWindowType WndType
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public string WndName
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        #endregion
+
         #region メンバ変数
 
         /// <summary>

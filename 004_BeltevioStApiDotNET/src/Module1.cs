@@ -51,12 +51,12 @@ internal static partial class Module1
         return (StApi.IStImageBufferReleasable*)type.ToPointer();
     }
 
-    internal static unsafe void DisposeNativeObject(NativeObject* t)
+    internal static unsafe void DisposeNativeObject(std.aa* t)
     {
-        ReleaseStdAb((NativeObjectBase*)t);
+        DestroyDefectivePixelList(t);
     }
 
-    internal static unsafe NativeIterator* IncrementIterator(NativeIterator* t)
+    internal static unsafe std._Iterator_base_aux* IncrementIterator(std._Iterator_base_aux* t)
     {
         // Advances in place and returns the same pointer, so calls can be chained like a native
         // pre-increment.
@@ -64,23 +64,19 @@ internal static partial class Module1
         return t;
     }
 
-    [DebuggerStepThrough]
-    internal static unsafe void FreeByteArrayHandle(NativeBlock8G* t)
+    /// <summary>
+    /// Moves a vector iterator to the next element.
+    /// </summary>
+    internal static unsafe void AdvanceIterator(std._Iterator_base_aux* t)
     {
-        FreeHandleAt(t);
+        throw new NotImplementedException("filters-2");
     }
 
-    internal static unsafe byte[] GetByteArrayTarget(NativeBlock8G* t)
+    internal static unsafe byte[] GetByteArrayTarget(ah* t)
     {
         // The cast throws InvalidCastException if the handle holds anything other than a byte
         // array; the same holds for each typed getter below.
         return (byte[])HandleAt(t).Target;
-    }
-
-    [DebuggerStepThrough]
-    internal static unsafe void FreeObjectHandle(NativeBlock8D* t)
-    {
-        FreeHandleAt(t);
     }
 
     internal static unsafe StApi.IStSystem* ToSystemPointer(IntPtr type)
@@ -93,109 +89,71 @@ internal static partial class Module1
         return (GenApi_3_4_Beltevio.INodeMap*)type.ToPointer();
     }
 
-    /// <summary>
-    /// Returns the target without a cast, so the caller handles any type, including null.
-    /// </summary>
-    internal static unsafe object GetObjectTarget(NativeBlock8D* t)
-    {
-        return HandleAt(t).Target;
-    }
-
     [DebuggerStepThrough]
-    internal static unsafe void FreeSbyteArrayHandle(NativeBlock8F* t)
+    internal static unsafe void FreeSbyteArrayHandle(bi* t)
     {
         FreeHandleAt(t);
     }
 
-    internal static unsafe sbyte[] GetSbyteArrayTarget(NativeBlock8F* t)
+    internal static unsafe sbyte[] GetSbyteArrayTarget(bi* t)
     {
         return (sbyte[])HandleAt(t).Target;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeUshortArrayHandle(NativeBlock8I* t)
+    internal static unsafe void FreeUshortArrayHandle(bh* t)
     {
         FreeHandleAt(t);
     }
 
-    internal static unsafe ushort[] GetUshortArrayTarget(NativeBlock8I* t)
+    internal static unsafe ushort[] GetUshortArrayTarget(bh* t)
     {
         return (ushort[])HandleAt(t).Target;
     }
 
-    [DebuggerStepThrough]
-    internal static unsafe void FreeShortArrayHandle(NativeBlock8H* t)
-    {
-        FreeHandleAt(t);
-    }
-
-    internal static unsafe short[] GetShortArrayTarget(NativeBlock8H* t)
+    internal static unsafe short[] GetShortArrayTarget(bg* t)
     {
         return (short[])HandleAt(t).Target;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeUintArrayHandle(NativeBlock8K* t)
+    internal static unsafe void FreeUintArrayHandle(bf* t)
     {
         FreeHandleAt(t);
     }
 
-    internal static unsafe uint[] GetUintArrayTarget(NativeBlock8K* t)
+    internal static unsafe uint[] GetUintArrayTarget(bf* t)
     {
         return (uint[])HandleAt(t).Target;
     }
 
-    [DebuggerStepThrough]
-    internal static unsafe void FreeIntArrayHandle(NativeBlock8J* t)
-    {
-        FreeHandleAt(t);
-    }
-
-    internal static unsafe int[] GetIntArrayTarget(NativeBlock8J* t)
+    internal static unsafe int[] GetIntArrayTarget(be* t)
     {
         return (int[])HandleAt(t).Target;
     }
 
-    [DebuggerStepThrough]
-    internal static unsafe void FreeFloatArrayHandle(NativeBlock8L* t)
-    {
-        FreeHandleAt(t);
-    }
-
-    internal static unsafe float[] GetFloatArrayTarget(NativeBlock8L* t)
+    internal static unsafe float[] GetFloatArrayTarget(bd* t)
     {
         return (float[])HandleAt(t).Target;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeUlongArrayHandle(NativeBlock8O* t)
+    internal static unsafe void FreeUlongArrayHandle(bc* t)
     {
         FreeHandleAt(t);
     }
 
-    internal static unsafe ulong[] GetUlongArrayTarget(NativeBlock8O* t)
+    internal static unsafe ulong[] GetUlongArrayTarget(bc* t)
     {
         return (ulong[])HandleAt(t).Target;
     }
 
-    [DebuggerStepThrough]
-    internal static unsafe void FreeLongArrayHandle(NativeBlock8N* t)
-    {
-        FreeHandleAt(t);
-    }
-
-    internal static unsafe long[] GetLongArrayTarget(NativeBlock8N* t)
+    internal static unsafe long[] GetLongArrayTarget(bb* t)
     {
         return (long[])HandleAt(t).Target;
     }
 
-    [DebuggerStepThrough]
-    internal static unsafe void FreeDoubleArrayHandle(NativeBlock8M* t)
-    {
-        FreeHandleAt(t);
-    }
-
-    internal static unsafe double[] GetDoubleArrayTarget(NativeBlock8M* t)
+    internal static unsafe double[] GetDoubleArrayTarget(ba* t)
     {
         return (double[])HandleAt(t).Target;
     }
@@ -205,24 +163,18 @@ internal static partial class Module1
         return (StApi.IStGraphDataBufferList*)type.ToPointer();
     }
 
-    internal static unsafe void ReleaseNativeBuffer(NativeBufferRef* t)
+    internal static unsafe void ReleaseNativeBuffer(std.bm* t)
     {
-        DestroyStdBu((NativeBuffer*)t);
+        DestroyLevelAdjustPointList(t);
     }
 
-    internal static unsafe NativeView* AdvanceIteratorView(NativeView* t)
+    internal static unsafe std._Iterator_base_aux* AdvanceIteratorView(std._Iterator_base_aux* t)
     {
         AdvanceIterator((std._Iterator_base_aux*)t);
         return t;
     }
 
-    [DebuggerStepThrough]
-    internal static unsafe void FreeCallbackHandle(NativeBlock8A* t)
-    {
-        FreeHandleAt(t);
-    }
-
-    internal static unsafe Beltevio.StApiDotNET.CCallback GetCallbackTarget(NativeBlock8A* t)
+    internal static unsafe Beltevio.StApiDotNET.CCallback GetCallbackTarget(br* t)
     {
         return (Beltevio.StApiDotNET.CCallback)HandleAt(t).Target;
     }

@@ -14,6 +14,24 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamGenTLEventError.
         /// </summary>
         unsafe private StApi.IStCallbackParamGenTLEventError* m_pIStCallbackParamGenTLEventError;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamGenTLEventError(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamGenTLEventError = (StApi.IStCallbackParamGenTLEventError*)handle.ToPointer();
+        }
+
+        public int GCError
+        {
+            get { throw new NotImplementedException("events"); }
+        }
+
+        public string Description
+        {
+            get { throw new NotImplementedException("events"); }
+        }
     }
 
     /// <summary>
@@ -25,6 +43,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamGenTLEventErrorIF.
         /// </summary>
         unsafe private StApi.IStCallbackParamGenTLEventErrorIF* m_pIStCallbackParamGenTLEventErrorIF;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamGenTLEventErrorIF(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamGenTLEventErrorIF = (StApi.IStCallbackParamGenTLEventErrorIF*)handle.ToPointer();
+        }
+
+        public IStInterface GetIStInterface()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -36,6 +67,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamGenTLEventErrorDEV.
         /// </summary>
         unsafe private StApi.IStCallbackParamGenTLEventErrorDEV* m_pIStCallbackParamGenTLEventErrorDEV;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamGenTLEventErrorDEV(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamGenTLEventErrorDEV = (StApi.IStCallbackParamGenTLEventErrorDEV*)handle.ToPointer();
+        }
+
+        public IStDevice GetIStDevice()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -47,6 +91,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamGenTLEventErrorSB.
         /// </summary>
         unsafe private StApi.IStCallbackParamGenTLEventErrorSB* m_pIStCallbackParamGenTLEventErrorSB;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamGenTLEventErrorSB(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamGenTLEventErrorSB = (StApi.IStCallbackParamGenTLEventErrorSB*)handle.ToPointer();
+        }
+
+        public IStStreamBuffer GetIStStreamBuffer()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -58,6 +115,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamGenTLEventErrorDS.
         /// </summary>
         unsafe private StApi.IStCallbackParamGenTLEventErrorDS* m_pIStCallbackParamGenTLEventErrorDS;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamGenTLEventErrorDS(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamGenTLEventErrorDS = (StApi.IStCallbackParamGenTLEventErrorDS*)handle.ToPointer();
+        }
+
+        public IStDataStream GetIStDataStream()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -69,6 +139,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamGenTLEventErrorTL.
         /// </summary>
         unsafe private StApi.IStCallbackParamGenTLEventErrorTL* m_pIStCallbackParamGenTLEventErrorTL;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamGenTLEventErrorTL(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamGenTLEventErrorTL = (StApi.IStCallbackParamGenTLEventErrorTL*)handle.ToPointer();
+        }
+
+        public IStSystem GetIStSystem()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -80,6 +163,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamGenTLEventNewBuffer.
         /// </summary>
         unsafe private StApi.IStCallbackParamGenTLEventNewBuffer* m_pIStCallbackParamGenTLEventNewBuffer;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamGenTLEventNewBuffer(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamGenTLEventNewBuffer = (StApi.IStCallbackParamGenTLEventNewBuffer*)handle.ToPointer();
+        }
+
+        public IStDataStream GetIStDataStream()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -91,6 +187,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiGUIEventBaseWnd.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiGUIEventBaseWnd* m_pIStCallbackParamStApiGUIEventBaseWnd;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiGUIEventBaseWnd(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiGUIEventBaseWnd = (StApi.IStCallbackParamStApiGUIEventBaseWnd*)handle.ToPointer();
+        }
+
+        public IStWnd GetIStWnd()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -102,6 +211,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiGUIEventBaseWndError.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiGUIEventBaseWndError* m_pIStCallbackParamStApiGUIEventBaseWndError;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiGUIEventBaseWndError(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiGUIEventBaseWndError = (StApi.IStCallbackParamStApiGUIEventBaseWndError*)handle.ToPointer();
+        }
+
+        public Beltevio.GenApiDotNET.GenericException GetException()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -113,6 +235,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiGUIEventBaseWndClose.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiGUIEventBaseWndClose* m_pIStCallbackParamStApiGUIEventBaseWndClose;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiGUIEventBaseWndClose(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiGUIEventBaseWndClose = (StApi.IStCallbackParamStApiGUIEventBaseWndClose*)handle.ToPointer();
+        }
+
+        public void CancelClose()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -124,6 +259,54 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiGUIEventDrawing.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiGUIEventDrawing* m_pIStCallbackParamStApiGUIEventDrawing;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiGUIEventDrawing(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiGUIEventDrawing = (StApi.IStCallbackParamStApiGUIEventDrawing*)handle.ToPointer();
+        }
+
+        public IStImage GetIStImage()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public uint ROIOffsetX
+        {
+            get { throw new NotImplementedException("events"); }
+        }
+
+        public uint ROIOffsetY
+        {
+            get { throw new NotImplementedException("events"); }
+        }
+
+        public uint ROIWidth
+        {
+            get { throw new NotImplementedException("events"); }
+        }
+
+        public uint ROIHeight
+        {
+            get { throw new NotImplementedException("events"); }
+        }
+
+        public uint DisplayWidth
+        {
+            get { throw new NotImplementedException("events"); }
+        }
+
+        public uint DisplayHeight
+        {
+            get { throw new NotImplementedException("events"); }
+        }
+
+        public IntPtr GetDC()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -135,6 +318,24 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiIPVideoFilerClose.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiIPVideoFilerClose* m_pIStCallbackParamStApiIPVideoFilerClose;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiIPVideoFilerClose(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiIPVideoFilerClose = (StApi.IStCallbackParamStApiIPVideoFilerClose*)handle.ToPointer();
+        }
+
+        public IStVideoFiler GetIStVideoFiler()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public string FileName
+        {
+            get { throw new NotImplementedException("events"); }
+        }
     }
 
     /// <summary>
@@ -146,6 +347,24 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiIPVideoFilerError.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiIPVideoFilerError* m_pIStCallbackParamStApiIPVideoFilerError;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiIPVideoFilerError(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiIPVideoFilerError = (StApi.IStCallbackParamStApiIPVideoFilerError*)handle.ToPointer();
+        }
+
+        public IStVideoFiler GetIStVideoFiler()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public Beltevio.GenApiDotNET.GenericException GetException()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -157,6 +376,24 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiIPVideoFilerOpen.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiIPVideoFilerOpen* m_pIStCallbackParamStApiIPVideoFilerOpen;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiIPVideoFilerOpen(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiIPVideoFilerOpen = (StApi.IStCallbackParamStApiIPVideoFilerOpen*)handle.ToPointer();
+        }
+
+        public IStVideoFiler GetIStVideoFiler()
+        {
+            throw new NotImplementedException("events");
+        }
+
+        public string FileName
+        {
+            get { throw new NotImplementedException("events"); }
+        }
     }
 
     /// <summary>
@@ -168,6 +405,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiTLDeviceListUpdated.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiTLDeviceListUpdated* m_pIStCallbackParamStApiTLDeviceListUpdated;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiTLDeviceListUpdated(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiTLDeviceListUpdated = (StApi.IStCallbackParamStApiTLDeviceListUpdated*)handle.ToPointer();
+        }
+
+        public IStInterface GetIStInterface()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -179,6 +429,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiTLInterfaceListUpdated.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiTLInterfaceListUpdated* m_pIStCallbackParamStApiTLInterfaceListUpdated;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiTLInterfaceListUpdated(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiTLInterfaceListUpdated = (StApi.IStCallbackParamStApiTLInterfaceListUpdated*)handle.ToPointer();
+        }
+
+        public IStSystem GetIStSystem()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -190,6 +453,19 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStCallbackParamStApiTLInterfaceClosing.
         /// </summary>
         unsafe private StApi.IStCallbackParamStApiTLInterfaceClosing* m_pIStCallbackParamStApiTLInterfaceClosing;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStCallbackParamStApiTLInterfaceClosing(IntPtr handle) : base(handle)
+        {
+            m_pIStCallbackParamStApiTLInterfaceClosing = (StApi.IStCallbackParamStApiTLInterfaceClosing*)handle.ToPointer();
+        }
+
+        public IStInterface GetIStInterface()
+        {
+            throw new NotImplementedException("events");
+        }
     }
 
     /// <summary>
@@ -201,6 +477,34 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI CStGraphDataBufferResizable.
         /// </summary>
         unsafe private StApi.IStGraphDataBufferResizable* m_pIStGraphDataBufferResizable;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStGraphDataBufferResizableInside(IntPtr handle) : base(handle)
+        {
+            m_pIStGraphDataBufferResizable = (StApi.IStGraphDataBufferResizable*)handle.ToPointer();
+        }
+
+        public void CopyGraphData(IStGraphDataBuffer graphDataBuffer)
+        {
+            throw new NotImplementedException("filters-2");
+        }
+
+        public void Resize(eStNumberDataType numberDataType, uint dataCount)
+        {
+            throw new NotImplementedException("filters-2");
+        }
+
+        public void SetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo, uint value)
+        {
+            throw new NotImplementedException("filters-2");
+        }
+
+        public void SetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF, double value)
+        {
+            throw new NotImplementedException("filters-2");
+        }
     }
 
     /// <summary>
@@ -212,6 +516,70 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI VideoFiler.
         /// </summary>
         unsafe private StApi.IStVideoFiler* m_pIStVideoFiler;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStVideoFilerInside(IntPtr handle) : base(handle)
+        {
+            m_pIStVideoFiler = (StApi.IStVideoFiler*)handle.ToPointer();
+        }
+
+        public eStVideoFileFormat VideoFileFormat
+        {
+            get { throw new NotImplementedException("files"); }
+            set { throw new NotImplementedException("files"); }
+        }
+
+        public eStVideoFileCompression VideoFileCompression
+        {
+            get { throw new NotImplementedException("files"); }
+            set { throw new NotImplementedException("files"); }
+        }
+
+        public double FPS
+        {
+            get { throw new NotImplementedException("files"); }
+            set { throw new NotImplementedException("files"); }
+        }
+
+        public void RegisterFileName(string fileName)
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public void RegisterIStImage(IStImage image, uint frameNumber)
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public bool IsStopped
+        {
+            get { throw new NotImplementedException("files"); }
+        }
+
+        public void Reset()
+        {
+            throw new NotImplementedException("files");
+        }
+
+        public uint Quality
+        {
+            get { throw new NotImplementedException("files"); }
+            set { throw new NotImplementedException("files"); }
+        }
+
+        public bool ReverseY
+        {
+            get { throw new NotImplementedException("files"); }
+            set { throw new NotImplementedException("files"); }
+        }
+
+        public uint MaximumFrameCountPerFile
+        {
+            get { throw new NotImplementedException("files"); }
+            set { throw new NotImplementedException("files"); }
+        }
     }
 
     /// <summary>
@@ -223,6 +591,44 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI IStPixelFormatConverter.
         /// </summary>
         unsafe private StApi.IStPixelFormatConverter* m_pIStPixelFormatConverter;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStPixelFormatConverterInside(IntPtr handle) : base(handle)
+        {
+            m_pIStPixelFormatConverter = (StApi.IStPixelFormatConverter*)handle.ToPointer();
+        }
+
+        public eStPixelFormatNamingConvention DestinationPixelFormat
+        {
+            get { throw new NotImplementedException("convert"); }
+            set { throw new NotImplementedException("convert"); }
+        }
+
+        public bool ReverseY
+        {
+            get { throw new NotImplementedException("convert"); }
+            set { throw new NotImplementedException("convert"); }
+        }
+
+        public eStBayerInterpolationMethod BayerInterpolationMethod
+        {
+            get { throw new NotImplementedException("convert"); }
+            set { throw new NotImplementedException("convert"); }
+        }
+
+        public double GammaValue
+        {
+            get { throw new NotImplementedException("convert"); }
+            set { throw new NotImplementedException("convert"); }
+        }
+
+        public bool DestinationPixelFormatNodeLock
+        {
+            get { throw new NotImplementedException("convert"); }
+            set { throw new NotImplementedException("convert"); }
+        }
     }
 
     /// <summary>
@@ -234,6 +640,29 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI IStDeviceSelectionWnd.
         /// </summary>
         unsafe private StApi.IStDeviceSelectionWnd* m_pIStDeviceSelectionWnd;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStDeviceSelectionWndInside(IntPtr handle) : base(handle)
+        {
+            m_pIStDeviceSelectionWnd = (StApi.IStDeviceSelectionWnd*)handle.ToPointer();
+        }
+
+        public void RegisterTargetIStSystem(IStSystem system)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void RegisterTargetStSystemList(CStSystemArray systemArray)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void GetSelectedDeviceInfo(out IStInterface iInterface, out IStDeviceInfo deviceInfo)
+        {
+            throw new NotImplementedException("windows");
+        }
     }
 
     /// <summary>
@@ -245,6 +674,135 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StAPI IStImageDisplayWnd.
         /// </summary>
         unsafe private StApi.IStImageDisplayWnd* m_pIStImageDisplayWnd;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStImageDisplayWndInside(IntPtr handle) : base(handle)
+        {
+            m_pIStImageDisplayWnd = (StApi.IStImageDisplayWnd*)handle.ToPointer();
+        }
+
+        public void RegisterIStImage(IStImage image)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public bool HasImage
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public IStImage GetRegisteredIStImage()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public IStImage GetConvertedIStImage()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void ScreenToImage(ref int x, ref int y)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public IStPixelFormatConverter GetIStPixelFormatConverter()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public eStPreviewPixelFormatMode PreviewPixelFormatMode
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollHMaximum
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollHPosition
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollVMaximum
+        {
+            get { throw new NotImplementedException("windows"); }
+        }
+
+        public int ScrollVPosition
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public int RefreshInterval
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public eStZoomMode ZoomMode
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public double ManualZoomMagnification
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public eStBackgroundStyle BackgroundStyle
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public uint ForegroundColor
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public uint BackgroundColor
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool BuiltInDrawingToolbar
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool EnableDrawingOnSavingImage
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public IStDrawingTool GetIStDrawingTool()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void RegisterCStStreamBuffer(IntPtr handle)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void ReleaseRegisteredCStStreamBuffer()
+        {
+            throw new NotImplementedException("windows");
+        }
     }
 
     /// <summary>
@@ -256,6 +814,155 @@ namespace Beltevio.StApiDotNET
         /// the pointer of StApi.IStNodeMapDisplayWnd.
         /// </summary>
         unsafe private StApi.IStNodeMapDisplayWnd* m_pIStNodeMapDisplayWnd;
+
+        /// <summary>
+        /// Wraps the native object; the base constructor rejects a zero handle.
+        /// </summary>
+        public unsafe CStNodeMapDisplayWndInside(IntPtr handle) : base(handle)
+        {
+            m_pIStNodeMapDisplayWnd = (StApi.IStNodeMapDisplayWnd*)handle.ToPointer();
+        }
+
+        public IntPtr RegisterINode(Beltevio.GenApiDotNET.INode rootNode, string caption)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void DeregisterINode(IntPtr hRegistered)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public bool AlphabeticMode
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public Beltevio.GenApiDotNET.eVisibility Visibility
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public void Expand()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void Collapse()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void Refresh()
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public bool EnablePolling
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleAlphabeticMode
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleExpand
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleCollapse
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleRefresh
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisiblePolling
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleVisibility
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleDescription
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleDescriptionSampleCode
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool VisibleFilter
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public string FilterText
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool EnableFilter
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public bool EnableRegularExpression
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public eStDisplayNodeMaskType DisplayNodeMaskType
+        {
+            get { throw new NotImplementedException("windows"); }
+            set { throw new NotImplementedException("windows"); }
+        }
+
+        public string GetFavoriteListName(uint favoriteListIndex)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void SetFavoriteListName(uint favoriteListIndex, string strListName)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void RegisterFavoriteNode(Beltevio.GenApiDotNET.INode node, uint favoriteListIndex)
+        {
+            throw new NotImplementedException("windows");
+        }
+
+        public void UnregisterFavoriteNode(Beltevio.GenApiDotNET.INode node, uint favoriteListIndex)
+        {
+            throw new NotImplementedException("windows");
+        }
     }
 
     #endregion

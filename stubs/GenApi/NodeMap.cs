@@ -354,6 +354,8 @@ namespace GenApi
             }
         }
 
+        public IEnumerable<Node> Nodes => nodes.Values;
+
         /// <summary>The node with this name, or null.</summary>
         public Node GetNode(string name)
         {

@@ -26,14 +26,14 @@ namespace GenICam_3_4_Beltevio
       public static unsafe void Assign(gcstring* This, gcstring* x)
       {
          // Works on raw native memory, so both pointers must refer to live objects.
-         Module1.ConcatGcStrings(This, x);
+         Module1.ConstructGcString(This, x);
       }
 
       [SpecialName]
       public static unsafe void Destroy(gcstring* This)
       {
          // After this call the memory at This must not be used as a string.
-         Module1.DisposeGcString(This);
+         Module1.DestroyGcString(This);
       }
 
       [StructLayout(LayoutKind.Sequential, Size = 8)]

@@ -248,112 +248,112 @@ namespace StApiAdapterApp {
                 case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.CYCbCr420_8_YY_Cb_Cr_Planar:
                     return StApi.EStPixelFormatNamingConvention_t.YCbCr420_8_YY_Cb_Cr_Planar;
                 // The unsuffixed wrapper name maps to a native member with a different name,
-                // CpfaPolarized_0_90_45m135_Mono8. The suffixed Pol1Mono8 variants below keep
-                // their names on both sides. Changing this line to a same-name lookup would pick a
+                // CpfaPolarized_0_90_45m135_Mono8. The variants below have native spellings too.
+                // Changing this line to a same-name lookup would pick a
                 // different native member or fail to compile.
                 case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8:
                     return StApi.EStPixelFormatNamingConvention_t.CpfaPolarized_0_90_45m135_Mono8;
-                // Suffixed polarized members are passed through name for name. The sets of
-                // suffixes differ between Pol1Mono8, Pol1Mono10, Pol1Mono10p and Pol1Mono12p, so a
-                // suffix present in one group may have no case in another and return the -1
-                // marker.
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_03:
+                // The native spelling of a polarized variant is its group's Mono member with the
+                // variant's code in the 8-bit group as suffix (Mono 02, X 03, Y 04, XY 05, BayerRG
+                // 0E ...), counted from the group's own Mono member: Pol1MonoX10 is Pol1Mono10_03
+                // and the 12-bit members of the same group follow from Pol1Mono10_06 (Pol1Mono12).
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoX8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_03;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_04:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoY8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_04;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_05:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXY8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_05;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_0E:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRG8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_0E;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_0F:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGX8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_0F;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_10:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGY8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_10;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_11:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXY8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_11;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_2A:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_2A;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_2B:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_2B;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_2C:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoYC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_2C;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_2D:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXYC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_2D;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_36:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_36;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_37:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_37;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_38:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGYC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_38;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono8_39:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXYC8:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono8_39;
                 // Same renaming as the 8-bit case: the unsuffixed Pol1Mono10 becomes
-                // CpfaPolarized_0_90_45m135_Mono10, while the suffixed variants keep their names.
+                // CpfaPolarized_0_90_45m135_Mono10.
                 case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10:
                     return StApi.EStPixelFormatNamingConvention_t.CpfaPolarized_0_90_45m135_Mono10;
                 // The unpacked 10-bit group has more suffixed members than the 8-bit group. Each
                 // one needs its own case.
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_03:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoX10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_03;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_04:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoY10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_04;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_05:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXY10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_05;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_06:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_06;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_07:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoX12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_07;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_08:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoY12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_08;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_09:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXY12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_09;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_0E:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRG10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_0E;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_0F:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGX10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_0F;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_10:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGY10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_10;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_11:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXY10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_11;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_12:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRG12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_12;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_13:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGX12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_13;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_14:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGY12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_14;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_15:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXY12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_15;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_2A:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_2A;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_2B:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_2B;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_2C:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoYC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_2C;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_2D:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXYC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_2D;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_2E:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_2E;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_2F:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_2F;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_30:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoYC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_30;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_31:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXYC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_31;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_36:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_36;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_37:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_37;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_38:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGYC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_38;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_39:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXYC10:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_39;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_3A:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_3A;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_3B:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_3B;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_3C:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGYC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_3C;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10_3D:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXYC12:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10_3D;
                 // The packed 10-bit polarized base name is renamed to
                 // CpfaPolarized_0_90_45m135_Mono10p. It is a separate member from the unpacked
@@ -361,74 +361,72 @@ namespace StApiAdapterApp {
                 case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p:
                     return StApi.EStPixelFormatNamingConvention_t.CpfaPolarized_0_90_45m135_Mono10p;
                 // The packed 10-bit suffixes are not the same list as the unpacked 10-bit ones
-                // above. A suffix valid for Pol1Mono10 may fall through to the -1 marker for
-                // Pol1Mono10p.
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_03:
+                // above.
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoX10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_03;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_04:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoY10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_04;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_05:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXY10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_05;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_0A:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRG10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_0A;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_0B:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGX10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_0B;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_0C:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGY10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_0C;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_0D:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXY10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_0D;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_2A:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_2A;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_2B:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_2B;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_2C:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoYC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_2C;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_2D:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXYC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_2D;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_32:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_32;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_33:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_33;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_34:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGYC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_34;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono10p_35:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXYC10p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono10p_35;
                 // The packed 12-bit polarized base name is renamed to
-                // CpfaPolarized_0_90_45m135_Mono12p. No unpacked Pol1Mono12 case exists, so that
-                // wrapper value, if defined, returns the -1 marker.
+                // CpfaPolarized_0_90_45m135_Mono12p; the unpacked Pol1Mono12 is in the 10-bit group.
                 case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p:
                     return StApi.EStPixelFormatNamingConvention_t.CpfaPolarized_0_90_45m135_Mono12p;
                 // The 12-bit packed suffix list matches the 10-bit packed list one for one. Adding
                 // a suffix to one group does not add it to the other.
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_03:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoX12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_03;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_04:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoY12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_04;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_05:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXY12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_05;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_0A:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRG12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_0A;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_0B:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGX12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_0B;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_0C:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGY12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_0C;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_0D:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXY12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_0D;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_2A:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_2A;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_2B:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_2B;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_2C:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoYC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_2C;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_2D:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1MonoXYC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_2D;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_32:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_32;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_33:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_33;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_34:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGYC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_34;
-                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1Mono12p_35:
+                case Beltevio.StApiDotNET.eStPixelFormatNamingConvention.Pol1BayerRGXYC12p:
                     return StApi.EStPixelFormatNamingConvention_t.Pol1Mono12p_35;
                 // The wrapper and native names both carry the C prefix, so this maps by identical
                 // name like the other cases.

@@ -1,0 +1,132 @@
+// Stand-in for the camera SDK's factory functions (outside code that cannot be had here). Each
+// makes a new native object whose managed object remembers what it was made as: its kind, its
+// type and the allocator it was given. What the object then does comes with the job that owns it.
+using System;
+
+namespace StApi
+{
+    /// <summary>
+    /// The managed object behind a native object made by one of the factories below.
+    /// </summary>
+    public class StandIn
+    {
+        public StandIn(string kind, int type, IntPtr allocator)
+        {
+            Kind = kind;
+            Type = type;
+            Allocator = allocator;
+        }
+
+        /// <summary>What the object is: filter, converter, filer, window, feature bag, image buffer, graph data buffer list.</summary>
+        public string Kind { get; }
+
+        /// <summary>The type it was made as (EStFilterType_t, EStConverterType_t, EStFilerType_t, _EStWindowType_t), or 0.</summary>
+        public int Type { get; }
+
+        /// <summary>The allocator it was given (IStAllocator* or IStSpecificTypeAllocator*), or zero.</summary>
+        public IntPtr Allocator { get; }
+    }
+
+    public static unsafe partial class Functions
+    {
+        public static IStFilterReleasable* CreateIStFilter(EStFilterType_t type)
+        {
+            return (IStFilterReleasable*)Native.New(new StandIn("filter", (int)type, IntPtr.Zero));
+        }
+
+        public static IStFilterReleasable* CreateIStFilter(EStFilterType_t type, IStSpecificTypeAllocator* allocator)
+        {
+            return (IStFilterReleasable*)Native.New(new StandIn("filter", (int)type, (IntPtr)allocator));
+        }
+
+        public static IStConverterReleasable* CreateIStConverter(EStConverterType_t type)
+        {
+            return (IStConverterReleasable*)Native.New(new StandIn("converter", (int)type, IntPtr.Zero));
+        }
+
+        public static IStFilerReleasable* CreateIStFiler(EStFilerType_t type)
+        {
+            return (IStFilerReleasable*)Native.New(new StandIn("filer", (int)type, IntPtr.Zero));
+        }
+
+        public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type)
+        {
+            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, IntPtr.Zero));
+        }
+
+        public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type, IStAllocator* allocator)
+        {
+            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, (IntPtr)allocator));
+        }
+
+        public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type, IStSpecificTypeAllocator* allocator)
+        {
+            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, (IntPtr)allocator));
+        }
+
+        public static IStFeatureBagReleasable* CreateIStFeatureBag()
+        {
+            return (IStFeatureBagReleasable*)Native.New(new StandIn("feature bag", 0, IntPtr.Zero));
+        }
+
+        public static IStImageBufferReleasable* CreateIStImageBuffer(IStAllocator* allocator)
+        {
+            return (IStImageBufferReleasable*)Native.New(new StandIn("image buffer", 0, (IntPtr)allocator));
+        }
+
+        public static IStGraphDataBufferListResizableReleasable* CreateIStGraphDataBufferList(IStSpecificTypeAllocator* allocator)
+        {
+            return (IStGraphDataBufferListResizableReleasable*)Native.New(new StandIn("graph data buffer list", 0, (IntPtr)allocator));
+        }
+    }
+
+    public unsafe partial struct IStFilterReleasable
+    {
+        public void Release() { fixed (IStFilterReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStConverterReleasable
+    {
+        public void Release() { fixed (IStConverterReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStGraphDataBufferListResizableReleasable
+    {
+        public void Release() { fixed (IStGraphDataBufferListResizableReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStFilerReleasable
+    {
+        public void Release() { fixed (IStFilerReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStWndReleasable
+    {
+        public void Release() { fixed (IStWndReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStFeatureBagReleasable
+    {
+        public void Release() { fixed (IStFeatureBagReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStImageBufferReleasable
+    {
+        public void Release() { fixed (IStImageBufferReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStDataStreamReleasable
+    {
+        public void Release() { fixed (IStDataStreamReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStStreamBufferReleasable
+    {
+        public void Release() { fixed (IStStreamBufferReleasable* p = &this) Native.Release(p); }
+    }
+
+    public unsafe partial struct IStGraphDataBufferResizableReleasable
+    {
+        public void Release() { fixed (IStGraphDataBufferResizableReleasable* p = &this) Native.Release(p); }
+    }
+}
