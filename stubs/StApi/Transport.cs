@@ -78,9 +78,9 @@ namespace StApi
         {
             VendorCode = vendor;
             Type = type;
-            Port = new Port("TL_" + type, "System", "StandInTL", Interface.TLTypeOf(type), new GenApi.NodeMap(
+            Port = new Port(ID, "System", Model, TLType, new GenApi.NodeMap(
                 new GenApi.StringNode("TLVendorName", Vendor) { AccessMode = GenApi.EAccessMode.RO },
-                new GenApi.StringNode("TLType", Interface.TLTypeOf(type)) { AccessMode = GenApi.EAccessMode.RO },
+                new GenApi.StringNode("TLType", TLType) { AccessMode = GenApi.EAccessMode.RO },
                 new GenApi.IntegerNode("GenTLVersionMajor", 1) { AccessMode = GenApi.EAccessMode.RO },
                 new GenApi.IntegerNode("GenTLVersionMinor", 5) { AccessMode = GenApi.EAccessMode.RO }));
             UpdateInterfaceList();
@@ -88,6 +88,10 @@ namespace StApi
 
         public _EStSystemVendor_t VendorCode { get; }
         public _EStInterfaceType_t Type { get; }
+        public string TLType => Interface.TLTypeOf(Type);
+        public string ID => "TL_" + TLType;
+        public const string Model = "StandInTL";
+        public string FileName => Model + "_" + TLType + ".cti";
         public Port Port { get; }
         public IReadOnlyList<Interface> Interfaces => interfaces;
 
@@ -307,14 +311,14 @@ namespace StApi
     public unsafe partial struct IStSystemInfo
     {
         TransportSystem Self => Native.Of<TransportSystem>(handle);
-        public sbyte* GetID() => Native.CStr("TL_" + Interface.TLTypeOf(Self.Type));
+        public sbyte* GetID() => Native.CStr(Self.ID);
         public sbyte* GetVendor() => Native.CStr(TransportSystem.Vendor);
-        public sbyte* GetModel() => Native.CStr("StandInTL");
+        public sbyte* GetModel() => Native.CStr(TransportSystem.Model);
         public sbyte* GetVersion() => Native.CStr("1.0");
-        public sbyte* GetTLType() => Native.CStr(Interface.TLTypeOf(Self.Type));
-        public sbyte* GetName() => Native.CStr("StandInTL_" + Interface.TLTypeOf(Self.Type) + ".cti");
-        public sbyte* GetPathName() => Native.CStr(global::System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInTL_" + Interface.TLTypeOf(Self.Type) + ".cti"));
-        public sbyte* GetDisplayName() => Native.CStr(TransportSystem.Vendor + " StandInTL (" + Interface.TLTypeOf(Self.Type) + ")");
+        public sbyte* GetTLType() => Native.CStr(Self.TLType);
+        public sbyte* GetName() => Native.CStr(Self.FileName);
+        public sbyte* GetPathName() => Native.CStr(global::System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Self.FileName));
+        public sbyte* GetDisplayName() => Native.CStr(TransportSystem.Vendor + " " + TransportSystem.Model + " (" + Self.TLType + ")");
         public int GetCharEncoding() => 0;
         public uint GetGenTLVersionMajor() => (uint)((GenApi.IntegerNode)Self.Port.NodeMap.GetNode("GenTLVersionMajor")).Value;
         public uint GetGenTLVersionMinor() => (uint)((GenApi.IntegerNode)Self.Port.NodeMap.GetNode("GenTLVersionMinor")).Value;
