@@ -22,6 +22,17 @@ namespace Beltevio.StApiDotNET
 
             m_Dict = new Dictionary<nint, CCallback>();
         }
+
+        /// <summary>
+        /// Wraps a native stream whose buffers come from a native allocator; the allocator is freed
+        /// after the stream.
+        /// </summary>
+        internal unsafe CStDataStream(nint handle, CStAllocatorNative* pAllocator) : this(handle)
+        {
+            m_pCStAllocatorNative = pAllocator;
+        }
+
+        private unsafe CStAllocatorNative* m_pCStAllocatorNative;
         #region
 
         /// <summary>
@@ -101,6 +112,11 @@ namespace Beltevio.StApiDotNET
             {
                 m_pIStDataStream->Release();
                 m_pIStDataStream = null;
+            }
+            if (m_pCStAllocatorNative != null)
+            {
+                Module1.DestroyAllocatorNative(m_pCStAllocatorNative);
+                m_pCStAllocatorNative = null;
             }
             GC.KeepAlive(this);
         }

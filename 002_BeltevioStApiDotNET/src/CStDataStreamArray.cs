@@ -92,9 +92,25 @@ namespace Beltevio.StApiDotNET
         /// <summary>
         /// Waits up to timeoutTime ms for a buffer from any of the streams.
         /// </summary>
-        public CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
+        public unsafe CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
         {
-            throw new NotImplementedException("acquire");
+            StApi.IStStreamBufferReleasable* pBuffer = Module1.RetrieveStreamBuffer(m_pDataStreamArrayHelper, timeoutTime, (StApi.EStTimeoutHandling_t)timeoutHandling);
+            CStStreamBuffer buffer = pBuffer == null ? null : new CStStreamBuffer((IntPtr)pBuffer);
+            GC.KeepAlive(this);
+            return buffer;
+        }
+
+        /// <summary>
+        /// Register a CStDataStream object to this array
+        /// </summary>
+        /// <param name="item">object to register</param>
+        /// <returns>size of the array after registration</returns>
+        public unsafe uint Register(CStDataStream item)
+        {
+            m_List.Add(item);
+            Module1.AddDataStream(m_pDataStreamArrayHelper, (StApi.IStDataStreamReleasable*)item.Handle);
+            GC.KeepAlive(this);
+            return (uint)m_List.Count;
         }
 
         /// <summary>

@@ -49,55 +49,122 @@ namespace Beltevio.StApiDotNET
             return RegisterCallbackMethod(handler, null);
         }
 
-        public virtual IStDevice GetIStDevice()
+        public virtual unsafe IStDevice GetIStDevice()
         {
-            throw new NotImplementedException("acquire");
+            IStDevice device = new CStDeviceInside((IntPtr)this.m_pIStDataStream->GetIStDevice());
+            GC.KeepAlive(this);
+            return device;
         }
 
-        public virtual IStPort GetIStPort()
+        /// <summary>
+        /// The port of the data stream module.
+        /// </summary>
+        public virtual unsafe IStPort GetIStPort()
         {
-            throw new NotImplementedException("acquire");
+            IStPort port = new CStPort((IntPtr)this.m_pIStDataStream->GetIStPort());
+            GC.KeepAlive(this);
+            return port;
         }
 
-        public virtual IStDataStreamInfo GetIStDataStreamInfo()
+        public virtual unsafe IStDataStreamInfo GetIStDataStreamInfo()
         {
-            throw new NotImplementedException("acquire");
+            IStDataStreamInfo info = new CStDataStreamInfo((IntPtr)this.m_pIStDataStream->GetIStDataStreamInfo());
+            GC.KeepAlive(this);
+            return info;
         }
 
-        public virtual uint StreamBufferCount
+        /// <summary>
+        /// The number of buffers the next StartAcquisition announces; it cannot change while the
+        /// stream grabs.
+        /// </summary>
+        public virtual unsafe uint StreamBufferCount
         {
-            get { throw new NotImplementedException("acquire"); }
-            set { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint count = this.m_pIStDataStream->GetStreamBufferCount();
+                GC.KeepAlive(this);
+                return count;
+            }
+            set
+            {
+                try
+                {
+                    this.m_pIStDataStream->SetStreamBufferCount(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public virtual bool IsGrabbing
+        public virtual unsafe bool IsGrabbing
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                bool grabbing = this.m_pIStDataStream->IsGrabbing();
+                GC.KeepAlive(this);
+                return grabbing;
+            }
         }
 
-        public virtual double CurrentFPS
+        public virtual unsafe double CurrentFPS
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                double fps = this.m_pIStDataStream->GetCurrentFPS();
+                GC.KeepAlive(this);
+                return fps;
+            }
         }
 
-        public virtual double CurrentBPS
+        public virtual unsafe double CurrentBPS
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                double bps = this.m_pIStDataStream->GetCurrentBPS();
+                GC.KeepAlive(this);
+                return bps;
+            }
         }
 
-        public virtual CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
+        /// <summary>
+        /// Waits up to timeoutTime ms for the next delivered buffer; then throws a TimeoutException
+        /// or returns null, as timeoutHandling says.
+        /// </summary>
+        public virtual unsafe CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
         {
-            throw new NotImplementedException("acquire");
+            try
+            {
+                StApi.IStStreamBufferReleasable* pBuffer = this.m_pIStDataStream->RetrieveBuffer(timeoutTime, (StApi.EStTimeoutHandling_t)timeoutHandling);
+                CStStreamBuffer buffer = pBuffer == null ? null : new CStStreamBuffer((IntPtr)pBuffer);
+                GC.KeepAlive(this);
+                return buffer;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public virtual void StartAcquisition(ulong numToAcquire, eAcqStartFlags acqStartFlags)
+        public virtual unsafe void StartAcquisition(ulong numToAcquire, eAcqStartFlags acqStartFlags)
         {
-            throw new NotImplementedException("acquire");
+            try
+            {
+                this.m_pIStDataStream->StartAcquisition(numToAcquire, (int)acqStartFlags);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public virtual void StopAcquisition(eAcqStopFlags acqStopFlags)
+        public virtual unsafe void StopAcquisition(eAcqStopFlags acqStopFlags)
         {
-            throw new NotImplementedException("acquire");
+            this.m_pIStDataStream->StopAcquisition((int)acqStopFlags);
+            GC.KeepAlive(this);
         }
 
         public virtual void DeregisterCallbackMethod(IntPtr handle)

@@ -40,29 +40,53 @@ namespace Beltevio.StApiDotNET
             return info;
         }
 
-        public virtual uint DataStreamCount
+        public virtual unsafe uint DataStreamCount
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint count = this.m_pIStDevice->GetDataStreamCount();
+                GC.KeepAlive(this);
+                return count;
+            }
         }
 
-        public virtual CStDataStream CreateStDataStream(uint index, IStAllocatorManaged allocator)
+        /// <summary>
+        /// Opens the data stream at index; its buffers' memory comes from the caller's allocator.
+        /// </summary>
+        public virtual unsafe CStDataStream CreateStDataStream(uint index, IStAllocatorManaged allocator)
         {
-            throw new NotImplementedException("acquire");
+            CStAllocatorNative* pAllocator = Module1.CreateAllocatorNative(allocator);
+            try
+            {
+                CStDataStream stream = new CStDataStream((IntPtr)this.m_pIStDevice->CreateIStDataStream(index, (StApi.IStAllocator*)pAllocator), pAllocator);
+                GC.KeepAlive(this);
+                return stream;
+            }
+            catch (StApi.GenTLException e)
+            {
+                Module1.DestroyAllocatorNative(pAllocator);
+                throw Module1.ToManagedException(e);
+            }
         }
 
+        /// <summary>
+        /// Opens the data stream at index with managed buffers of the library's own allocator.
+        /// </summary>
         public virtual CStDataStream CreateStDataStream(uint index)
         {
-            throw new NotImplementedException("acquire");
+            return CreateStDataStream(index, new CStAllocatorManaged());
         }
 
-        public virtual void AcquisitionStart()
+        public virtual unsafe void AcquisitionStart()
         {
-            throw new NotImplementedException("acquire");
+            this.m_pIStDevice->AcquisitionStart();
+            GC.KeepAlive(this);
         }
 
-        public virtual void AcquisitionStop()
+        public virtual unsafe void AcquisitionStop()
         {
-            throw new NotImplementedException("acquire");
+            this.m_pIStDevice->AcquisitionStop();
+            GC.KeepAlive(this);
         }
 
         public virtual unsafe bool IsDeviceLost

@@ -35,79 +35,186 @@ namespace Beltevio.StApiDotNET
             }
         }
 
-        public uint ImageWidth
+        public unsafe uint ImageWidth
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = m_pIStImage->GetImageWidth();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint ImageHeight
+        public unsafe uint ImageHeight
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = m_pIStImage->GetImageHeight();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint ImageLinePitch
+        public unsafe uint ImageLinePitch
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = m_pIStImage->GetImageLinePitch();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint ImagePlanePitch
+        public unsafe uint ImagePlanePitch
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = m_pIStImage->GetImagePlanePitch();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public eStPixelFormatNamingConvention ImagePixelFormat
+        public unsafe eStPixelFormatNamingConvention ImagePixelFormat
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                eStPixelFormatNamingConvention value = Module1.ToManagedPixelFormat(m_pIStImage->GetImagePixelFormat());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public byte[] GetByteArray()
+        /// <summary>
+        /// A copy of the pixels, line by line.
+        /// </summary>
+        public unsafe byte[] GetByteArray()
         {
-            throw new NotImplementedException("acquire");
+            byte[] bytes = m_pIStImage->GetByteArray();
+            GC.KeepAlive(this);
+            return bytes;
         }
 
-        public object ImageData
+        /// <summary>
+        /// The buffer the image lies in, as a byte array; the image starts at ImageOffset.
+        /// </summary>
+        public unsafe object ImageData
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                object value = m_pIStImage->GetImageBuffer();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint ImageOffset
+        public unsafe uint ImageOffset
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = m_pIStImage->GetImageOffset();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public object UserContext
+        public unsafe object UserContext
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                object value = m_pIStImage->GetUserContext();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public IStImage GetROIImage(uint x, uint y, uint width, uint height)
+        /// <summary>
+        /// A rectangle of the same pixels; one that reaches past the image throws.
+        /// </summary>
+        public unsafe IStImage GetROIImage(uint x, uint y, uint width, uint height)
         {
-            throw new NotImplementedException("acquire");
+            try
+            {
+                IStImage image = new CStImage((IntPtr)m_pIStImage->GetROIImage(x, y, width, height));
+                GC.KeepAlive(this);
+                return image;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public IStPixelComponentValue GetIStPixelComponentValue(uint x, uint y)
+        public unsafe IStPixelComponentValue GetIStPixelComponentValue(uint x, uint y)
         {
-            throw new NotImplementedException("acquire");
+            try
+            {
+                IStPixelComponentValue value = new CStPixelComponentValue((IntPtr)m_pIStImage->GetIStPixelComponentValue(x, y));
+                GC.KeepAlive(this);
+                return value;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void ClearComponentData(eStPixelComponent pixelComponent)
+        /// <summary>
+        /// Sets one component of every pixel to 0.
+        /// </summary>
+        public unsafe void ClearComponentData(eStPixelComponent pixelComponent)
         {
-            throw new NotImplementedException("acquire");
+            try
+            {
+                m_pIStImage->ClearComponentData(Module1.ToNativePixelComponent(pixelComponent));
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void ImportComponentData(eStPixelComponent pixelComponent, IStImage image)
+        /// <summary>
+        /// Takes one component of every pixel from a single-component image of the same size.
+        /// </summary>
+        public unsafe void ImportComponentData(eStPixelComponent pixelComponent, IStImage image)
         {
-            throw new NotImplementedException("acquire");
+            try
+            {
+                m_pIStImage->ImportComponentData(Module1.ToNativePixelComponent(pixelComponent), Module1.ToNativeImage(image.Handle));
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void ExportComponentData(eStPixelComponent pixelComponent, IStImageBuffer imageBuffer)
+        /// <summary>
+        /// Writes one component of every pixel into the image buffer as a Mono image.
+        /// </summary>
+        public unsafe void ExportComponentData(eStPixelComponent pixelComponent, IStImageBuffer imageBuffer)
         {
-            throw new NotImplementedException("acquire");
+            try
+            {
+                m_pIStImage->ExportComponentData(Module1.ToNativePixelComponent(pixelComponent), Module1.ToNativeImageBuffer(imageBuffer.Handle));
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public bool IsSameImage(IStImage image)
+        /// <summary>
+        /// True when both images are the same pixels of the same memory.
+        /// </summary>
+        public unsafe bool IsSameImage(IStImage image)
         {
-            throw new NotImplementedException("acquire");
+            bool same = m_pIStImage->IsSameImage(Module1.ToNativeImage(image.Handle));
+            GC.KeepAlive(this);
+            return same;
         }
 
         #endregion

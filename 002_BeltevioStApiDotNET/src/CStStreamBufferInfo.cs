@@ -27,159 +27,314 @@ namespace Beltevio.StApiDotNET
             }
 		}
 
-		public object UserContext
+		public unsafe object UserContext
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				object value = this.m_pIStStreamBufferInfo->GetUserContext();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public ulong Timestamp
+		public unsafe ulong Timestamp
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				ulong value = this.m_pIStStreamBufferInfo->GetTimestamp();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public bool IsQueued
+		public unsafe bool IsQueued
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				bool value = this.m_pIStStreamBufferInfo->IsQueued();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public bool IsAcquiring
+		public unsafe bool IsAcquiring
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				bool value = this.m_pIStStreamBufferInfo->IsAcquiring();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public bool IsIncomplete
+		public unsafe bool IsIncomplete
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				bool value = this.m_pIStStreamBufferInfo->IsIncomplete();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public string TLType
+		public unsafe string TLType
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				string value = Module1.ToManagedString(this.m_pIStStreamBufferInfo->GetTLType());
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint Height
+		public unsafe uint Height
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetHeight();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint XOffset
+		public unsafe uint XOffset
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetXOffset();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint YOffset
+		public unsafe uint YOffset
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetYOffset();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint YPadding
+		public unsafe uint YPadding
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetYPadding();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public ulong FrameID
+		public unsafe ulong FrameID
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				ulong value = this.m_pIStStreamBufferInfo->GetFrameID();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public bool IsImagePresent
+		public unsafe bool IsImagePresent
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				bool value = this.m_pIStStreamBufferInfo->IsImagePresent();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint PayloadType
+		public unsafe uint PayloadType
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetPayloadType();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public ulong PixelFormatNameSpace
+		public unsafe ulong PixelFormatNameSpace
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				ulong value = this.m_pIStStreamBufferInfo->GetPixelFormatNameSpace();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint DeliveredImageHeight
+		public unsafe uint DeliveredImageHeight
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetDeliveredImageHeight();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public long DeliveredChunkPayloadSize
+		public unsafe long DeliveredChunkPayloadSize
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				long value = this.m_pIStStreamBufferInfo->GetDeliveredChunkPayloadSize();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public ulong ChunkLayoutID
+		public unsafe ulong ChunkLayoutID
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				ulong value = this.m_pIStStreamBufferInfo->GetChunkLayoutID();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public string FileName
+		public unsafe string FileName
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				string value = Module1.ToManagedString(this.m_pIStStreamBufferInfo->GetFileName());
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public int PixelEndianness
+		public unsafe int PixelEndianness
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				int value = this.m_pIStStreamBufferInfo->GetPixelEndianness();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public long DataSize
+		public unsafe long DataSize
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				long value = this.m_pIStStreamBufferInfo->GetDataSize();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public ulong TimestampNS
+		public unsafe ulong TimestampNS
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				ulong value = this.m_pIStStreamBufferInfo->GetTimestampNS();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public bool IsDataLargerThanBuffer
+		public unsafe bool IsDataLargerThanBuffer
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				bool value = this.m_pIStStreamBufferInfo->IsDataLargerThanBuffer();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public bool HasChunkData
+		public unsafe bool HasChunkData
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				bool value = this.m_pIStStreamBufferInfo->HasChunkData();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public System.IntPtr BaseAddress
+		public unsafe System.IntPtr BaseAddress
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				System.IntPtr value = this.m_pIStStreamBufferInfo->GetBaseAddress();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public long BufferSize
+		public unsafe long BufferSize
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				long value = this.m_pIStStreamBufferInfo->GetBufferSize();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public bool IsNewData
+		public unsafe bool IsNewData
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				bool value = this.m_pIStStreamBufferInfo->IsNewData();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public long SizeFilled
+		public unsafe long SizeFilled
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				long value = this.m_pIStStreamBufferInfo->GetSizeFilled();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint Width
+		public unsafe uint Width
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetWidth();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint XPadding
+		public unsafe uint XPadding
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetXPadding();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint ImageOffset
+		public unsafe uint ImageOffset
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				uint value = this.m_pIStStreamBufferInfo->GetImageOffset();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public ulong PixelFormat
+		public unsafe ulong PixelFormat
 		{
-			get { throw new System.NotImplementedException("acquire"); }
+			get
+			{
+				ulong value = this.m_pIStStreamBufferInfo->GetPixelFormat();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 	}
 }

@@ -67,29 +67,45 @@ namespace Beltevio.StApiDotNET
 			return RegisterCallbackMethod(handler, null);
 		}
 
-		public virtual IStDataStream GetIStDataStream()
+		public virtual unsafe IStDataStream GetIStDataStream()
 		{
-			throw new System.NotImplementedException("acquire");
+			IStDataStream stream = new CStDataStreamInside((System.IntPtr)m_pIStStreamBuffer->GetIStDataStream());
+			System.GC.KeepAlive(this);
+			return stream;
 		}
 
-		public virtual IStPort GetIStPort()
+		/// <summary>
+		/// The port of the data stream module that holds the buffer.
+		/// </summary>
+		public virtual unsafe IStPort GetIStPort()
 		{
-			throw new System.NotImplementedException("acquire");
+			IStPort port = new CStPort((System.IntPtr)m_pIStStreamBuffer->GetIStPort());
+			System.GC.KeepAlive(this);
+			return port;
 		}
 
-		public virtual IStStreamBufferInfo GetIStStreamBufferInfo()
+		public virtual unsafe IStStreamBufferInfo GetIStStreamBufferInfo()
 		{
-			throw new System.NotImplementedException("acquire");
+			IStStreamBufferInfo info = new CStStreamBufferInfo((System.IntPtr)m_pIStStreamBuffer->GetIStStreamBufferInfo());
+			System.GC.KeepAlive(this);
+			return info;
 		}
 
-		public virtual IStImage GetIStImage()
+		/// <summary>
+		/// The image of the frame the buffer holds; it may be used until the buffer is given back.
+		/// </summary>
+		public virtual unsafe IStImage GetIStImage()
 		{
-			throw new System.NotImplementedException("acquire");
+			IStImage image = new CStImage((System.IntPtr)m_pIStStreamBuffer->GetIStImage());
+			System.GC.KeepAlive(this);
+			return image;
 		}
 
-		public virtual Beltevio.GenApiDotNET.INodeMap GetChunkINodeMap()
+		public virtual unsafe Beltevio.GenApiDotNET.INodeMap GetChunkINodeMap()
 		{
-			throw new System.NotImplementedException("acquire");
+			Beltevio.GenApiDotNET.INodeMap nodeMap = new Beltevio.GenApiDotNET.NodeMap(m_pIStStreamBuffer->GetChunkINodeMap());
+			System.GC.KeepAlive(this);
+			return nodeMap;
 		}
 
 		public virtual void DeregisterCallbackMethod(System.IntPtr handle)

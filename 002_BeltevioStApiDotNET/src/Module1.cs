@@ -105,15 +105,58 @@ internal partial class Module1
 		slots[2] = 0uL;
 		return p0;
 	}
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ulong AddDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, StApi.IStDataStreamReleasable* p1);
+	internal static unsafe ulong AddDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, StApi.IStDataStreamReleasable* p1)
+	{
+		// push_back on the std::vector: the storage doubles when full; returns the new count.
+		ulong* slots = (ulong*)p0;
+		ulong count = (slots[1] - slots[0]) / 8, capacity = (slots[2] - slots[0]) / 8;
+		if (count == capacity)
+		{
+			ulong grown = Math.Max(4uL, capacity * 2);
+			void* storage = @new(grown * 8);
+			Buffer.MemoryCopy((void*)slots[0], storage, grown * 8, count * 8);
+			if (slots[0] != 0uL)
+			{
+				delete((void*)slots[0], capacity * 8);
+			}
+			slots[0] = (ulong)storage;
+			slots[2] = slots[0] + grown * 8;
+		}
+		((StApi.IStDataStreamReleasable**)slots[0])[count] = p1;
+		slots[1] = slots[0] + (count + 1) * 8;
+		return count + 1;
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe StApi.IStDataStreamReleasable* GetDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, ulong p1);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	internal static unsafe StApi.IStDataStreamReleasable* GetDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, ulong p1)
+	{
+		return ((StApi.IStDataStreamReleasable**)((ulong*)p0)[0])[p1];
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe StApi.IStStreamBufferReleasable* RetrieveStreamBuffer(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, uint p1, StApi.EStTimeoutHandling_t p2);
+	internal static unsafe StApi.IStStreamBufferReleasable* RetrieveStreamBuffer(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, uint p1, StApi.EStTimeoutHandling_t p2)
+	{
+		// Asks the streams in turn for a delivered buffer until one has one or the timeout passes.
+		ulong count = (((ulong*)p0)[1] - ((ulong*)p0)[0]) / 8;
+		Stopwatch waited = Stopwatch.StartNew();
+		do
+		{
+			for (ulong i = 0; i < count; i++)
+			{
+				StApi.IStStreamBufferReleasable* buffer = ((StApi.IStDataStream*)GetDataStream(p0, i))->RetrieveBuffer(0, (StApi.EStTimeoutHandling_t)Beltevio.StApiDotNET.eStTimeoutHandling.Return);
+				if (buffer != null)
+				{
+					return buffer;
+				}
+			}
+			Thread.Sleep(1);
+		}
+		while (waited.ElapsedMilliseconds < p1);
+		if (p2 == (StApi.EStTimeoutHandling_t)Beltevio.StApiDotNET.eStTimeoutHandling.Return)
+		{
+			return null;
+		}
+		throw new Beltevio.GenApiDotNET.TimeoutException("No buffer was delivered within " + p1 + " ms.");
+	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe void* @new(ulong p0)
 	{
@@ -345,10 +388,14 @@ internal partial class Module1
 
 	/// <summary>
 	/// Turns a failure of the SDK into the library's own exception, keeping its GenTL error code,
-	/// function, message and source location.
+	/// function, message and source location; a timeout becomes the GenApi TimeoutException.
 	/// </summary>
 	internal static Exception ToManagedException(StApi.GenTLException e)
 	{
+		if (e.Error == StApi.GenTLException.GC_ERR_TIMEOUT)
+		{
+			return new Beltevio.GenApiDotNET.TimeoutException(e.Message, e.SourceFileName, e.SourceLine);
+		}
 		return new Beltevio.GenApiDotNET.CStGenTLErrorException(e.Error, e.FunctionName, e.Message, e.SourceFileName, e.SourceLine);
 	}
 

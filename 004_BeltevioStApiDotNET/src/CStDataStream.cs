@@ -54,55 +54,67 @@ namespace Beltevio.StApiDotNET
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// The stream's members over the same native stream, once the stream is known to be open.
+        /// </summary>
+        private unsafe CStDataStreamInside Inside
+        {
+            get
+            {
+                CheckStatus();
+                return new CStDataStreamInside((IntPtr)m_pIStDataStream);
+            }
+        }
+
         public IStDevice GetIStDevice()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetIStDevice();
         }
 
         public IStPort GetIStPort()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetIStPort();
         }
 
         public IStDataStreamInfo GetIStDataStreamInfo()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetIStDataStreamInfo();
         }
 
         public uint StreamBufferCount
         {
-            get { throw new NotImplementedException("acquire"); }
-            set { throw new NotImplementedException("acquire"); }
+            get { return Inside.StreamBufferCount; }
+            set { Inside.StreamBufferCount = value; }
         }
 
         public bool IsGrabbing
         {
-            get { throw new NotImplementedException("acquire"); }
+            get { return Inside.IsGrabbing; }
         }
 
         public double CurrentFPS
         {
-            get { throw new NotImplementedException("acquire"); }
+            get { return Inside.CurrentFPS; }
         }
 
         public double CurrentBPS
         {
-            get { throw new NotImplementedException("acquire"); }
+            get { return Inside.CurrentBPS; }
         }
 
         public CStStreamBuffer RetrieveBuffer(uint timeoutTime, eStTimeoutHandling timeoutHandling)
         {
-            throw new NotImplementedException("acquire");
+            return Inside.RetrieveBuffer(timeoutTime, timeoutHandling);
         }
 
         public void StartAcquisition(ulong numToAcquire, eAcqStartFlags acqStartFlags)
         {
-            throw new NotImplementedException("acquire");
+            Inside.StartAcquisition(numToAcquire, acqStartFlags);
         }
 
         public void StopAcquisition(eAcqStopFlags acqStopFlags)
         {
-            throw new NotImplementedException("acquire");
+            Inside.StopAcquisition(acqStopFlags);
         }
 
         public void DeregisterCallbackMethod(IntPtr handle)

@@ -23,74 +23,144 @@ namespace Beltevio.StApiDotNET
             }
         }
 
-        public string ID
+        public unsafe string ID
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDataStreamInfo->GetID());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public ulong NumDelivered
+        public unsafe ulong NumDelivered
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                ulong value = this.m_pIStDataStreamInfo->GetNumDelivered();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public ulong NumUnderrun
+        public unsafe ulong NumUnderrun
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                ulong value = this.m_pIStDataStreamInfo->GetNumUnderrun();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint NumAnnounced
+        public unsafe uint NumAnnounced
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = this.m_pIStDataStreamInfo->GetNumAnnounced();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint NumQueued
+        public unsafe uint NumQueued
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = this.m_pIStDataStreamInfo->GetNumQueued();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint NumAwaitDelivery
+        public unsafe uint NumAwaitDelivery
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = this.m_pIStDataStreamInfo->GetNumAwaitDelivery();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public ulong NumStarted
+        public unsafe ulong NumStarted
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                ulong value = this.m_pIStDataStreamInfo->GetNumStarted();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public long PayloadSize
+        public unsafe long PayloadSize
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                long value = this.m_pIStDataStreamInfo->GetPayloadSize();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public bool IsGrabbing
+        public unsafe bool IsGrabbing
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                bool value = this.m_pIStDataStreamInfo->IsGrabbing();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public bool DefinesPayloadSize
+        public unsafe bool DefinesPayloadSize
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                bool value = this.m_pIStDataStreamInfo->DefinesPayloadSize();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public string TLType
+        public unsafe string TLType
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStDataStreamInfo->GetTLType());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint NumChunksMax
+        public unsafe uint NumChunksMax
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = this.m_pIStDataStreamInfo->GetNumChunksMax();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint BufAnnounceMin
+        public unsafe uint BufAnnounceMin
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = this.m_pIStDataStreamInfo->GetBufAnnounceMin();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint BufAlignment
+        public unsafe uint BufAlignment
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                uint value = this.m_pIStDataStreamInfo->GetBufAlignment();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
     }
 }

@@ -40,34 +40,106 @@ namespace Beltevio.StApiDotNET
          CreateBuffer(width, height, pixelFormatNamingConvention, eStMemoryInitialization.DoNothing);
       }
 
-        public void CreateBuffer(uint width, uint height, eStPixelFormatNamingConvention pixelFormatNamingConvention, eStMemoryInitialization memoryInitialization)
+        /// <summary>
+        /// Makes the buffer hold a new image of this size and format, its memory initialized as
+        /// asked.
+        /// </summary>
+        public unsafe void CreateBuffer(uint width, uint height, eStPixelFormatNamingConvention pixelFormatNamingConvention, eStMemoryInitialization memoryInitialization)
         {
-            throw new NotImplementedException("acquire");
+            CheckStatus();
+            StApi.EStPixelFormatNamingConvention_t format = Module1.MapPixelFormat(pixelFormatNamingConvention);
+            try
+            {
+                m_pIStImageBuffer->CreateBuffer(width, height, format, (int)memoryInitialization);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public IStImage GetIStImage()
+        public unsafe IStImage GetIStImage()
         {
-            throw new NotImplementedException("acquire");
+            CheckStatus();
+            try
+            {
+                IStImage image = new CStImage((IntPtr)m_pIStImageBuffer->GetIStImage());
+                GC.KeepAlive(this);
+                return image;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void CopyImage(IStImage image)
+        /// <summary>
+        /// Makes the buffer hold a copy of the image.
+        /// </summary>
+        public unsafe void CopyImage(IStImage image)
         {
-            throw new NotImplementedException("acquire");
+            CheckStatus();
+            try
+            {
+                m_pIStImageBuffer->CopyImage(Module1.ToNativeImage(image.Handle));
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void StoreComputedImage(eStOperationType operationType, eStPixelFormatNamingConvention destPixelFormat, IStImage image1, IStImage image2)
+        /// <summary>
+        /// Makes the buffer hold image1 and image2 combined pixel by pixel in destPixelFormat,
+        /// clamped to its range.
+        /// </summary>
+        public unsafe void StoreComputedImage(eStOperationType operationType, eStPixelFormatNamingConvention destPixelFormat, IStImage image1, IStImage image2)
         {
-            throw new NotImplementedException("acquire");
+            CheckStatus();
+            StApi.EStPixelFormatNamingConvention_t format = Module1.MapPixelFormat(destPixelFormat);
+            try
+            {
+                m_pIStImageBuffer->StoreComputedImage((int)operationType, format, Module1.ToNativeImage(image1.Handle), Module1.ToNativeImage(image2.Handle));
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public long BufferSize
+        public unsafe long BufferSize
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                CheckStatus();
+                long size = m_pIStImageBuffer->GetBufferSize();
+                GC.KeepAlive(this);
+                return size;
+            }
         }
 
-        public object BufferData
+        /// <summary>
+        /// The buffer's memory as a byte array.
+        /// </summary>
+        public unsafe object BufferData
         {
-            get { throw new NotImplementedException("acquire"); }
+            get
+            {
+                CheckStatus();
+                try
+                {
+                    object data = m_pIStImageBuffer->GetBufferData();
+                    GC.KeepAlive(this);
+                    return data;
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
         public unsafe IntPtr Handle

@@ -82,9 +82,9 @@ namespace Beltevio.StApiDotNET
         {
             try
             {
-    IStDeviceInfo info = new CStDeviceInfo((IntPtr)this.m_pIStInterface->GetIStDeviceInfo(index));
-    GC.KeepAlive(this);
-    return info;
+                IStDeviceInfo info = new CStDeviceInfo((IntPtr)this.m_pIStInterface->GetIStDeviceInfo(index));
+                GC.KeepAlive(this);
+                return info;
             }
             catch (StApi.GenTLException e)
             {
@@ -99,9 +99,9 @@ namespace Beltevio.StApiDotNET
         {
             try
             {
-    bool available = this.m_pIStInterface->IsDeviceAvailable(index, (int)deviceAccessFlags);
-    GC.KeepAlive(this);
-    return available;
+                bool available = this.m_pIStInterface->IsDeviceAvailable(index, (int)deviceAccessFlags);
+                GC.KeepAlive(this);
+                return available;
             }
             catch (StApi.GenTLException e)
             {
@@ -116,9 +116,9 @@ namespace Beltevio.StApiDotNET
         {
             try
             {
-    CStDevice device = new CStDevice((IntPtr)this.m_pIStInterface->CreateIStDevice(deviceID, (int)deviceAccessFlags));
-    GC.KeepAlive(this);
-    return device;
+                CStDevice device = new CStDevice((IntPtr)this.m_pIStInterface->CreateIStDevice(deviceID, (int)deviceAccessFlags));
+                GC.KeepAlive(this);
+                return device;
             }
             catch (StApi.GenTLException e)
             {
@@ -133,9 +133,9 @@ namespace Beltevio.StApiDotNET
         {
             try
             {
-    CStDevice device = new CStDevice((IntPtr)this.m_pIStInterface->CreateIStDevice(index, (int)deviceAccessFlags));
-    GC.KeepAlive(this);
-    return device;
+                CStDevice device = new CStDevice((IntPtr)this.m_pIStInterface->CreateIStDevice(index, (int)deviceAccessFlags));
+                GC.KeepAlive(this);
+                return device;
             }
             catch (StApi.GenTLException e)
             {

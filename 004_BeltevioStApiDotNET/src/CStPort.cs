@@ -38,8 +38,8 @@ namespace Beltevio.StApiDotNET
             {
                 try
                 {
-    this.m_pIStPort->SetPortURLIndex(value);
-    GC.KeepAlive(this);
+                    this.m_pIStPort->SetPortURLIndex(value);
+                    GC.KeepAlive(this);
                 }
                 catch (StApi.GenTLException e)
                 {

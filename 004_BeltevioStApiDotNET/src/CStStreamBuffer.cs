@@ -58,29 +58,41 @@ namespace Beltevio.StApiDotNET
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// The buffer's members over the same native buffer, once the buffer is known to be held.
+        /// </summary>
+        private unsafe CStStreamBufferInside Inside
+        {
+            get
+            {
+                CheckStatus();
+                return new CStStreamBufferInside((IntPtr)m_pIStStreamBuffer);
+            }
+        }
+
         public IStDataStream GetIStDataStream()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetIStDataStream();
         }
 
         public IStPort GetIStPort()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetIStPort();
         }
 
         public IStStreamBufferInfo GetIStStreamBufferInfo()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetIStStreamBufferInfo();
         }
 
         public IStImage GetIStImage()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetIStImage();
         }
 
         public Beltevio.GenApiDotNET.INodeMap GetChunkINodeMap()
         {
-            throw new NotImplementedException("acquire");
+            return Inside.GetChunkINodeMap();
         }
 
         public void DeregisterCallbackMethod(IntPtr handle)

@@ -69,9 +69,9 @@ namespace Beltevio.StApiDotNET
         {
             try
             {
-    IStInterface iInterface = new CStInterface((IntPtr)this.m_pIStSystem->GetIStInterface(index));
-    GC.KeepAlive(this);
-    return iInterface;
+                IStInterface iInterface = new CStInterface((IntPtr)this.m_pIStSystem->GetIStInterface(index));
+                GC.KeepAlive(this);
+                return iInterface;
             }
             catch (StApi.GenTLException e)
             {
@@ -96,9 +96,9 @@ namespace Beltevio.StApiDotNET
         {
             try
             {
-    CStDevice device = new CStDevice((IntPtr)this.m_pIStSystem->CreateFirstIStDevice((int)deviceAccessFlags));
-    GC.KeepAlive(this);
-    return device;
+                CStDevice device = new CStDevice((IntPtr)this.m_pIStSystem->CreateFirstIStDevice((int)deviceAccessFlags));
+                GC.KeepAlive(this);
+                return device;
             }
             catch (StApi.GenTLException e)
             {

@@ -183,4 +183,35 @@ internal static partial class Module1
     {
         return (GenApi_3_4_Beltevio.INode*)type.ToPointer();
     }
+
+    /// <summary>
+    /// A native allocator for the SDK: its first 8 bytes hold the GCHandle of the managed allocator
+    /// that GetAllocator reads back.
+    /// </summary>
+    internal static unsafe Beltevio.StApiDotNET.CStAllocatorNative* CreateAllocatorNative(Beltevio.StApiDotNET.IStAllocatorManaged allocator)
+    {
+        Beltevio.StApiDotNET.CStAllocatorNative* p = (Beltevio.StApiDotNET.CStAllocatorNative*)@new((ulong)sizeof(Beltevio.StApiDotNET.CStAllocatorNative));
+        *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(allocator));
+        return p;
+    }
+
+    internal static unsafe void DestroyAllocatorNative(Beltevio.StApiDotNET.CStAllocatorNative* p)
+    {
+        FreeAllocatorHandle((aj*)p);
+        delete(p, (ulong)sizeof(Beltevio.StApiDotNET.CStAllocatorNative));
+    }
+
+    /// <summary>
+    /// The SDK's member of a pixel format, through StApiAdapterApp.Module1.rm; a format that rm
+    /// marks -1 has no native member and throws.
+    /// </summary>
+    internal static StApi.EStPixelFormatNamingConvention_t MapPixelFormat(Beltevio.StApiDotNET.eStPixelFormatNamingConvention pixelFormat)
+    {
+        StApi.EStPixelFormatNamingConvention_t format = StApiAdapterApp.Module1.rm(pixelFormat);
+        if ((int)format == -1)
+        {
+            throw new Beltevio.GenApiDotNET.InvalidArgumentException("The pixel format " + pixelFormat + " has no native member.");
+        }
+        return format;
+    }
 }

@@ -1,8 +1,9 @@
 using System;
+using System.Linq;
 using Beltevio.GenApiDotNET;
 using Beltevio.StApiDotNET;
 
-// Finds the cameras through Beltevio.StApiDotNET, opens one and sets its features. Without a
+// Finds the cameras through Beltevio.StApiDotNET, opens one, sets its features and acquires frames. Without a
 // camera SDK here, the stand-in of stubs/StApi provides the transport layer and two cameras.
 class Program
 {
@@ -27,8 +28,36 @@ class Program
             {
                 INodeMap nodeMap = device.GetRemoteIStPort().GetINodeMap();
                 Console.WriteLine("Opened " + nodeMap.GetNode<IString>("DeviceModelName").Value + " " + device.GetIStDeviceInfo().SerialNumber);
-                nodeMap.GetNode<IInteger>("Width").Value = 1024;
+                nodeMap.GetNode<IInteger>("Width").Value = 320;
+                nodeMap.GetNode<IInteger>("Height").Value = 240;
+                nodeMap.GetNode<IEnum>("PixelFormat").StringValue = "Mono8";
                 Console.WriteLine("Width = " + nodeMap.GetNode<IInteger>("Width").Value + ", PayloadSize = " + nodeMap.GetNode<IInteger>("PayloadSize").Value);
+
+                // Ten frames through four buffers; each buffer is given back when disposed.
+                using (CStDataStream stream = device.CreateStDataStream(0))
+                {
+                    stream.StreamBufferCount = 4;
+                    stream.StartAcquisition(10);
+                    device.AcquisitionStart();
+                    while (stream.IsGrabbing)
+                    {
+                        using (CStStreamBuffer buffer = stream.RetrieveBuffer(5000))
+                        {
+                            IStImage image = buffer.GetIStImage();
+                            Console.WriteLine("Frame " + buffer.GetIStStreamBufferInfo().FrameID + ": " + image.ImageWidth + " x " + image.ImageHeight + ", first pixels " + string.Join(" ", image.GetByteArray().Take(4)));
+                        }
+                    }
+                    try
+                    {
+                        stream.RetrieveBuffer(100);
+                    }
+                    catch (Beltevio.GenApiDotNET.TimeoutException e)
+                    {
+                        Console.WriteLine("Then: " + e.Message);
+                    }
+                    device.AcquisitionStop();
+                    stream.StopAcquisition();
+                }
             }
         }
     }

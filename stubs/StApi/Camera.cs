@@ -53,15 +53,18 @@ namespace StApi
         public GenApi.NodeMap NodeMap { get; }
         public bool Connected => true;
 
-        public static int BytesPerPixel(string pixelFormat) => pixelFormat == "Mono16" ? 2 : pixelFormat.StartsWith("RGB") || pixelFormat.StartsWith("BGR") ? 3 : 1;
+        public long Int(string name) => ((GenApi.IntegerNode)NodeMap.GetNode(name)).Value;
 
-        long Int(string name) => ((GenApi.IntegerNode)NodeMap.GetNode(name)).Value;
+        public EStPixelFormatNamingConvention_t Format => PixelFormats.Parse(((GenApi.EnumerationNode)NodeMap.GetNode("PixelFormat")).StringValue);
+
+        /// <summary>Started by the device's AcquisitionStart: its streams receive frames.</summary>
+        public bool Acquiring { get; set; }
 
         void SetPayload()
         {
             var payload = (GenApi.IntegerNode)NodeMap.GetNode("PayloadSize");
             payload.AccessMode = GenApi.EAccessMode.RW;
-            payload.Value = Int("Width") * Int("Height") * BytesPerPixel(((GenApi.EnumerationNode)NodeMap.GetNode("PixelFormat")).StringValue);
+            payload.Value = Int("Width") * Int("Height") * PixelFormats.PixelBits(Format) / 8;
             payload.AccessMode = GenApi.EAccessMode.RO;
         }
 
@@ -98,6 +101,7 @@ namespace StApi
         public void Close()
         {
             openFlags = 0;
+            Acquiring = false;
         }
     }
 }

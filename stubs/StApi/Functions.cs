@@ -17,7 +17,7 @@ namespace StApi
             Allocator = allocator;
         }
 
-        /// <summary>What the object is: filter, converter, filer, window, feature bag, image buffer, graph data buffer list.</summary>
+        /// <summary>What the object is: filter, converter, filer, window, feature bag, graph data buffer list.</summary>
         public string Kind { get; }
 
         /// <summary>The type it was made as (EStFilterType_t, EStConverterType_t, EStFilerType_t, _EStWindowType_t), or 0.</summary>
@@ -71,7 +71,7 @@ namespace StApi
 
         public static IStImageBufferReleasable* CreateIStImageBuffer(IStAllocator* allocator)
         {
-            return (IStImageBufferReleasable*)Native.New(new StandIn("image buffer", 0, (IntPtr)allocator));
+            return new ImageBuffer((IntPtr)allocator).As<IStImageBufferReleasable>();
         }
 
         public static IStGraphDataBufferListResizableReleasable* CreateIStGraphDataBufferList(IStSpecificTypeAllocator* allocator)
@@ -108,21 +108,6 @@ namespace StApi
     public unsafe partial struct IStFeatureBagReleasable
     {
         public void Release() { fixed (IStFeatureBagReleasable* p = &this) Native.Release(p); }
-    }
-
-    public unsafe partial struct IStImageBufferReleasable
-    {
-        public void Release() { fixed (IStImageBufferReleasable* p = &this) Native.Release(p); }
-    }
-
-    public unsafe partial struct IStDataStreamReleasable
-    {
-        public void Release() { fixed (IStDataStreamReleasable* p = &this) Native.Release(p); }
-    }
-
-    public unsafe partial struct IStStreamBufferReleasable
-    {
-        public void Release() { fixed (IStStreamBufferReleasable* p = &this) Native.Release(p); }
     }
 
     public unsafe partial struct IStGraphDataBufferResizableReleasable

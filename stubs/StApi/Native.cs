@@ -3,6 +3,9 @@
 // GCHandle of the managed object behind it; Release frees the handle and the block.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -65,6 +68,25 @@ namespace StApi
         {
             (GenApi.NativeBlock.Target(block) as IDisposable)?.Dispose();
             GenApi.NativeBlock.Free((IntPtr)block);
+        }
+
+        /// <summary>
+        /// Calls a method of an object that the caller implements and hands in as a native block
+        /// (an allocator): the method of that name on an interface the object implements.
+        /// </summary>
+        public static object Call(IntPtr block, string name, params object[] args)
+        {
+            object target = GenApi.NativeBlock.Target(block);
+            MethodInfo method = target.GetType().GetInterfaces().Select(i => i.GetMethod(name)).First(m => m != null);
+            try
+            {
+                return method.Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
         }
 
         /// <summary>A null-terminated copy of text that lives as long as the process.</summary>

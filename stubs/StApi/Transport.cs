@@ -250,9 +250,29 @@ namespace StApi
         public Camera Camera { get; }
         public Port LocalPort { get; }
         public Port RemotePort { get; }
+        public List<DataStream> Streams { get; } = new List<DataStream>();
+
+        /// <summary>Opens the camera's one data stream, with the caller's allocator where one is given.</summary>
+        public DataStream OpenStream(uint index, IntPtr allocator)
+        {
+            if (index != 0)
+            {
+                throw new GenTLException(GenTLException.GC_ERR_INVALID_INDEX, $"Data stream index {index} is past the last data stream (1).");
+            }
+            if (Streams.Count != 0)
+            {
+                throw new GenTLException(GenTLException.GC_ERR_RESOURCE_IN_USE, $"The data stream of {Camera.ID} is already open.");
+            }
+            Streams.Add(new DataStream(this, allocator));
+            return Streams[0];
+        }
 
         public override void Dispose()
         {
+            foreach (DataStream stream in Streams.ToList())
+            {
+                stream.Dispose();
+            }
             LocalPort.Dispose();
             RemotePort.Dispose();
             Camera.Close();
