@@ -1,20 +1,23 @@
 // Stand-in for the camera SDK's factory functions (outside code that cannot be had here). Each
 // makes a new native object whose managed object remembers what it was made as: its kind, its
-// type and the allocator it was given. What the object then does comes with the job that owns it.
+// type, the allocator it was given and its settings as a node map. What the object then does comes
+// with the job that owns it, in a class of its own derived from StandIn.
 using System;
 
 namespace StApi
 {
     /// <summary>
-    /// The managed object behind a native object made by one of the factories below.
+    /// The managed object behind a native object made by one of the factories below. Its settings
+    /// are a node map of its own, which CopySettings takes over from another object of its kind.
     /// </summary>
-    public class StandIn
+    public class StandIn : IDisposable
     {
-        public StandIn(string kind, int type, IntPtr allocator)
+        public StandIn(string kind, int type, IntPtr allocator, params GenApi.Node[] settings)
         {
             Kind = kind;
             Type = type;
             Allocator = allocator;
+            Settings = new GenApi.NodeMap(settings);
         }
 
         /// <summary>What the object is: filter, converter, filer, window, feature bag, graph data buffer list.</summary>
@@ -25,6 +28,35 @@ namespace StApi
 
         /// <summary>The allocator it was given (IStAllocator* or IStSpecificTypeAllocator*), or zero.</summary>
         public IntPtr Allocator { get; }
+
+        public GenApi.NodeMap Settings { get; }
+
+        public T Setting<T>(string name) where T : GenApi.Node => (T)Settings.GetNode(name);
+
+        /// <summary>Takes the value of each setting of another object of the same kind and type.</summary>
+        public void CopySettings(StandIn other)
+        {
+            if (other.Kind != Kind || other.Type != Type)
+            {
+                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, $"The settings of a {other.Kind} of type {other.Type} do not fit a {Kind} of type {Type}.");
+            }
+            foreach (GenApi.Node from in other.Settings.Nodes)
+            {
+                switch (Settings.GetNode(from.Name))
+                {
+                    case GenApi.IntegerNode node: node.Value = ((GenApi.IntegerNode)from).Value; break;
+                    case GenApi.FloatNode node: node.Value = ((GenApi.FloatNode)from).Value; break;
+                    case GenApi.BooleanNode node: node.Value = ((GenApi.BooleanNode)from).Value; break;
+                    case GenApi.StringNode node: node.Value = ((GenApi.StringNode)from).Value; break;
+                    case GenApi.EnumerationNode node: node.IntValue = ((GenApi.EnumerationNode)from).IntValue; break;
+                }
+            }
+        }
+
+        public virtual void Dispose()
+        {
+            Settings.Dispose();
+        }
     }
 
     public static unsafe partial class Functions
