@@ -45,44 +45,82 @@ namespace Beltevio.StApiDotNET
         #endregion
         #region メンバメソッド
 
-        public long StoreNodeMapToBag( Beltevio.GenApiDotNET.INodeMap nodeMap, int maxNumPersistScriptEntries )
+        public unsafe long StoreNodeMapToBag( Beltevio.GenApiDotNET.INodeMap nodeMap, int maxNumPersistScriptEntries )
         {
-            throw new NotImplementedException("files");
+            CheckStatus();
+            long count = this.m_pIStFeatureBag->StoreNodeMapToBag( nodeMap.Handle, maxNumPersistScriptEntries );
+            GC.KeepAlive( this );
+            return count;
         }
 
-        public void StoreStringToBag( string features )
+        public unsafe void StoreStringToBag( string features )
         {
-            throw new NotImplementedException("files");
+            CheckStatus();
+            try
+            {
+                this.m_pIStFeatureBag->StoreStringToBag( features );
+                GC.KeepAlive( this );
+            }
+            catch ( StApi.GenTLException e )
+            {
+                throw Module1.ToManagedException( e );
+            }
         }
 
-        public void StoreFileToBag( string fileName )
+        public unsafe void StoreFileToBag( string fileName )
         {
-            throw new NotImplementedException("files");
+            CheckStatus();
+            try
+            {
+                this.m_pIStFeatureBag->StoreFileToBag( fileName );
+                GC.KeepAlive( this );
+            }
+            catch ( StApi.GenTLException e )
+            {
+                throw Module1.ToManagedException( e );
+            }
         }
 
-        public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap, bool verify, out string[] errorList )
+        /// <summary>
+        ///  保存した値をノードマップに設定する (verify で読み戻して確認); 失敗した項目と理由を errorList に返す
+        /// </summary>
+        public unsafe bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap, bool verify, out string[] errorList )
         {
-            throw new NotImplementedException("files");
+            CheckStatus();
+            bool loaded = this.m_pIStFeatureBag->Load( nodeMap.Handle, verify, out errorList );
+            GC.KeepAlive( this );
+            return loaded;
         }
 
         public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap, bool verify )
         {
-            throw new NotImplementedException("files");
+            return Load( nodeMap, verify, out string[] errorList );
         }
 
         public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap )
         {
-            throw new NotImplementedException("files");
+            return Load( nodeMap, true );
         }
 
-        public void SaveToString( out string features )
+        public unsafe void SaveToString( out string features )
         {
-            throw new NotImplementedException("files");
+            CheckStatus();
+            features = this.m_pIStFeatureBag->SaveToString();
+            GC.KeepAlive( this );
         }
 
-        public void SaveToFile( string fileName )
+        public unsafe void SaveToFile( string fileName )
         {
-            throw new NotImplementedException("files");
+            CheckStatus();
+            try
+            {
+                this.m_pIStFeatureBag->SaveToFile( fileName );
+                GC.KeepAlive( this );
+            }
+            catch ( StApi.GenTLException e )
+            {
+                throw Module1.ToManagedException( e );
+            }
         }
 
         #endregion

@@ -67,19 +67,31 @@ namespace Beltevio.StApiDotNET
             GC.KeepAlive( this );
         }
 
-        public IStFilerInfo GetIStFilerInfo()
+        public unsafe IStFilerInfo GetIStFilerInfo()
         {
-            throw new NotImplementedException("files");
+            IStFilerInfo info = new CStFilerInfo( (IntPtr)this.m_pIStFiler->GetIStFilerInfo() );
+            GC.KeepAlive( this );
+            return info;
         }
 
-        public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+        public unsafe Beltevio.GenApiDotNET.INodeMap GetINodeMap()
         {
-            throw new NotImplementedException("files");
+            Beltevio.GenApiDotNET.INodeMap nodeMap = new Beltevio.GenApiDotNET.NodeMap( this.m_pIStFiler->GetINodeMap() );
+            GC.KeepAlive( this );
+            return nodeMap;
         }
 
-        public void CopySettings( IStFiler filer )
+        public unsafe void CopySettings( IStFiler filer )
         {
-            throw new NotImplementedException("files");
+            try
+            {
+                this.m_pIStFiler->CopySettings( (StApi.IStFiler*)filer.Handle.ToPointer() );
+                GC.KeepAlive( this );
+            }
+            catch ( StApi.GenTLException e )
+            {
+                throw Module1.ToManagedException( e );
+            }
         }
 
         public void DeregisterCallbackMethod( IntPtr handle )

@@ -34,14 +34,24 @@ namespace Beltevio.StApiDotNET
 
         #region プロパティ
 
-        public eStFilerType FilerType
+        public unsafe eStFilerType FilerType
         {
-            get { throw new NotImplementedException("files"); }
+            get
+            {
+                eStFilerType type = (eStFilerType)this.m_pIStFilerInfo->GetFilerType();
+                GC.KeepAlive( this );
+                return type;
+            }
         }
 
-        public string FilerName
+        public unsafe string FilerName
         {
-            get { throw new NotImplementedException("files"); }
+            get
+            {
+                string name = Module1.ToManagedString( this.m_pIStFilerInfo->GetFilerName() );
+                GC.KeepAlive( this );
+                return name;
+            }
         }
 
         #endregion

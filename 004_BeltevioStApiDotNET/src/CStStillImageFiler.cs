@@ -112,34 +112,97 @@ namespace Beltevio.StApiDotNET
 
 		public bool IsSaveSupported( eStPixelFormatNamingConvention pixelFormatNamingConvention, eStStillImageFileFormat stillImageFileFormat )
 		{
-			throw new NotImplementedException("files");
+			CheckStatus();
+			bool supported = m_pIStStillImageFiler->IsSaveSupported( Module1.MapPixelFormat( pixelFormatNamingConvention ), ToNative_SIFF( stillImageFileFormat ) );
+			GC.KeepAlive( this );
+			return supported;
 		}
 
 		public bool IsLoadSupported( eStPixelFormatNamingConvention pixelFormatNamingConvention, eStStillImageFileFormat stillImageFileFormat )
 		{
-			throw new NotImplementedException("files");
+			CheckStatus();
+			bool supported = m_pIStStillImageFiler->IsLoadSupported( Module1.MapPixelFormat( pixelFormatNamingConvention ), ToNative_SIFF( stillImageFileFormat ) );
+			GC.KeepAlive( this );
+			return supported;
 		}
 
 		public void Save( IStImage image, eStStillImageFileFormat stillImageFileFormat, string fileName )
 		{
-			throw new NotImplementedException("files");
+			CheckStatus();
+			try
+			{
+				m_pIStStillImageFiler->Save( Module1.ToNativeImage( image.Handle ), ToNative_SIFF( stillImageFileFormat ), fileName );
+				GC.KeepAlive( this );
+			}
+			catch( StApi.GenTLException e )
+			{
+				throw Module1.ToManagedException( e );
+			}
 		}
 
+		/// <summary>
+		/// A raw file loads in its own pixel format, a picture as Mono8 (8-bit gray) or RGB8.
+		/// </summary>
 		public void Load( IStImageBuffer imageBuffer, string fileName )
 		{
-			throw new NotImplementedException("files");
+			CheckStatus();
+			try
+			{
+				m_pIStStillImageFiler->Load( Module1.ToNativeImageBuffer( imageBuffer.Handle ), fileName );
+				GC.KeepAlive( this );
+			}
+			catch( StApi.GenTLException e )
+			{
+				throw Module1.ToManagedException( e );
+			}
 		}
 
 		public uint Quality
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get
+			{
+				CheckStatus();
+				uint quality = m_pIStStillImageFiler->GetQuality();
+				GC.KeepAlive( this );
+				return quality;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStStillImageFiler->SetQuality( value );
+					GC.KeepAlive( this );
+				}
+				catch( StApi.GenTLException e )
+				{
+					throw Module1.ToManagedException( e );
+				}
+			}
 		}
 
 		public int CompressionLevel
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get
+			{
+				CheckStatus();
+				int level = m_pIStStillImageFiler->GetCompressionLevel();
+				GC.KeepAlive( this );
+				return level;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStStillImageFiler->SetCompressionLevel( value );
+					GC.KeepAlive( this );
+				}
+				catch( StApi.GenTLException e )
+				{
+					throw Module1.ToManagedException( e );
+				}
+			}
 		}
 	}
 }

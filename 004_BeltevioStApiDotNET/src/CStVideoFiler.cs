@@ -86,60 +86,72 @@ namespace Beltevio.StApiDotNET
 			GC.KeepAlive( this );
 		}
 
+		/// <summary>
+		/// The filer's members over the same native filer, once the filer is known not to be disposed.
+		/// </summary>
+		private CStVideoFilerInside Inside
+		{
+			get
+			{
+				CheckStatus();
+				return new CStVideoFilerInside( (IntPtr)m_pIStVideoFiler );
+			}
+		}
+
 		public eStVideoFileFormat VideoFileFormat
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get { return Inside.VideoFileFormat; }
+			set { Inside.VideoFileFormat = value; }
 		}
 
 		public eStVideoFileCompression VideoFileCompression
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get { return Inside.VideoFileCompression; }
+			set { Inside.VideoFileCompression = value; }
 		}
 
 		public double FPS
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get { return Inside.FPS; }
+			set { Inside.FPS = value; }
 		}
 
 		public void RegisterFileName( string fileName )
 		{
-			throw new NotImplementedException("files");
+			Inside.RegisterFileName( fileName );
 		}
 
 		public void RegisterIStImage( IStImage image, uint frameNumber )
 		{
-			throw new NotImplementedException("files");
+			Inside.RegisterIStImage( image, frameNumber );
 		}
 
 		public bool IsStopped
 		{
-			get { throw new NotImplementedException("files"); }
+			get { return Inside.IsStopped; }
 		}
 
 		public void Reset()
 		{
-			throw new NotImplementedException("files");
+			Inside.Reset();
 		}
 
 		public uint Quality
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get { return Inside.Quality; }
+			set { Inside.Quality = value; }
 		}
 
 		public bool ReverseY
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get { return Inside.ReverseY; }
+			set { Inside.ReverseY = value; }
 		}
 
 		public uint MaximumFrameCountPerFile
 		{
-			get { throw new NotImplementedException("files"); }
-			set { throw new NotImplementedException("files"); }
+			get { return Inside.MaximumFrameCountPerFile; }
+			set { Inside.MaximumFrameCountPerFile = value; }
 		}
 	}
 }

@@ -525,60 +525,182 @@ namespace Beltevio.StApiDotNET
             m_pIStVideoFiler = (StApi.IStVideoFiler*)handle.ToPointer();
         }
 
-        public eStVideoFileFormat VideoFileFormat
+        public unsafe eStVideoFileFormat VideoFileFormat
         {
-            get { throw new NotImplementedException("files"); }
-            set { throw new NotImplementedException("files"); }
+            get
+            {
+                eStVideoFileFormat value = (eStVideoFileFormat)m_pIStVideoFiler->GetVideoFileFormat();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStVideoFiler->SetVideoFileFormat((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public eStVideoFileCompression VideoFileCompression
+        public unsafe eStVideoFileCompression VideoFileCompression
         {
-            get { throw new NotImplementedException("files"); }
-            set { throw new NotImplementedException("files"); }
+            get
+            {
+                eStVideoFileCompression value = (eStVideoFileCompression)m_pIStVideoFiler->GetVideoFileCompression();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStVideoFiler->SetVideoFileCompression((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public double FPS
+        public unsafe double FPS
         {
-            get { throw new NotImplementedException("files"); }
-            set { throw new NotImplementedException("files"); }
+            get
+            {
+                double value = m_pIStVideoFiler->GetFPS();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStVideoFiler->SetFPS(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public void RegisterFileName(string fileName)
+        public unsafe void RegisterFileName(string fileName)
         {
-            throw new NotImplementedException("files");
+            m_pIStVideoFiler->RegisterFileName(fileName);
+            GC.KeepAlive(this);
         }
 
-        public void RegisterIStImage(IStImage image, uint frameNumber)
+        /// <summary>
+        /// Appends the image to the current file; a gap after the last frame number repeats the last
+        /// frame.
+        /// </summary>
+        public unsafe void RegisterIStImage(IStImage image, uint frameNumber)
         {
-            throw new NotImplementedException("files");
+            try
+            {
+                m_pIStVideoFiler->RegisterIStImage(Module1.ToNativeImage(image.Handle), frameNumber);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public bool IsStopped
+        public unsafe bool IsStopped
         {
-            get { throw new NotImplementedException("files"); }
+            get
+            {
+                bool stopped = m_pIStVideoFiler->IsStopped();
+                GC.KeepAlive(this);
+                return stopped;
+            }
         }
 
-        public void Reset()
+        public unsafe void Reset()
         {
-            throw new NotImplementedException("files");
+            try
+            {
+                m_pIStVideoFiler->Reset();
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public uint Quality
+        public unsafe uint Quality
         {
-            get { throw new NotImplementedException("files"); }
-            set { throw new NotImplementedException("files"); }
+            get
+            {
+                uint value = m_pIStVideoFiler->GetQuality();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStVideoFiler->SetQuality(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public bool ReverseY
+        public unsafe bool ReverseY
         {
-            get { throw new NotImplementedException("files"); }
-            set { throw new NotImplementedException("files"); }
+            get
+            {
+                bool value = m_pIStVideoFiler->GetReverseY();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStVideoFiler->SetReverseY(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public uint MaximumFrameCountPerFile
+        public unsafe uint MaximumFrameCountPerFile
         {
-            get { throw new NotImplementedException("files"); }
-            set { throw new NotImplementedException("files"); }
+            get
+            {
+                uint value = m_pIStVideoFiler->GetMaximumFrameCountPerFile();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStVideoFiler->SetMaximumFrameCountPerFile(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
     }
 

@@ -78,7 +78,7 @@ namespace StApi
 
         public static IStFilerReleasable* CreateIStFiler(EStFilerType_t type)
         {
-            return (IStFilerReleasable*)Native.New(new StandIn("filer", (int)type, IntPtr.Zero));
+            return (IStFilerReleasable*)Native.New(Filer.Create(type));
         }
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type)
@@ -98,7 +98,7 @@ namespace StApi
 
         public static IStFeatureBagReleasable* CreateIStFeatureBag()
         {
-            return (IStFeatureBagReleasable*)Native.New(new StandIn("feature bag", 0, IntPtr.Zero));
+            return (IStFeatureBagReleasable*)Native.New(new FeatureBag());
         }
 
         public static IStImageBufferReleasable* CreateIStImageBuffer(IStAllocator* allocator)
