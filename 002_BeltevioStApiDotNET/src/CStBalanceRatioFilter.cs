@@ -44,40 +44,115 @@ namespace Beltevio.StApiDotNET
             m_pIStBalanceRatioFilter = null;
         }
 
-        public double GetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector)
+        public unsafe double GetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                double value = m_pIStBalanceRatioFilter->GetBalanceRatio(ToNative_BRS(balanceRatioSelector));
+                GC.KeepAlive(this);
+                return value;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector, double value)
+        public unsafe void SetBalanceRatio(eStBalanceRatioSelector balanceRatioSelector, double value)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                m_pIStBalanceRatioFilter->SetBalanceRatio(ToNative_BRS(balanceRatioSelector), value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public int GetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector)
+        public unsafe int GetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                int value = m_pIStBalanceRatioFilter->GetOffsetLevelBeforeGain(ToNative_BRS(balanceRatioSelector));
+                GC.KeepAlive(this);
+                return value;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector, int value)
+        public unsafe void SetOffsetLevelBeforeGain(eStBalanceRatioSelector balanceRatioSelector, int value)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                m_pIStBalanceRatioFilter->SetOffsetLevelBeforeGain(ToNative_BRS(balanceRatioSelector), value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public int GetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector)
+        public unsafe int GetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                int value = m_pIStBalanceRatioFilter->GetOffsetLevelAfterGain(ToNative_BRS(balanceRatioSelector));
+                GC.KeepAlive(this);
+                return value;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector, int value)
+        public unsafe void SetOffsetLevelAfterGain(eStBalanceRatioSelector balanceRatioSelector, int value)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                m_pIStBalanceRatioFilter->SetOffsetLevelAfterGain(ToNative_BRS(balanceRatioSelector), value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public eStBalanceWhiteAuto BalanceWhiteAuto
+        public unsafe eStBalanceWhiteAuto BalanceWhiteAuto
         {
-            get { throw new System.NotImplementedException("filters-1"); }
-            set { throw new System.NotImplementedException("filters-1"); }
+            get
+            {
+                CheckStatus();
+                eStBalanceWhiteAuto value = (eStBalanceWhiteAuto)m_pIStBalanceRatioFilter->GetBalanceWhiteAuto();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                CheckStatus();
+                try
+                {
+                    m_pIStBalanceRatioFilter->SetBalanceWhiteAuto((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
         #region Dispose

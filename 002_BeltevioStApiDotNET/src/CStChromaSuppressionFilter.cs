@@ -40,24 +40,62 @@ namespace Beltevio.StApiDotNET
             m_pIStChromaSuppressionFilter = null;
         }
 
-        public uint GetThresholdValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector)
+        public unsafe uint GetThresholdValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                uint value = m_pIStChromaSuppressionFilter->GetThresholdValue(ToNative_CSPS(chromaSuppressionPartSelector));
+                GC.KeepAlive(this);
+                return value;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetThresholdValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector, uint value)
+        public unsafe void SetThresholdValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector, uint value)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                m_pIStChromaSuppressionFilter->SetThresholdValue(ToNative_CSPS(chromaSuppressionPartSelector), value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public uint GetSuppressionValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector)
+        public unsafe uint GetSuppressionValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                uint value = m_pIStChromaSuppressionFilter->GetSuppressionValue(ToNative_CSPS(chromaSuppressionPartSelector));
+                GC.KeepAlive(this);
+                return value;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetSuppressionValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector, uint value)
+        public unsafe void SetSuppressionValue(eStChromaSuppressionPartSelector chromaSuppressionPartSelector, uint value)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                m_pIStChromaSuppressionFilter->SetSuppressionValue(ToNative_CSPS(chromaSuppressionPartSelector), value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
         #region Dispose

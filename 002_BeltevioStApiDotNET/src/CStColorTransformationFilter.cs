@@ -41,32 +41,105 @@ namespace Beltevio.StApiDotNET
             m_pIStColorTransformationFilter = null;
         }
 
-        public bool ColorTransformationEnable
+        public unsafe bool ColorTransformationEnable
         {
-            get { throw new System.NotImplementedException("filters-1"); }
-            set { throw new System.NotImplementedException("filters-1"); }
+            get
+            {
+                CheckStatus();
+                bool value = m_pIStColorTransformationFilter->GetColorTransformationEnable();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                CheckStatus();
+                try
+                {
+                    m_pIStColorTransformationFilter->SetColorTransformationEnable(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public double GetColorTransformationValue(eStColorTransformationValueSelector colorTransformationValueSelector)
+        public unsafe double GetColorTransformationValue(eStColorTransformationValueSelector colorTransformationValueSelector)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                double value = m_pIStColorTransformationFilter->GetColorTransformationValue(ToNative_CTVS(colorTransformationValueSelector));
+                GC.KeepAlive(this);
+                return value;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetColorTransformationValue(eStColorTransformationValueSelector colorTransformationValueSelector, double value)
+        public unsafe void SetColorTransformationValue(eStColorTransformationValueSelector colorTransformationValueSelector, double value)
         {
-            throw new System.NotImplementedException("filters-1");
+            CheckStatus();
+            try
+            {
+                m_pIStColorTransformationFilter->SetColorTransformationValue(ToNative_CTVS(colorTransformationValueSelector), value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public double HueCorrection
+        public unsafe double HueCorrection
         {
-            get { throw new System.NotImplementedException("filters-1"); }
-            set { throw new System.NotImplementedException("filters-1"); }
+            get
+            {
+                CheckStatus();
+                double value = m_pIStColorTransformationFilter->GetHueCorrection();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                CheckStatus();
+                try
+                {
+                    m_pIStColorTransformationFilter->SetHueCorrection(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public double SaturationCorrection
+        public unsafe double SaturationCorrection
         {
-            get { throw new System.NotImplementedException("filters-1"); }
-            set { throw new System.NotImplementedException("filters-1"); }
+            get
+            {
+                CheckStatus();
+                double value = m_pIStColorTransformationFilter->GetSaturationCorrection();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                CheckStatus();
+                try
+                {
+                    m_pIStColorTransformationFilter->SetSaturationCorrection(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
         #region Dispose

@@ -48,16 +48,52 @@ namespace Beltevio.StApiDotNET
 			m_pIStEdgeEnhancementFilter = null;
 		}
 
-		public double Strength
+		public unsafe double Strength
 		{
-			get { throw new System.NotImplementedException("filters-1"); }
-			set { throw new System.NotImplementedException("filters-1"); }
+			get
+			{
+				CheckStatus();
+				double value = m_pIStEdgeEnhancementFilter->GetStrength();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStEdgeEnhancementFilter->SetStrength(value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
-		public uint Threshold
+		public unsafe uint Threshold
 		{
-			get { throw new System.NotImplementedException("filters-1"); }
-			set { throw new System.NotImplementedException("filters-1"); }
+			get
+			{
+				CheckStatus();
+				uint value = m_pIStEdgeEnhancementFilter->GetThreshold();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStEdgeEnhancementFilter->SetThreshold(value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
 		/// <summary>

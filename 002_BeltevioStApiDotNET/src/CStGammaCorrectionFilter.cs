@@ -47,10 +47,28 @@ namespace Beltevio.StApiDotNET
 			m_pIStGammaCorrectionFilter = null;
 		}
 
-		public double GammaValue
+		public unsafe double GammaValue
 		{
-			get { throw new System.NotImplementedException("filters-1"); }
-			set { throw new System.NotImplementedException("filters-1"); }
+			get
+			{
+				CheckStatus();
+				double value = m_pIStGammaCorrectionFilter->GetGammaValue();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStGammaCorrectionFilter->SetGammaValue(value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
         /// <summary>

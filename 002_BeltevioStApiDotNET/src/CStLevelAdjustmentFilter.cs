@@ -86,36 +86,140 @@ namespace Beltevio.StApiDotNET
       m_pIStLevelAdjustmentFilter = null;
     }
 
-    public eStLevelAdjustmentMode LevelAdjustmentMode
+    public unsafe eStLevelAdjustmentMode LevelAdjustmentMode
     {
-      get { throw new System.NotImplementedException("filters-1"); }
-      set { throw new System.NotImplementedException("filters-1"); }
+      get
+      {
+        CheckStatus();
+        eStLevelAdjustmentMode value = (eStLevelAdjustmentMode)m_pIStLevelAdjustmentFilter->GetLevelAdjustmentMode();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStLevelAdjustmentFilter->SetLevelAdjustmentMode((int)value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public eStLevelAdjustmentCorrectionPointsInterpolationMode LevelAdjustmentCorrectionPointsInterpolationMode
+    public unsafe eStLevelAdjustmentCorrectionPointsInterpolationMode LevelAdjustmentCorrectionPointsInterpolationMode
     {
-      get { throw new System.NotImplementedException("filters-1"); }
-      set { throw new System.NotImplementedException("filters-1"); }
+      get
+      {
+        CheckStatus();
+        eStLevelAdjustmentCorrectionPointsInterpolationMode value = (eStLevelAdjustmentCorrectionPointsInterpolationMode)m_pIStLevelAdjustmentFilter->GetLevelAdjustmentCorrectionPointsInterpolationMode();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStLevelAdjustmentFilter->SetLevelAdjustmentCorrectionPointsInterpolationMode((int)value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
+    /// <summary>
+    /// All correction points of the component.
+    /// </summary>
     public SStLevelAdjustPointInfo[] GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent)
     {
-      throw new System.NotImplementedException("filters-1");
+      GetLevelAdjustmentCorrectionPoints(pixelComponent, out uint pointCount);
+      GetLevelAdjustmentCorrectionPoints(pixelComponent, pointCount, out SStLevelAdjustPointInfo[] levelAdjustPointList);
+      return levelAdjustPointList;
     }
 
-    public void GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, uint pointCount, out SStLevelAdjustPointInfo[] levelAdjustPointList)
+    /// <summary>
+    /// The first pointCount correction points of the component (all of them when it has fewer),
+    /// read through a native point list.
+    /// </summary>
+    public unsafe void GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, uint pointCount, out SStLevelAdjustPointInfo[] levelAdjustPointList)
     {
-      throw new System.NotImplementedException("filters-1");
+      CheckStatus();
+      std.bm list;
+      Module1.ConstructLevelAdjustPointList(&list);
+      try
+      {
+        Module1.LevelAdjustPointListResize(&list, pointCount);
+        uint count = Math.Min(pointCount, m_pIStLevelAdjustmentFilter->GetLevelAdjustmentCorrectionPoints(Module1.ToNativePixelComponent(pixelComponent), Module1.LevelAdjustPointListAt(&list, 0), pointCount));
+        levelAdjustPointList = new SStLevelAdjustPointInfo[count];
+        for (uint i = 0; i < count; i++)
+        {
+          StApi._SStLevelAdjustPointInfo* point = Module1.LevelAdjustPointListAt(&list, i);
+          levelAdjustPointList[i] = new SStLevelAdjustPointInfo(point->Input, point->Output);
+        }
+        GC.KeepAlive(this);
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
+      finally
+      {
+        Module1.ReleaseNativeBuffer(&list);
+      }
     }
 
-    public void GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, out uint pointCount)
+    /// <summary>
+    /// How many correction points the component has.
+    /// </summary>
+    public unsafe void GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, out uint pointCount)
     {
-      throw new System.NotImplementedException("filters-1");
+      CheckStatus();
+      try
+      {
+        pointCount = m_pIStLevelAdjustmentFilter->GetLevelAdjustmentCorrectionPoints(Module1.ToNativePixelComponent(pixelComponent), null, 0);
+        GC.KeepAlive(this);
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
-    public void SetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, System.Collections.Generic.IList<SStLevelAdjustPointInfo> levelAdjustPointList)
+    /// <summary>
+    /// Replaces the component's correction points, handed over in a native point list.
+    /// </summary>
+    public unsafe void SetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, System.Collections.Generic.IList<SStLevelAdjustPointInfo> levelAdjustPointList)
     {
-      throw new System.NotImplementedException("filters-1");
+      CheckStatus();
+      std.bm list;
+      Module1.ConstructLevelAdjustPointList(&list);
+      try
+      {
+        Module1.LevelAdjustPointListResize(&list, (ulong)levelAdjustPointList.Count);
+        for (int i = 0; i < levelAdjustPointList.Count; i++)
+        {
+          StApi._SStLevelAdjustPointInfo* point = Module1.LevelAdjustPointListAt(&list, (ulong)i);
+          point->Input = levelAdjustPointList[i].Input;
+          point->Output = levelAdjustPointList[i].Output;
+        }
+        m_pIStLevelAdjustmentFilter->SetLevelAdjustmentCorrectionPoints(Module1.ToNativePixelComponent(pixelComponent), Module1.LevelAdjustPointListAt(&list, 0), (uint)levelAdjustPointList.Count);
+        GC.KeepAlive(this);
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
+      finally
+      {
+        Module1.ReleaseNativeBuffer(&list);
+      }
     }
 
     [HandleProcessCorruptedStateExceptions()]

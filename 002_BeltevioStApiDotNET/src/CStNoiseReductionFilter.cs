@@ -63,16 +63,52 @@ namespace Beltevio.StApiDotNET
       m_pIStNoiseReductionFilter = null;
     }
 
-    public eStNoiseReductionMode NoiseReductionMode
+    public unsafe eStNoiseReductionMode NoiseReductionMode
     {
-      get { throw new System.NotImplementedException("filters-1"); }
-      set { throw new System.NotImplementedException("filters-1"); }
+      get
+      {
+        CheckStatus();
+        eStNoiseReductionMode value = (eStNoiseReductionMode)m_pIStNoiseReductionFilter->GetNoiseReductionMode();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStNoiseReductionFilter->SetNoiseReductionMode((int)value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public bool CalibrationEnable
+    public unsafe bool CalibrationEnable
     {
-      get { throw new System.NotImplementedException("filters-1"); }
-      set { throw new System.NotImplementedException("filters-1"); }
+      get
+      {
+        CheckStatus();
+        bool value = m_pIStNoiseReductionFilter->GetCalibrationEnable();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStNoiseReductionFilter->SetCalibrationEnable(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
     [HandleProcessCorruptedStateExceptions()]

@@ -222,17 +222,43 @@ internal partial class Module1
 		return StApi.Functions.CreateIStWnd((StApi._EStWindowType_t)Beltevio.StApiDotNET.eStWindowType.ImageDisplay, p0);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe StApi._SStLevelAdjustPointInfo* LevelAdjustPointListAt(std.bm* p0, ulong p1);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	internal static unsafe StApi._SStLevelAdjustPointInfo* LevelAdjustPointListAt(std.bm* p0, ulong p1)
+	{
+		return (StApi._SStLevelAdjustPointInfo*)((ulong*)p0)[0] + p1;
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void LevelAdjustPointListResize(std.bm* p0, ulong p1);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	internal static unsafe void LevelAdjustPointListResize(std.bm* p0, ulong p1)
+	{
+		// resize on the std::vector: new storage of exactly p1 points, the old ones copied and
+		// the rest zero.
+		ulong* slots = (ulong*)p0;
+		ulong size = (ulong)sizeof(StApi._SStLevelAdjustPointInfo), count = (slots[1] - slots[0]) / size;
+		void* storage = p1 == 0uL ? null : @new(p1 * size);
+		for (ulong i = 0; i < p1; i++)
+		{
+			((StApi._SStLevelAdjustPointInfo*)storage)[i] = i < count ? *LevelAdjustPointListAt(p0, i) : default;
+		}
+		DestroyLevelAdjustPointList(p0);
+		slots[0] = (ulong)storage;
+		slots[1] = slots[2] = slots[0] + p1 * size;
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DestroyLevelAdjustPointList(std.bm* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	internal static unsafe void DestroyLevelAdjustPointList(std.bm* p0)
+	{
+		ulong* slots = (ulong*)p0;
+		if (slots[0] != 0uL)
+		{
+			delete((void*)slots[0], slots[2] - slots[0]);
+		}
+		ConstructLevelAdjustPointList(p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bm* ConstructLevelAdjustPointList(std.bm* p0);
+	internal static unsafe std.bm* ConstructLevelAdjustPointList(std.bm* p0)
+	{
+		// An empty std::vector: begin, end and capacity all null.
+		((ulong*)p0)[0] = ((ulong*)p0)[1] = ((ulong*)p0)[2] = 0uL;
+		return p0;
+	}
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.bs* ConstructSourceLocation(GenICam_3_4_Beltevio.bs* p0, sbyte* p1, int p2, sbyte* p3);

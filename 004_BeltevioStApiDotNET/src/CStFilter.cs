@@ -62,24 +62,55 @@ namespace Beltevio.StApiDotNET
             throw new NotImplementedException("events");
         }
 
-        public IStFilterInfo GetIStFilterInfo()
+        public unsafe IStFilterInfo GetIStFilterInfo()
         {
-            throw new NotImplementedException("filters-1");
+            IStFilterInfo info = new CStFilterInfo((IntPtr)m_pIStFilter->GetIStFilterInfo());
+            GC.KeepAlive(this);
+            return info;
         }
 
-        public IStImage Filter(IStImage image)
+        /// <summary>
+        /// Filters the image in place and returns it; a pixel format the filter does not handle
+        /// throws.
+        /// </summary>
+        public unsafe IStImage Filter(IStImage image)
         {
-            throw new NotImplementedException("filters-1");
+            try
+            {
+                m_pIStFilter->Filter(Module1.ToNativeImage(image.Handle));
+                GC.KeepAlive(this);
+                return image;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+        /// <summary>
+        /// The filter's settings as a node map.
+        /// </summary>
+        public unsafe Beltevio.GenApiDotNET.INodeMap GetINodeMap()
         {
-            throw new NotImplementedException("filters-1");
+            Beltevio.GenApiDotNET.INodeMap nodeMap = new Beltevio.GenApiDotNET.NodeMap(m_pIStFilter->GetINodeMap());
+            GC.KeepAlive(this);
+            return nodeMap;
         }
 
-        public void CopySettings(IStFilter filter)
+        /// <summary>
+        /// Takes the settings of another filter of the same type.
+        /// </summary>
+        public unsafe void CopySettings(IStFilter filter)
         {
-            throw new NotImplementedException("filters-1");
+            try
+            {
+                m_pIStFilter->CopySettings((StApi.IStFilter*)filter.Handle.ToPointer());
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
     }
 }

@@ -26,19 +26,34 @@ namespace Beltevio.StApiDotNET
            }
         }
 
-        public eStFilterType FilterType
+        public unsafe eStFilterType FilterType
         {
-            get { throw new System.NotImplementedException("filters-1"); }
+            get
+            {
+                eStFilterType value = (eStFilterType)m_pIStFilterInfo->GetFilterType();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public String FilterName
+        public unsafe String FilterName
         {
-            get { throw new System.NotImplementedException("filters-1"); }
+            get
+            {
+                String value = Module1.ToManagedString(m_pIStFilterInfo->GetFilterName());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public bool IsSupported(eStPixelFormatNamingConvention pixelFormatNamingConvention)
+        /// <summary>
+        /// True when the filter handles images of this pixel format.
+        /// </summary>
+        public unsafe bool IsSupported(eStPixelFormatNamingConvention pixelFormatNamingConvention)
         {
-            throw new System.NotImplementedException("filters-1");
+            bool supported = m_pIStFilterInfo->IsSupported(Module1.MapPixelFormat(pixelFormatNamingConvention));
+            GC.KeepAlive(this);
+            return supported;
         }
     }
 }

@@ -63,7 +63,7 @@ namespace StApi
     {
         public static IStFilterReleasable* CreateIStFilter(EStFilterType_t type)
         {
-            return (IStFilterReleasable*)Native.New(new StandIn("filter", (int)type, IntPtr.Zero));
+            return (IStFilterReleasable*)Native.New(ImageFilter.Create(type) ?? new StandIn("filter", (int)type, IntPtr.Zero));
         }
 
         public static IStFilterReleasable* CreateIStFilter(EStFilterType_t type, IStSpecificTypeAllocator* allocator)

@@ -436,9 +436,11 @@ namespace StApi
         internal System.IntPtr handle;
     }
 
+    /// <summary>A correction point of the level adjustment filter: a value before and after.</summary>
     public unsafe partial struct _SStLevelAdjustPointInfo
     {
-        internal System.IntPtr handle;
+        public double Input;
+        public double Output;
     }
 
     public enum EStBalanceRatioSelector_t
@@ -486,6 +488,18 @@ namespace StApi
 
     public enum EStFilterType_t
     {
+        StFilterType_GammaCorrection,
+        StFilterType_ColorTransformation,
+        StFilterType_EdgeEnhancement,
+        StFilterType_BalanceRatio,
+        StFilterType_NoiseReduction,
+        StFilterType_FlatFieldCorrection,
+        StFilterType_ChromaSuppression,
+        StFilterType_SNMeasurement,
+        StFilterType_GraphData,
+        StFilterType_ImageAveraging,
+        StFilterType_DefectivePixelDetection,
+        StFilterType_LevelAdjustment,
     }
 
     public enum EStPixelComponent_t
