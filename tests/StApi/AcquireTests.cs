@@ -17,7 +17,7 @@ namespace Tests.StApi
             nodeMap.GetNode<IInteger>("Width").Value = width;
             nodeMap.GetNode<IInteger>("Height").Value = height;
             nodeMap.GetNode<IEnum>("PixelFormat").StringValue = format;
-            nodeMap.GetNode<IFloat>("ExposureTime").Value = 2000;
+            nodeMap.GetNode<IFloat>("ExposureTime").Value = 10000;
             return device;
         }
 
