@@ -48,24 +48,56 @@ namespace Beltevio.StApiDotNET
 
 
     #region メソッド
-    public uint Count
+    public unsafe uint Count
     {
-      get { throw new System.NotImplementedException("convert"); }
+      get
+      {
+        uint value = m_pIStPixelComponentValue->GetCount();
+        GC.KeepAlive(this);
+        return value;
+      }
     }
 
-    public long GetValue(uint index)
+    public unsafe long GetValue(uint index)
     {
-      throw new System.NotImplementedException("convert");
+      try
+      {
+        long value = m_pIStPixelComponentValue->GetValue(index);
+        GC.KeepAlive(this);
+        return value;
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
-    public eStPixelComponent GetPixelComponent(uint index)
+    public unsafe eStPixelComponent GetPixelComponent(uint index)
     {
-      throw new System.NotImplementedException("convert");
+      try
+      {
+        eStPixelComponent value = Module1.ToManagedPixelComponent(m_pIStPixelComponentValue->GetPixelComponent(index));
+        GC.KeepAlive(this);
+        return value;
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
-    public double GetValueF(uint index)
+    public unsafe double GetValueF(uint index)
     {
-      throw new System.NotImplementedException("convert");
+      try
+      {
+        double value = m_pIStPixelComponentValue->GetValueF(index);
+        GC.KeepAlive(this);
+        return value;
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
     #endregion
 

@@ -57,34 +57,46 @@ namespace Beltevio.StApiDotNET
       m_pIStPixelFormatConverter = null;
     }
 
+    /// <summary>
+    /// The converter's members over the same native converter, once it is known not to be disposed.
+    /// </summary>
+    private unsafe CStPixelFormatConverterInside Inside
+    {
+      get
+      {
+        CheckStatus();
+        return new CStPixelFormatConverterInside((IntPtr)m_pIStPixelFormatConverter);
+      }
+    }
+
     public eStPixelFormatNamingConvention DestinationPixelFormat
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get { return Inside.DestinationPixelFormat; }
+      set { Inside.DestinationPixelFormat = value; }
     }
 
     public bool ReverseY
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get { return Inside.ReverseY; }
+      set { Inside.ReverseY = value; }
     }
 
     public eStBayerInterpolationMethod BayerInterpolationMethod
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get { return Inside.BayerInterpolationMethod; }
+      set { Inside.BayerInterpolationMethod = value; }
     }
 
     public double GammaValue
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get { return Inside.GammaValue; }
+      set { Inside.GammaValue = value; }
     }
 
     public bool DestinationPixelFormatNodeLock
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get { return Inside.DestinationPixelFormatNodeLock; }
+      set { Inside.DestinationPixelFormatNodeLock = value; }
     }
 
     /// <summary>

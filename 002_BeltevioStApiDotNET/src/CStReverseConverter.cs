@@ -63,22 +63,65 @@ namespace Beltevio.StApiDotNET
       m_pIStReverseConverter = null;
     }
 
-    public bool ReverseX
+    public unsafe bool ReverseX
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get
+      {
+        CheckStatus();
+        bool value = m_pIStReverseConverter->GetReverseX();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        m_pIStReverseConverter->SetReverseX(value);
+        GC.KeepAlive(this);
+      }
     }
 
-    public bool ReverseY
+    public unsafe bool ReverseY
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get
+      {
+        CheckStatus();
+        bool value = m_pIStReverseConverter->GetReverseY();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        m_pIStReverseConverter->SetReverseY(value);
+        GC.KeepAlive(this);
+      }
     }
 
-    public eStRotationMode RotationMode
+    /// <summary>
+    /// A quarter turn swaps the width and height of the converted image.
+    /// </summary>
+    public unsafe eStRotationMode RotationMode
     {
-      get { throw new System.NotImplementedException("convert"); }
-      set { throw new System.NotImplementedException("convert"); }
+      get
+      {
+        CheckStatus();
+        eStRotationMode value = (eStRotationMode)m_pIStReverseConverter->GetRotationMode();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStReverseConverter->SetRotationMode((int)value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
     [HandleProcessCorruptedStateExceptions()]

@@ -294,15 +294,19 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StApi.IStFilterInfo* GetFilterInfo(StApi.EStFilterType_t p0);
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe StApi.IStPixelComponentInfo* GetPixelComponentInfo(StApi.EStPixelComponent_t p0);
+	internal static unsafe StApi.IStPixelComponentInfo* GetPixelComponentInfo(StApi.EStPixelComponent_t p0)
+	{
+		return StApi.Functions.GetIStPixelComponentInfo(p0);
+	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(sbyte* p0);
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(StApi.EStPixelFormatNamingConvention_t p0);
+	internal static unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(StApi.EStPixelFormatNamingConvention_t p0)
+	{
+		return StApi.Functions.GetIStPixelFormatInfo(p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe StApi.IStFeatureBagReleasable* CreateFeatureBag()
 	{

@@ -61,5 +61,40 @@ namespace Beltevio.StApiDotNET
 			}
 			return pOutput;
 		}
+
+		/// <summary>
+		/// The information of a pixel format: its bit counts, components, planes and filters.
+		/// </summary>
+		/// <param name="eStPixelFormatNamingConvention">The pixel format.</param>
+		/// <returns>Pixel format information.</returns>
+		public static unsafe IStPixelFormatInfo GetIStPixelFormatInfo( eStPixelFormatNamingConvention eStPixelFormatNamingConvention )
+		{
+			StApi.EStPixelFormatNamingConvention_t format = Module1.MapPixelFormat( eStPixelFormatNamingConvention );
+			try
+			{
+				return new CStPixelFormatInfo( (IntPtr)Module1.GetPixelFormatInfo( format ) );
+			}
+			catch( StApi.GenTLException e )
+			{
+				throw Module1.ToManagedException( e );
+			}
+		}
+
+		/// <summary>
+		/// The information of a pixel component: its name and bit count.
+		/// </summary>
+		/// <param name="eStPixelComponent">The pixel component.</param>
+		/// <returns>Pixel component information.</returns>
+		public static unsafe IStPixelComponentInfo GetIStPixelComponentInfo( eStPixelComponent eStPixelComponent )
+		{
+			try
+			{
+				return new CStPixelComponentInfo( (IntPtr)Module1.GetPixelComponentInfo( Module1.ToNativePixelComponent( eStPixelComponent ) ) );
+			}
+			catch( StApi.GenTLException e )
+			{
+				throw Module1.ToManagedException( e );
+			}
+		}
 	}
 }

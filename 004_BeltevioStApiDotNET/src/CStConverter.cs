@@ -51,30 +51,75 @@ namespace Beltevio.StApiDotNET
          throw new NotImplementedException("events");
       }
 
-      public IStConverterInfo GetIStConverterInfo()
+      public unsafe IStConverterInfo GetIStConverterInfo()
       {
-         throw new NotImplementedException("convert");
+         IStConverterInfo info = new CStConverterInfo((IntPtr)m_pIStConverter->GetIStConverterInfo());
+         GC.KeepAlive(this);
+         return info;
       }
 
-      public void Convert(IStImage srcImage, IStImageBuffer dstImageBuffer)
+      /// <summary>
+      /// Makes the image buffer hold the source image converted by this converter's settings.
+      /// </summary>
+      public unsafe void Convert(IStImage srcImage, IStImageBuffer dstImageBuffer)
       {
-         throw new NotImplementedException("convert");
+         try
+         {
+            m_pIStConverter->Convert(Module1.ToNativeImage(srcImage.Handle), Module1.ToNativeImageBuffer(dstImageBuffer.Handle));
+            GC.KeepAlive(this);
+         }
+         catch (StApi.GenTLException e)
+         {
+            throw Module1.ToManagedException(e);
+         }
       }
 
-      public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+      /// <summary>
+      /// The converter's settings as a node map.
+      /// </summary>
+      public unsafe Beltevio.GenApiDotNET.INodeMap GetINodeMap()
       {
-         throw new NotImplementedException("convert");
+         Beltevio.GenApiDotNET.INodeMap nodeMap = new Beltevio.GenApiDotNET.NodeMap(m_pIStConverter->GetINodeMap());
+         GC.KeepAlive(this);
+         return nodeMap;
       }
 
-      public UInt32 LinePitchAlignment
+      public unsafe UInt32 LinePitchAlignment
       {
-         get { throw new NotImplementedException("convert"); }
-         set { throw new NotImplementedException("convert"); }
+         get
+         {
+            UInt32 value = m_pIStConverter->GetLinePitchAlignment();
+            GC.KeepAlive(this);
+            return value;
+         }
+         set
+         {
+            try
+            {
+               m_pIStConverter->SetLinePitchAlignment(value);
+               GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+               throw Module1.ToManagedException(e);
+            }
+         }
       }
 
-      public void CopySettings(IStConverter converter)
+      /// <summary>
+      /// Takes the settings of another converter of the same type.
+      /// </summary>
+      public unsafe void CopySettings(IStConverter converter)
       {
-         throw new NotImplementedException("convert");
+         try
+         {
+            m_pIStConverter->CopySettings((StApi.IStConverter*)converter.Handle.ToPointer());
+            GC.KeepAlive(this);
+         }
+         catch (StApi.GenTLException e)
+         {
+            throw Module1.ToManagedException(e);
+         }
       }
    }
 }

@@ -25,19 +25,35 @@ namespace Beltevio.StApiDotNET
         }
     
 
-        public eStConverterType ConverterType
+        public unsafe eStConverterType ConverterType
         {
-            get { throw new System.NotImplementedException("convert"); }
+            get
+            {
+                eStConverterType value = (eStConverterType)m_pIStConverterInfo->GetConverterType();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public String ConverterName
+        public unsafe String ConverterName
         {
-            get { throw new System.NotImplementedException("convert"); }
+            get
+            {
+                String value = Module1.ToManagedString(m_pIStConverterInfo->GetConverterName());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public bool IsSupported(eStPixelFormatNamingConvention pixelFormatNamingConvention)
+        /// <summary>
+        /// Whether the converter takes source images of this pixel format.
+        /// </summary>
+        public unsafe bool IsSupported(eStPixelFormatNamingConvention pixelFormatNamingConvention)
         {
-            throw new System.NotImplementedException("convert");
+            StApi.EStPixelFormatNamingConvention_t format = Module1.MapPixelFormat(pixelFormatNamingConvention);
+            bool value = m_pIStConverterInfo->IsSupported(format);
+            GC.KeepAlive(this);
+            return value;
         }
     }
 }

@@ -25,17 +25,32 @@ namespace Beltevio.StApiDotNET
 
 		public eStPixelComponent Value
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				eStPixelComponent value = Module1.ToManagedPixelComponent( m_pIStPixelComponentInfo->GetValue( ) );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public String Name
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				String value = Module1.ToManagedString( m_pIStPixelComponentInfo->GetName( ) );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public UInt32 BitCount
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelComponentInfo->GetBitCount( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 	}
 }

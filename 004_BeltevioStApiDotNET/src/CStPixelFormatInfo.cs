@@ -19,87 +19,172 @@ namespace Beltevio.StApiDotNET
 
 		public virtual eStPixelFormatNamingConvention Value
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				eStPixelFormatNamingConvention value = Module1.ToManagedPixelFormat( m_pIStPixelFormatInfo->GetValue( ) );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual String Name
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				String value = Module1.ToManagedString( m_pIStPixelFormatInfo->GetName( ) );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual String Description
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				String value = Module1.ToManagedString( m_pIStPixelFormatInfo->GetDescription( ) );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual UInt32 EachPixelTotalBitCount
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelFormatInfo->GetEachPixelTotalBitCount( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual UInt32 EachComponentTotalBitCount
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelFormatInfo->GetEachComponentTotalBitCount( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual UInt32 EachComponentValidBitCount
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelFormatInfo->GetEachComponentValidBitCount( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual UInt32 EachPixelTotalComponentCount
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelFormatInfo->GetEachPixelTotalComponentCount( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual UInt32 PlaneCount
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelFormatInfo->GetPlaneCount( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual UInt32 PixelIncrementX
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelFormatInfo->GetPixelIncrementX( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual UInt32 PixelIncrementY
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				UInt32 value = m_pIStPixelFormatInfo->GetPixelIncrementY( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual bool IsColor
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				bool value = m_pIStPixelFormatInfo->IsColor( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual bool IsMono
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				bool value = m_pIStPixelFormatInfo->IsMono( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual bool IsBayer
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				bool value = m_pIStPixelFormatInfo->IsBayer( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual bool IsCompressed
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				bool value = m_pIStPixelFormatInfo->IsCompressed( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
+		/// <summary>
+		/// The colour filter over the pixel at (x, y), as the pattern seen from there.
+		/// </summary>
 		public virtual eStPixelColorFilter GetPixelColorFilter( UInt32 x, UInt32 y )
 		{
-			throw new System.NotImplementedException("convert");
+			eStPixelColorFilter value = (eStPixelColorFilter)m_pIStPixelFormatInfo->GetPixelColorFilter( x, y );
+			GC.KeepAlive( this );
+			return value;
 		}
 
 		public virtual bool IsPolarization
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				bool value = m_pIStPixelFormatInfo->IsPolarization( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 
 		public virtual eStOrderOfPolarizedFilters OrderOfPolarizedFilters
 		{
-			get { throw new System.NotImplementedException("convert"); }
+			get
+			{
+				eStOrderOfPolarizedFilters value = (eStOrderOfPolarizedFilters)m_pIStPixelFormatInfo->GetOrderOfPolarizedFilters( );
+				GC.KeepAlive( this );
+				return value;
+			}
 		}
 	}
 }

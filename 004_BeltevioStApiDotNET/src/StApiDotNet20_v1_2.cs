@@ -600,34 +600,104 @@ namespace Beltevio.StApiDotNET
             m_pIStPixelFormatConverter = (StApi.IStPixelFormatConverter*)handle.ToPointer();
         }
 
-        public eStPixelFormatNamingConvention DestinationPixelFormat
+        /// <summary>
+        /// The format the converter converts into; one it does not compute throws.
+        /// </summary>
+        public unsafe eStPixelFormatNamingConvention DestinationPixelFormat
         {
-            get { throw new NotImplementedException("convert"); }
-            set { throw new NotImplementedException("convert"); }
+            get
+            {
+                eStPixelFormatNamingConvention value = Module1.ToManagedPixelFormat(m_pIStPixelFormatConverter->GetDestinationPixelFormat());
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                StApi.EStPixelFormatNamingConvention_t format = Module1.MapPixelFormat(value);
+                try
+                {
+                    m_pIStPixelFormatConverter->SetDestinationPixelFormat(format);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public bool ReverseY
+        public unsafe bool ReverseY
         {
-            get { throw new NotImplementedException("convert"); }
-            set { throw new NotImplementedException("convert"); }
+            get
+            {
+                bool value = m_pIStPixelFormatConverter->GetReverseY();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStPixelFormatConverter->SetReverseY(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public eStBayerInterpolationMethod BayerInterpolationMethod
+        public unsafe eStBayerInterpolationMethod BayerInterpolationMethod
         {
-            get { throw new NotImplementedException("convert"); }
-            set { throw new NotImplementedException("convert"); }
+            get
+            {
+                eStBayerInterpolationMethod value = (eStBayerInterpolationMethod)m_pIStPixelFormatConverter->GetBayerInterpolationMethod();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStPixelFormatConverter->SetBayerInterpolationMethod((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public double GammaValue
+        public unsafe double GammaValue
         {
-            get { throw new NotImplementedException("convert"); }
-            set { throw new NotImplementedException("convert"); }
+            get
+            {
+                double value = m_pIStPixelFormatConverter->GetGammaValue();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStPixelFormatConverter->SetGammaValue(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public bool DestinationPixelFormatNodeLock
+        public unsafe bool DestinationPixelFormatNodeLock
         {
-            get { throw new NotImplementedException("convert"); }
-            set { throw new NotImplementedException("convert"); }
+            get
+            {
+                bool value = m_pIStPixelFormatConverter->GetDestinationPixelFormatNodeLock();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStPixelFormatConverter->SetDestinationPixelFormatNodeLock(value);
+                GC.KeepAlive(this);
+            }
         }
     }
 

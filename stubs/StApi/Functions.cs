@@ -73,7 +73,7 @@ namespace StApi
 
         public static IStConverterReleasable* CreateIStConverter(EStConverterType_t type)
         {
-            return (IStConverterReleasable*)Native.New(new StandIn("converter", (int)type, IntPtr.Zero));
+            return (IStConverterReleasable*)Native.New(Converter.Create(type));
         }
 
         public static IStFilerReleasable* CreateIStFiler(EStFilerType_t type)

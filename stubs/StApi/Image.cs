@@ -2,7 +2,9 @@
 // the pixel formats it holds, an image as width, height, format and bytes (a region of interest
 // shares its parent's bytes), and an image buffer whose memory may come from the caller's allocator.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace StApi
 {
@@ -18,7 +20,23 @@ namespace StApi
             EStPixelFormatNamingConvention_t.BayerGB8, EStPixelFormatNamingConvention_t.BayerBG8,
         };
 
+        /// <summary>The name of each format: the first member declared with its code (Mono12Packed before GVSP_Mono12Packed).</summary>
+        static readonly Dictionary<EStPixelFormatNamingConvention_t, string> names = typeof(EStPixelFormatNamingConvention_t)
+            .GetFields(BindingFlags.Public | BindingFlags.Static)
+            .GroupBy(f => (EStPixelFormatNamingConvention_t)f.GetValue(null))
+            .ToDictionary(g => g.Key, g => g.First().Name);
+
         public static bool IsHeld(EStPixelFormatNamingConvention_t format) => held.Contains(format);
+
+        /// <summary>The format's name, or fails with the SDK's error for a code that names no format.</summary>
+        public static string Name(EStPixelFormatNamingConvention_t format)
+        {
+            if (!names.TryGetValue(format, out string name))
+            {
+                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, $"0x{(int)format:X8} is not a pixel format.");
+            }
+            return name;
+        }
 
         /// <summary>Fails with the SDK's error for a format whose pixels the stand-in does not hold.</summary>
         public static void Check(EStPixelFormatNamingConvention_t format)
@@ -37,8 +55,8 @@ namespace StApi
 
         public static int Components(EStPixelFormatNamingConvention_t format)
         {
-            string name = format.ToString();
-            return name.StartsWith("RGBa") || name.StartsWith("BGRa") ? 4 : name.StartsWith("RGB") || name.StartsWith("BGR") ? 3 : 1;
+            string name = Name(format);
+            return name.Contains("RGBa") || name.Contains("BGRa") ? 4 : name.Contains("RGB") || name.Contains("BGR") || name.Contains("YCbCr") || name.Contains("YUV") ? 3 : 1;
         }
 
         public static int ComponentBytes(EStPixelFormatNamingConvention_t format) => PixelBits(format) / Components(format) / 8;
@@ -51,15 +69,24 @@ namespace StApi
         /// </summary>
         public static int IndexOf(EStPixelFormatNamingConvention_t format, EStPixelComponent_t component)
         {
-            string name = format.ToString();
-            switch ((int)component >> 24)
+            int kind = (int)component >> 24;
+            return kind == 0 ? -1 : Array.IndexOf(Kinds(format), kind);
+        }
+
+        /// <summary>
+        /// What each component of a pixel holds, as the top byte of EStPixelComponent_t (1 Mono,
+        /// 2 R, 3 G, 4 B), or 0: the alpha of RGBa/BGRa, and a Bayer pixel's one value, whose
+        /// colour depends on where the pixel lies.
+        /// </summary>
+        public static int[] Kinds(EStPixelFormatNamingConvention_t format)
+        {
+            string name = Name(format);
+            if (Components(format) == 1)
             {
-                case 1: return Components(format) == 1 && !name.StartsWith("Bayer") ? 0 : -1;
-                case 2: return name.StartsWith("RGB") ? 0 : name.StartsWith("BGR") ? 2 : -1;
-                case 3: return Components(format) >= 3 ? 1 : -1;
-                case 4: return name.StartsWith("RGB") ? 2 : name.StartsWith("BGR") ? 0 : -1;
-                default: return -1;
+                return new[] { name.StartsWith("Bayer") ? 0 : 1 };
             }
+            int[] colours = name.StartsWith("BGR") ? new[] { 4, 3, 2 } : new[] { 2, 3, 4 };
+            return colours.Concat(Enumerable.Repeat(0, Components(format) - 3)).ToArray();
         }
     }
 
@@ -218,18 +245,21 @@ namespace StApi
 
         public Image Checked => Image ?? throw new GenTLException(GenTLException.GC_ERR_NO_DATA, "The image buffer holds no image.");
 
-        /// <summary>Makes the buffer hold a new image of this size and format (its old memory is reused when large enough).</summary>
-        public Image Create(uint width, uint height, EStPixelFormatNamingConvention_t format)
+        /// <summary>
+        /// Makes the buffer hold a new image of this size and format, linePitch bytes a line (0:
+        /// no padding); its old memory is reused when large enough.
+        /// </summary>
+        public Image Create(uint width, uint height, EStPixelFormatNamingConvention_t format, uint linePitch = 0)
         {
             PixelFormats.Check(format);
-            uint size = width * height * (uint)PixelFormats.PixelBits(format) / 8;
+            uint size = linePitch != 0 ? linePitch * height : width * height * (uint)PixelFormats.PixelBits(format) / 8;
             if (memory == null || memory.Length < size)
             {
                 Free();
                 memory = allocator == IntPtr.Zero ? new byte[size] : IStAllocator.Allocate(allocator, size, out context);
             }
             Image?.Release();
-            Image = new Image(width, height, format, memory);
+            Image = new Image(width, height, format, memory, 0, linePitch);
             return Image;
         }
 
@@ -256,10 +286,15 @@ namespace StApi
 
         public void Copy(Image source)
         {
-            byte[] bytes = source.GetBytes();
-            Create(source.Width, source.Height, source.Format);
-            Buffer.BlockCopy(bytes, 0, memory, 0, bytes.Length);
-            Image.UserContext = source.UserContext;
+            Store(new Image(source.Width, source.Height, source.Format, source.GetBytes()) { UserContext = source.UserContext });
+        }
+
+        /// <summary>Makes the buffer hold an image that lies alone in its bytes, its line pitch kept.</summary>
+        public void Store(Image image)
+        {
+            Create(image.Width, image.Height, image.Format, image.LinePitch);
+            Buffer.BlockCopy(image.Data, 0, memory, 0, (int)(image.LinePitch * image.Height));
+            Image.UserContext = image.UserContext;
         }
 
         /// <summary>eStOperationType applied pixel by pixel: AbsoluteDifference 0, Subtraction 1, Addition 2, Division 3.</summary>
@@ -281,7 +316,7 @@ namespace StApi
                     }
                 }
             }
-            Copy(result);
+            Store(result);
         }
 
         void Free()

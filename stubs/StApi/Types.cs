@@ -478,6 +478,8 @@ namespace StApi
 
     public enum EStConverterType_t
     {
+        StConverterType_PixelFormat,
+        StConverterType_Reverse,
     }
 
     public enum EStFilerType_t
