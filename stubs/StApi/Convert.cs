@@ -120,7 +120,7 @@ namespace StApi
         public uint BitCount { get; }
     }
 
-    /// <summary>A converter: what it converts, into an image whose lines LinePitchAlignment pads.</summary>
+    /// <summary>A converter: it makes an image buffer hold its result, whose lines LinePitchAlignment pads.</summary>
     public abstract class Converter : StandIn
     {
         protected Converter(EStConverterType_t type, string name, params GenApi.Node[] settings)
@@ -154,15 +154,8 @@ namespace StApi
             set => Set(() => Setting<GenApi.IntegerNode>("LinePitchAlignment").Value = value);
         }
 
-        /// <summary>The source formats it converts: those whose pixels the stand-in holds.</summary>
-        public bool IsSupported(EStPixelFormatNamingConvention_t format) => PixelFormats.IsHeld(format);
-
         public void Convert(Image source, ImageBuffer destination)
         {
-            if (!IsSupported(source.Format))
-            {
-                throw new GenTLException(GenTLException.GC_ERR_NOT_IMPLEMENTED, $"{Name} does not convert {source.Format}.");
-            }
             destination.Store(Convert(source));
         }
 
@@ -301,8 +294,13 @@ namespace StApi
             int own = info.BayerColour(x, y);
             for (int colour = 0; colour < 3; colour++)
             {
+                if (colour == own)
+                {
+                    rgb[colour] = source.Get(x, y, 0);
+                    continue;
+                }
                 var found = new List<int>();
-                for (int n = 0; n < neighbourX.Length && colour != own; n++)
+                for (int n = 0; n < neighbourX.Length; n++)
                 {
                     long nx = x + neighbourX[n], ny = y + neighbourY[n];
                     if (nx >= 0 && ny >= 0 && nx < source.Width && ny < source.Height && info.BayerColour((uint)nx, (uint)ny) == colour)
@@ -310,7 +308,7 @@ namespace StApi
                         found.Add(source.Get((uint)nx, (uint)ny, 0));
                     }
                 }
-                rgb[colour] = colour == own ? source.Get(x, y, 0) : found.Count == 0 ? 0 : mean ? (int)Math.Round(found.Average(), MidpointRounding.AwayFromZero) : found[0];
+                rgb[colour] = found.Count == 0 ? 0 : mean ? (int)Math.Round(found.Average(), MidpointRounding.AwayFromZero) : found[0];
             }
             return rgb;
         }
@@ -485,7 +483,9 @@ namespace StApi
         Converter Self => Native.Of<Converter>(handle);
         public EStConverterType_t GetConverterType() => (EStConverterType_t)Self.Type;
         public sbyte* GetConverterName() => Native.CStr(Self.Name);
-        public bool IsSupported(EStPixelFormatNamingConvention_t format) => Self.IsSupported(format);
+
+        /// <summary>Both converters take every format whose pixels the stand-in holds.</summary>
+        public bool IsSupported(EStPixelFormatNamingConvention_t format) => PixelFormats.IsHeld(format);
     }
 
     public unsafe partial struct IStPixelFormatConverter
