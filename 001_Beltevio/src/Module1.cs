@@ -283,21 +283,24 @@ internal unsafe partial class Module1
     internal static GenApi_3_4_Beltevio.CNodeCallback* RegisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_, GenApi_3_4_Beltevio.INode* pNode, GenApi_3_4_Beltevio._ECallbackType callbackType)
     {
         // this_ starts a NodeUpdatedHelper, whose GCHandle names the CNodeCallback to raise. The
-        // callback keeps the GCHandle of the stand-in's handler and the node it is registered on.
+        // callback keeps the GCHandle of what takes the handler off the node again: it holds the
+        // node itself, since the host's node map may free the node's block before a callback is
+        // unregistered (at the latest by the finalizer when the program ends).
         nint helper = (nint)this_;
         Action<GenApi.Node> raise = changed => GetCallbackFromHandle(&((Beltevio.GenApiDotNET.Native.NodeUpdatedHelper*)helper)->Target).Raise();
-        NativeNode<GenApi.Node>(pNode).Changed += raise;
-        ((IntPtr*)this_)[0] = GCHandle.ToIntPtr(GCHandle.Alloc(raise));
-        ((IntPtr*)this_)[1] = (IntPtr)pNode;
+        GenApi.Node node = NativeNode<GenApi.Node>(pNode);
+        node.Changed += raise;
+        Action unregister = () => node.Changed -= raise;
+        ((IntPtr*)this_)[0] = GCHandle.ToIntPtr(GCHandle.Alloc(unregister));
         return this_;
     }
 
     [SuppressUnmanagedCodeSecurity]
     internal static void UnregisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_)
     {
-        GCHandle raise = GCHandle.FromIntPtr(((IntPtr*)this_)[0]);
-        NativeNode<GenApi.Node>((void*)((IntPtr*)this_)[1]).Changed -= (Action<GenApi.Node>)raise.Target;
-        raise.Free();
+        GCHandle unregister = GCHandle.FromIntPtr(((IntPtr*)this_)[0]);
+        ((Action)unregister.Target)();
+        unregister.Free();
     }
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
