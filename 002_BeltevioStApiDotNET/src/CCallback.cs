@@ -19,6 +19,15 @@ namespace Beltevio.StApiDotNET
 			}
 		}
 
+		/// <summary>
+		/// Disposes the callback a wrapper keeps under handle and drops it from its table.
+		/// </summary>
+		internal static void DisposeOne(System.Collections.Generic.Dictionary<System.IntPtr, CCallback> callbacks, System.IntPtr handle)
+		{
+			callbacks[handle].Dispose();
+			callbacks.Remove(handle);
+		}
+
         /// <summary>
         /// Raw native handle this callback was created for; it is only checked for null here and
         /// handed back through Handle.
@@ -88,9 +97,17 @@ namespace Beltevio.StApiDotNET
         /// Registers handler with its parameters on the native object and returns the handle that
         /// identifies the registration.
         /// </summary>
-        public IntPtr RegisterMethod(CallbackEventHandler handler, object[] param)
+        public unsafe IntPtr RegisterMethod(CallbackEventHandler handler, object[] param)
         {
-            throw new NotImplementedException("events");
+            Updated += handler;
+            m_Param = param;
+
+            callbackHelper = Module1.CreateCallbackHelper(this);
+            StApi.Functions.RegisterCallback(((IntPtr)m_Handle).ToPointer(), &Module1.RaiseCallback, callbackHelper);
+
+            GC.KeepAlive(this);
+
+            return (IntPtr)callbackHelper;
         }
 
         private void DisposeManaged()
@@ -103,7 +120,12 @@ namespace Beltevio.StApiDotNET
         /// </summary>
         private unsafe void DisposeUnmanaged()
         {
-            // Nothing is registered natively until RegisterMethod sets callbackHelper.
+            // Once the SDK has let the callback go, no event reaches it any more.
+            if (callbackHelper != null)
+            {
+                StApi.Functions.DeregisterCallback(callbackHelper);
+                Module1.DestroyCallbackHelper(callbackHelper);
+            }
             callbackHelper = null;
             callbackEvent = null;
             m_Param = null;

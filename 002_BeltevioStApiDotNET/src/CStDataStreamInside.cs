@@ -169,22 +169,24 @@ namespace Beltevio.StApiDotNET
 
         public virtual void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public virtual void DeregisterCallbackMethods()
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeAll(m_Dict);
         }
 
-        public virtual void StartEventAcquisitionThread()
+        public virtual unsafe void StartEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStDataStream->StartEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
-        public virtual void StopEventAcquisitionThread()
+        public virtual unsafe void StopEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStDataStream->StopEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
         #endregion

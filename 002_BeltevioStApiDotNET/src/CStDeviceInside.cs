@@ -101,7 +101,7 @@ namespace Beltevio.StApiDotNET
 
         public virtual void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public virtual void DeregisterCallbackMethods()
@@ -109,14 +109,16 @@ namespace Beltevio.StApiDotNET
             CCallback.DisposeAll(m_Dict);
         }
 
-        public virtual void StartEventAcquisitionThread()
+        public virtual unsafe void StartEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStDevice->StartEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
-        public virtual void StopEventAcquisitionThread()
+        public virtual unsafe void StopEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStDevice->StopEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
         private unsafe StApi.IStDevice* m_pIStDevice;

@@ -110,22 +110,24 @@ namespace Beltevio.StApiDotNET
 
 		public virtual void DeregisterCallbackMethod(System.IntPtr handle)
 		{
-			throw new System.NotImplementedException("events");
+			CCallback.DisposeOne(m_Dict, handle);
 		}
 
 		public virtual void DeregisterCallbackMethods()
 		{
-			throw new System.NotImplementedException("events");
+			CCallback.DisposeAll(m_Dict);
 		}
 
-		public virtual void StartEventAcquisitionThread()
+		public virtual unsafe void StartEventAcquisitionThread()
 		{
-			throw new System.NotImplementedException("events");
+			this.m_pIStStreamBuffer->StartEventAcquisitionThread();
+			System.GC.KeepAlive(this);
 		}
 
-		public virtual void StopEventAcquisitionThread()
+		public virtual unsafe void StopEventAcquisitionThread()
 		{
-			throw new System.NotImplementedException("events");
+			this.m_pIStStreamBuffer->StopEventAcquisitionThread();
+			System.GC.KeepAlive(this);
 		}
 	}
 

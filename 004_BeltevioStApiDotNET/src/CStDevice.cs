@@ -97,7 +97,7 @@ namespace Beltevio.StApiDotNET
 
         public void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public void DeregisterCallbackMethods()
@@ -107,12 +107,12 @@ namespace Beltevio.StApiDotNET
 
         public void StartEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            Inside.StartEventAcquisitionThread();
         }
 
         public void StopEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            Inside.StopEventAcquisitionThread();
         }
 
         // Pointer to the DLL (C,C++) side object

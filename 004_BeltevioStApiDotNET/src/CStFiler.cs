@@ -84,7 +84,7 @@ namespace Beltevio.StApiDotNET
 
         public void DeregisterCallbackMethod( IntPtr handle )
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
         #endregion
         #region メンバ変数

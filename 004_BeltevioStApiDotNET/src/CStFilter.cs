@@ -54,12 +54,12 @@ namespace Beltevio.StApiDotNET
 
         public void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public void DeregisterCallbackMethods()
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeAll(m_Dict);
         }
 
         public IStFilterInfo GetIStFilterInfo()

@@ -172,7 +172,7 @@ namespace Beltevio.StApiDotNET
 
         public virtual void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public virtual void DeregisterCallbackMethods()
@@ -180,14 +180,16 @@ namespace Beltevio.StApiDotNET
             CCallback.DisposeAll(m_Dict);
         }
 
-        public virtual void StartEventAcquisitionThread()
+        public virtual unsafe void StartEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStInterface->StartEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
-        public virtual void StopEventAcquisitionThread()
+        public virtual unsafe void StopEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStInterface->StopEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
         #region コンストラクタ

@@ -97,17 +97,17 @@ namespace Beltevio.StApiDotNET
 
         public void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public void StartEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            Inside.StartEventAcquisitionThread();
         }
 
         public void StopEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            Inside.StopEventAcquisitionThread();
         }
 
       #region IDisposable members

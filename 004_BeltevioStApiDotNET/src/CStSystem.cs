@@ -116,7 +116,7 @@ namespace Beltevio.StApiDotNET
 
         public void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public void DeregisterCallbackMethods()
@@ -126,12 +126,12 @@ namespace Beltevio.StApiDotNET
 
         public void StartEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            Inside.StartEventAcquisitionThread();
         }
 
         public void StopEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            Inside.StopEventAcquisitionThread();
         }
 
         #region デストラクタ

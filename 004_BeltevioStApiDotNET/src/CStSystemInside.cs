@@ -108,7 +108,7 @@ namespace Beltevio.StApiDotNET
 
         public virtual void DeregisterCallbackMethod(IntPtr handle)
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         public virtual void DeregisterCallbackMethods()
@@ -116,14 +116,16 @@ namespace Beltevio.StApiDotNET
             CCallback.DisposeAll(m_Dict);
         }
 
-        public virtual void StartEventAcquisitionThread()
+        public virtual unsafe void StartEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStSystem->StartEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
-        public virtual void StopEventAcquisitionThread()
+        public virtual unsafe void StopEventAcquisitionThread()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStSystem->StopEventAcquisitionThread();
+            GC.KeepAlive(this);
         }
 
         #region コンストラクタ

@@ -152,7 +152,7 @@ namespace Beltevio.StApiDotNET
 
         public void DeregisterCallbackMethod( IntPtr handle )
         {
-            throw new NotImplementedException("events");
+            CCallback.DisposeOne(m_Dict, handle);
         }
 
         #endregion

@@ -179,6 +179,32 @@ internal static partial class Module1
         return (Beltevio.StApiDotNET.CCallback)HandleAt(t).Target;
     }
 
+    /// <summary>
+    /// The native side of a CCallback: its first 8 bytes hold the GCHandle that RaiseCallback
+    /// reads back.
+    /// </summary>
+    internal static unsafe Beltevio.StApiDotNET.Native.CallbackHelper* CreateCallbackHelper(Beltevio.StApiDotNET.CCallback callback)
+    {
+        Beltevio.StApiDotNET.Native.CallbackHelper* p = (Beltevio.StApiDotNET.Native.CallbackHelper*)@new((ulong)sizeof(Beltevio.StApiDotNET.Native.CallbackHelper));
+        *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(callback));
+        return p;
+    }
+
+    internal static unsafe void DestroyCallbackHelper(Beltevio.StApiDotNET.Native.CallbackHelper* p)
+    {
+        FreeCallbackHandle((br*)p);
+        delete(p, (ulong)sizeof(Beltevio.StApiDotNET.Native.CallbackHelper));
+    }
+
+    /// <summary>
+    /// The function the SDK calls for each event with the callback helper as its context: raises
+    /// the CCallback with the event's parameter object.
+    /// </summary>
+    internal static unsafe void RaiseCallback(StApi.IStCallbackParamBase* param, void* context)
+    {
+        GetCallbackTarget((br*)context).Raise(Beltevio.StApiDotNET.CStCallbackParamBase.Create((IntPtr)param));
+    }
+
     internal static unsafe GenApi_3_4_Beltevio.INode* ToNodePointer(IntPtr type)
     {
         return (GenApi_3_4_Beltevio.INode*)type.ToPointer();

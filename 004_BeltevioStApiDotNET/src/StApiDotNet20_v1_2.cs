@@ -23,14 +23,24 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamGenTLEventError = (StApi.IStCallbackParamGenTLEventError*)handle.ToPointer();
         }
 
-        public int GCError
+        public unsafe int GCError
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                int value = this.m_pIStCallbackParamGenTLEventError->GetGCError();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public string Description
+        public unsafe string Description
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStCallbackParamGenTLEventError->GetDescription());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
     }
 
@@ -52,9 +62,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamGenTLEventErrorIF = (StApi.IStCallbackParamGenTLEventErrorIF*)handle.ToPointer();
         }
 
-        public IStInterface GetIStInterface()
+        public unsafe IStInterface GetIStInterface()
         {
-            throw new NotImplementedException("events");
+            IStInterface value = new CStInterface((IntPtr)this.m_pIStCallbackParamGenTLEventErrorIF->GetIStInterface());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -76,9 +88,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamGenTLEventErrorDEV = (StApi.IStCallbackParamGenTLEventErrorDEV*)handle.ToPointer();
         }
 
-        public IStDevice GetIStDevice()
+        public unsafe IStDevice GetIStDevice()
         {
-            throw new NotImplementedException("events");
+            IStDevice value = new CStDeviceInside((IntPtr)this.m_pIStCallbackParamGenTLEventErrorDEV->GetIStDevice());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -100,9 +114,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamGenTLEventErrorSB = (StApi.IStCallbackParamGenTLEventErrorSB*)handle.ToPointer();
         }
 
-        public IStStreamBuffer GetIStStreamBuffer()
+        public unsafe IStStreamBuffer GetIStStreamBuffer()
         {
-            throw new NotImplementedException("events");
+            IStStreamBuffer value = new CStStreamBufferInside((IntPtr)this.m_pIStCallbackParamGenTLEventErrorSB->GetIStStreamBuffer());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -124,9 +140,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamGenTLEventErrorDS = (StApi.IStCallbackParamGenTLEventErrorDS*)handle.ToPointer();
         }
 
-        public IStDataStream GetIStDataStream()
+        public unsafe IStDataStream GetIStDataStream()
         {
-            throw new NotImplementedException("events");
+            IStDataStream value = new CStDataStreamInside((IntPtr)this.m_pIStCallbackParamGenTLEventErrorDS->GetIStDataStream());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -148,9 +166,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamGenTLEventErrorTL = (StApi.IStCallbackParamGenTLEventErrorTL*)handle.ToPointer();
         }
 
-        public IStSystem GetIStSystem()
+        public unsafe IStSystem GetIStSystem()
         {
-            throw new NotImplementedException("events");
+            IStSystem value = new CStSystemInside((IntPtr)this.m_pIStCallbackParamGenTLEventErrorTL->GetIStSystem());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -172,9 +192,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamGenTLEventNewBuffer = (StApi.IStCallbackParamGenTLEventNewBuffer*)handle.ToPointer();
         }
 
-        public IStDataStream GetIStDataStream()
+        public unsafe IStDataStream GetIStDataStream()
         {
-            throw new NotImplementedException("events");
+            IStDataStream value = new CStDataStreamInside((IntPtr)this.m_pIStCallbackParamGenTLEventNewBuffer->GetIStDataStream());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -196,9 +218,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiGUIEventBaseWnd = (StApi.IStCallbackParamStApiGUIEventBaseWnd*)handle.ToPointer();
         }
 
-        public IStWnd GetIStWnd()
+        public unsafe IStWnd GetIStWnd()
         {
-            throw new NotImplementedException("events");
+            IStWnd value = new CStWnd((IntPtr)this.m_pIStCallbackParamStApiGUIEventBaseWnd->GetIStWnd());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -220,9 +244,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiGUIEventBaseWndError = (StApi.IStCallbackParamStApiGUIEventBaseWndError*)handle.ToPointer();
         }
 
-        public Beltevio.GenApiDotNET.GenericException GetException()
+        public unsafe Beltevio.GenApiDotNET.GenericException GetException()
         {
-            throw new NotImplementedException("events");
+            Beltevio.GenApiDotNET.GenericException value = (Beltevio.GenApiDotNET.GenericException)Module1.ToManagedException(this.m_pIStCallbackParamStApiGUIEventBaseWndError->GetException());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -244,9 +270,10 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiGUIEventBaseWndClose = (StApi.IStCallbackParamStApiGUIEventBaseWndClose*)handle.ToPointer();
         }
 
-        public void CancelClose()
+        public unsafe void CancelClose()
         {
-            throw new NotImplementedException("events");
+            this.m_pIStCallbackParamStApiGUIEventBaseWndClose->CancelClose();
+            GC.KeepAlive(this);
         }
     }
 
@@ -268,44 +295,78 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiGUIEventDrawing = (StApi.IStCallbackParamStApiGUIEventDrawing*)handle.ToPointer();
         }
 
-        public IStImage GetIStImage()
+        public unsafe IStImage GetIStImage()
         {
-            throw new NotImplementedException("events");
+            IStImage value = new CStImage((IntPtr)this.m_pIStCallbackParamStApiGUIEventDrawing->GetIStImage());
+            GC.KeepAlive(this);
+            return value;
         }
 
-        public uint ROIOffsetX
+        public unsafe uint ROIOffsetX
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                uint value = this.m_pIStCallbackParamStApiGUIEventDrawing->GetROIOffsetX();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint ROIOffsetY
+        public unsafe uint ROIOffsetY
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                uint value = this.m_pIStCallbackParamStApiGUIEventDrawing->GetROIOffsetY();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint ROIWidth
+        public unsafe uint ROIWidth
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                uint value = this.m_pIStCallbackParamStApiGUIEventDrawing->GetROIWidth();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint ROIHeight
+        public unsafe uint ROIHeight
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                uint value = this.m_pIStCallbackParamStApiGUIEventDrawing->GetROIHeight();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint DisplayWidth
+        public unsafe uint DisplayWidth
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                uint value = this.m_pIStCallbackParamStApiGUIEventDrawing->GetDisplayWidth();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public uint DisplayHeight
+        public unsafe uint DisplayHeight
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                uint value = this.m_pIStCallbackParamStApiGUIEventDrawing->GetDisplayHeight();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public IntPtr GetDC()
+        public unsafe IntPtr GetDC()
         {
-            throw new NotImplementedException("events");
+            IntPtr value = this.m_pIStCallbackParamStApiGUIEventDrawing->GetDC();
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -327,14 +388,21 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiIPVideoFilerClose = (StApi.IStCallbackParamStApiIPVideoFilerClose*)handle.ToPointer();
         }
 
-        public IStVideoFiler GetIStVideoFiler()
+        public unsafe IStVideoFiler GetIStVideoFiler()
         {
-            throw new NotImplementedException("events");
+            IStVideoFiler value = new CStVideoFilerInside((IntPtr)this.m_pIStCallbackParamStApiIPVideoFilerClose->GetIStVideoFiler());
+            GC.KeepAlive(this);
+            return value;
         }
 
-        public string FileName
+        public unsafe string FileName
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStCallbackParamStApiIPVideoFilerClose->GetFileName());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
     }
 
@@ -356,14 +424,18 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiIPVideoFilerError = (StApi.IStCallbackParamStApiIPVideoFilerError*)handle.ToPointer();
         }
 
-        public IStVideoFiler GetIStVideoFiler()
+        public unsafe IStVideoFiler GetIStVideoFiler()
         {
-            throw new NotImplementedException("events");
+            IStVideoFiler value = new CStVideoFilerInside((IntPtr)this.m_pIStCallbackParamStApiIPVideoFilerError->GetIStVideoFiler());
+            GC.KeepAlive(this);
+            return value;
         }
 
-        public Beltevio.GenApiDotNET.GenericException GetException()
+        public unsafe Beltevio.GenApiDotNET.GenericException GetException()
         {
-            throw new NotImplementedException("events");
+            Beltevio.GenApiDotNET.GenericException value = (Beltevio.GenApiDotNET.GenericException)Module1.ToManagedException(this.m_pIStCallbackParamStApiIPVideoFilerError->GetException());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -385,14 +457,21 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiIPVideoFilerOpen = (StApi.IStCallbackParamStApiIPVideoFilerOpen*)handle.ToPointer();
         }
 
-        public IStVideoFiler GetIStVideoFiler()
+        public unsafe IStVideoFiler GetIStVideoFiler()
         {
-            throw new NotImplementedException("events");
+            IStVideoFiler value = new CStVideoFilerInside((IntPtr)this.m_pIStCallbackParamStApiIPVideoFilerOpen->GetIStVideoFiler());
+            GC.KeepAlive(this);
+            return value;
         }
 
-        public string FileName
+        public unsafe string FileName
         {
-            get { throw new NotImplementedException("events"); }
+            get
+            {
+                string value = Module1.ToManagedString(this.m_pIStCallbackParamStApiIPVideoFilerOpen->GetFileName());
+                GC.KeepAlive(this);
+                return value;
+            }
         }
     }
 
@@ -414,9 +493,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiTLDeviceListUpdated = (StApi.IStCallbackParamStApiTLDeviceListUpdated*)handle.ToPointer();
         }
 
-        public IStInterface GetIStInterface()
+        public unsafe IStInterface GetIStInterface()
         {
-            throw new NotImplementedException("events");
+            IStInterface value = new CStInterface((IntPtr)this.m_pIStCallbackParamStApiTLDeviceListUpdated->GetIStInterface());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -438,9 +519,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiTLInterfaceListUpdated = (StApi.IStCallbackParamStApiTLInterfaceListUpdated*)handle.ToPointer();
         }
 
-        public IStSystem GetIStSystem()
+        public unsafe IStSystem GetIStSystem()
         {
-            throw new NotImplementedException("events");
+            IStSystem value = new CStSystemInside((IntPtr)this.m_pIStCallbackParamStApiTLInterfaceListUpdated->GetIStSystem());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
@@ -462,9 +545,11 @@ namespace Beltevio.StApiDotNET
             m_pIStCallbackParamStApiTLInterfaceClosing = (StApi.IStCallbackParamStApiTLInterfaceClosing*)handle.ToPointer();
         }
 
-        public IStInterface GetIStInterface()
+        public unsafe IStInterface GetIStInterface()
         {
-            throw new NotImplementedException("events");
+            IStInterface value = new CStInterface((IntPtr)this.m_pIStCallbackParamStApiTLInterfaceClosing->GetIStInterface());
+            GC.KeepAlive(this);
+            return value;
         }
     }
 

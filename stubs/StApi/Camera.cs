@@ -51,7 +51,8 @@ namespace StApi
         public string SerialNumber { get; }
         public string ID => Model + "_" + SerialNumber;
         public GenApi.NodeMap NodeMap { get; }
-        public bool Connected => true;
+        /// <summary>Plugged in; a caller may unplug it, and its interface's next device list update drops it.</summary>
+        public bool Connected { get; set; } = true;
 
         public long Int(string name) => ((GenApi.IntegerNode)NodeMap.GetNode(name)).Value;
 

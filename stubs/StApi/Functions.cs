@@ -31,6 +31,9 @@ namespace StApi
 
         public GenApi.NodeMap Settings { get; }
 
+        /// <summary>The callbacks registered on the object; it raises its events through Events.Raise.</summary>
+        public ModuleEvents Events { get; } = new ModuleEvents();
+
         public T Setting<T>(string name) where T : GenApi.Node => (T)Settings.GetNode(name);
 
         /// <summary>Takes the value of each setting of another object of the same kind and type.</summary>

@@ -106,6 +106,7 @@ namespace StApi
                 deliveries.Clear();
                 clock.Restart();
             }
+            Events.Start();
             thread = new Thread(Run) { IsBackground = true, Name = ID };
             thread.Start();
         }
@@ -126,6 +127,7 @@ namespace StApi
             {
                 thread.Join();
             }
+            Events.Stop();
             lock (gate)
             {
                 queued.Clear();
@@ -189,6 +191,7 @@ namespace StApi
                     deliveries.Enqueue(clock.ElapsedTicks);
                     Monitor.PulseAll(gate);
                 }
+                Events.Raise(new EventParam(EStCallbackType_t.GenTLEvent_DataStreamNewBuffer));
             }
         }
 
@@ -322,8 +325,8 @@ namespace StApi
     public unsafe partial struct IStDevice
     {
         public uint GetDataStreamCount() => 1;
-        public IStDataStreamReleasable* CreateIStDataStream(uint index) => Self.OpenStream(index, IntPtr.Zero).As<IStDataStreamReleasable>();
-        public IStDataStreamReleasable* CreateIStDataStream(uint index, IStAllocator* allocator) => Self.OpenStream(index, (IntPtr)allocator).As<IStDataStreamReleasable>();
+        public IStDataStreamReleasable* CreateIStDataStream(uint index) => ModuleEvents.Guard(Self, s => s.OpenStream(index, IntPtr.Zero)).As<IStDataStreamReleasable>();
+        public IStDataStreamReleasable* CreateIStDataStream(uint index, IStAllocator* allocator) => ModuleEvents.Guard(Self, s => s.OpenStream(index, (IntPtr)allocator)).As<IStDataStreamReleasable>();
         public void AcquisitionStart() => Self.Camera.Acquiring = true;
         public void AcquisitionStop() => Self.Camera.Acquiring = false;
     }
@@ -335,11 +338,11 @@ namespace StApi
         public IStPort* GetIStPort() => Self.Port.As<IStPort>();
         public IStDataStreamInfo* GetIStDataStreamInfo() => (IStDataStreamInfo*)Self.Block;
         public uint GetStreamBufferCount() => Self.BufferCount;
-        public void SetStreamBufferCount(uint count) => Self.BufferCount = count;
+        public void SetStreamBufferCount(uint count) => ModuleEvents.Guard(Self, s => s.BufferCount = count);
         public bool IsGrabbing() => Self.IsGrabbing;
         public double GetCurrentFPS() => Self.CurrentFPS;
         public double GetCurrentBPS() => Self.CurrentBPS;
-        public void StartAcquisition(ulong count, int flags) => Self.Start(count);
+        public void StartAcquisition(ulong count, int flags) => ModuleEvents.Guard(Self, s => s.Start(count));
         public void StopAcquisition(int flags) => Self.Stop();
 
         /// <summary>EStTimeoutHandling_t: 0 returns null after the timeout, 1 fails with the SDK's timeout.</summary>
@@ -348,7 +351,7 @@ namespace StApi
             StreamBuffer buffer = Self.Retrieve(timeout);
             if (buffer == null && (int)handling != 0)
             {
-                throw new GenTLException(GenTLException.GC_ERR_TIMEOUT, $"No buffer was delivered within {timeout} ms.");
+                throw ModuleEvents.Failed(Self, new GenTLException(GenTLException.GC_ERR_TIMEOUT, $"No buffer was delivered within {timeout} ms."));
             }
             return buffer == null ? null : buffer.As<IStStreamBufferReleasable>();
         }

@@ -20,8 +20,11 @@ namespace StApi
 
         public unsafe T* As<T>() where T : unmanaged => (T*)Block;
 
+        public ModuleEvents Events { get; } = new ModuleEvents();
+
         public virtual void Dispose()
         {
+            Events.Stop();
             if (block != IntPtr.Zero)
             {
                 GenApi.NativeBlock.Free(block);
@@ -95,14 +98,24 @@ namespace StApi
         public Port Port { get; }
         public IReadOnlyList<Interface> Interfaces => interfaces;
 
-        /// <summary>Finds the interface of this system's type; true when the list changed.</summary>
+        /// <summary>Finds the interface of this system's type while its adapter is plugged in; true when the list changed.</summary>
         public bool UpdateInterfaceList()
         {
-            if (interfaces.Count != 0)
+            bool plugged = !Interface.UnpluggedAdapters.Contains(TLType);
+            if (plugged == (interfaces.Count != 0))
             {
                 return false;
             }
-            interfaces.Add(new Interface(this, Interface.KindOf(Type)));
+            if (plugged)
+            {
+                interfaces.Add(new Interface(this, Interface.KindOf(Type)));
+            }
+            else
+            {
+                interfaces[0].Dispose();
+                interfaces.Clear();
+            }
+            Events.Raise(new EventParam(EStCallbackType_t.StApiTLEvent_InterfaceListUpdated));
             return true;
         }
 
@@ -149,6 +162,9 @@ namespace StApi
             UpdateDeviceList();
         }
 
+        /// <summary>The TL types whose adapter a caller unplugged: systems drop their interface at the next update.</summary>
+        public static readonly HashSet<string> UnpluggedAdapters = new HashSet<string>();
+
         public TransportSystem System { get; }
         public _EStInterfaceType_t Type { get; }
         public string ID { get; }
@@ -175,16 +191,17 @@ namespace StApi
             }
         }
 
-        /// <summary>Finds the cameras on this interface again; true when the list changed.</summary>
+        /// <summary>Finds the connected cameras on this interface again; true when the list changed.</summary>
         public bool UpdateDeviceList()
         {
-            Camera[] found = Camera.Found(TLTypeOf(Type));
+            Camera[] found = Camera.Found(TLTypeOf(Type)).Where(c => c.Connected).ToArray();
             if (found.SequenceEqual(cameras))
             {
                 return false;
             }
             cameras.Clear();
             cameras.AddRange(found);
+            Events.Raise(new EventParam(EStCallbackType_t.StApiTLEvent_DeviceListUpdated));
             return true;
         }
 
@@ -225,6 +242,7 @@ namespace StApi
 
         public override void Dispose()
         {
+            Events.Raise(new EventParam(EStCallbackType_t.StApiTLEvent_InterfaceClosing));
             Port.Dispose();
             base.Dispose();
         }
@@ -317,9 +335,9 @@ namespace StApi
         public IStSystemInfo* GetIStSystemInfo() => (IStSystemInfo*)Self.Block;
         public bool UpdateInterfaceList() => Self.UpdateInterfaceList();
         public uint GetInterfaceCount() => (uint)Self.Interfaces.Count;
-        public IStInterface* GetIStInterface(uint index) => Self.InterfaceAt(index).As<IStInterface>();
+        public IStInterface* GetIStInterface(uint index) => ModuleEvents.Guard(Self, s => s.InterfaceAt(index)).As<IStInterface>();
         public IStPort* GetIStPort() => Self.Port.As<IStPort>();
-        public IStDeviceReleasable* CreateFirstIStDevice(int accessFlags) => Self.OpenFirst(accessFlags).As<IStDeviceReleasable>();
+        public IStDeviceReleasable* CreateFirstIStDevice(int accessFlags) => ModuleEvents.Guard(Self, s => s.OpenFirst(accessFlags)).As<IStDeviceReleasable>();
     }
 
     public unsafe partial struct IStSystemReleasable
@@ -354,11 +372,11 @@ namespace StApi
         public ulong GetUpdateDeviceListTimeout() => Self.UpdateDeviceListTimeout;
         public void SetUpdateDeviceListTimeout(ulong value) => Self.UpdateDeviceListTimeout = value;
         public uint GetDeviceCount() => (uint)Self.Cameras.Count;
-        public IStDeviceInfo* GetIStDeviceInfo(uint index) => Self.CameraAt(index).As<IStDeviceInfo>();
-        public bool IsDeviceAvailable(uint index, int accessFlags) => Self.IsAvailable(index, accessFlags);
-        public IStDeviceReleasable* CreateIStDevice(string id, int accessFlags) => Self.Open(id, accessFlags).As<IStDeviceReleasable>();
-        public IStDeviceReleasable* CreateIStDevice(uint index, int accessFlags) => Self.Open(index, accessFlags).As<IStDeviceReleasable>();
-        public IStDeviceReleasable* CreateFirstIStDevice(int accessFlags) => Self.OpenFirst(accessFlags).As<IStDeviceReleasable>();
+        public IStDeviceInfo* GetIStDeviceInfo(uint index) => ModuleEvents.Guard(Self, s => s.CameraAt(index)).As<IStDeviceInfo>();
+        public bool IsDeviceAvailable(uint index, int accessFlags) => ModuleEvents.Guard(Self, s => s.IsAvailable(index, accessFlags));
+        public IStDeviceReleasable* CreateIStDevice(string id, int accessFlags) => ModuleEvents.Guard(Self, s => s.Open(id, accessFlags)).As<IStDeviceReleasable>();
+        public IStDeviceReleasable* CreateIStDevice(uint index, int accessFlags) => ModuleEvents.Guard(Self, s => s.Open(index, accessFlags)).As<IStDeviceReleasable>();
+        public IStDeviceReleasable* CreateFirstIStDevice(int accessFlags) => ModuleEvents.Guard(Self, s => s.OpenFirst(accessFlags)).As<IStDeviceReleasable>();
         public _EStInterfaceType_t GetInterfaceType() => Self.Type;
     }
 
