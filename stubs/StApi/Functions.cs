@@ -31,6 +31,9 @@ namespace StApi
 
         public GenApi.NodeMap Settings { get; }
 
+        /// <summary>The callbacks registered on the object; it raises its events through Events.Raise.</summary>
+        public ModuleEvents Events { get; } = new ModuleEvents();
+
         public T Setting<T>(string name) where T : GenApi.Node => (T)Settings.GetNode(name);
 
         /// <summary>Takes the value of each setting of another object of the same kind and type.</summary>
@@ -63,7 +66,7 @@ namespace StApi
     {
         public static IStFilterReleasable* CreateIStFilter(EStFilterType_t type)
         {
-            return (IStFilterReleasable*)Native.New(new StandIn("filter", (int)type, IntPtr.Zero));
+            return (IStFilterReleasable*)Native.New(ImageFilter.Create(type) ?? new StandIn("filter", (int)type, IntPtr.Zero));
         }
 
         public static IStFilterReleasable* CreateIStFilter(EStFilterType_t type, IStSpecificTypeAllocator* allocator)
@@ -73,7 +76,7 @@ namespace StApi
 
         public static IStConverterReleasable* CreateIStConverter(EStConverterType_t type)
         {
-            return (IStConverterReleasable*)Native.New(new StandIn("converter", (int)type, IntPtr.Zero));
+            return (IStConverterReleasable*)Native.New(Converter.Create(type));
         }
 
         public static IStFilerReleasable* CreateIStFiler(EStFilerType_t type)

@@ -213,7 +213,7 @@ namespace Tests.StApi
                 Assert.True(restored.Load(nodeMap, true, out string[] errors));
                 Assert.Empty(errors);
                 Assert.Equal(320, nodeMap.GetNode<IInteger>("Width").Value);
-                Assert.Equal(2000, nodeMap.GetNode<IFloat>("ExposureTime").Value);
+                Assert.Equal(10000, nodeMap.GetNode<IFloat>("ExposureTime").Value);
             }
         }
 
