@@ -339,31 +339,43 @@ namespace StApi
         public void Register(Image image, uint frameNumber)
         {
             var frame = new Image(image.Width, image.Height, image.Format, image.GetBytes());
-            try
+            Reporting(() =>
             {
                 for (ulong n = (ulong)lastNumber + 1; last != null && n < frameNumber; n++)
                 {
                     Append(last);
                 }
                 Append(frame);
-            }
-            catch (GenTLException e)
-            {
-                Report(e);
-                throw;
-            }
+            });
             last = frame;
             lastNumber = frameNumber;
         }
 
         public void Reset()
         {
-            if (file != null)
-            {
-                Close();
-            }
             fileNames.Clear();
             last = null;
+            Reporting(() =>
+            {
+                if (file != null)
+                {
+                    Close();
+                }
+            });
+        }
+
+        /// <summary>Runs a call; when it fails, the filer raises IP_VideoFilerError with that failure before it throws.</summary>
+        void Reporting(Action call)
+        {
+            try
+            {
+                call();
+            }
+            catch (GenTLException e)
+            {
+                Report(EStCallbackType_t.StApiIPEvent_VideoFilerError, error: e);
+                throw;
+            }
         }
 
         void Append(Image image)
@@ -408,7 +420,7 @@ namespace StApi
                 ? new WebMFile(fileName, image.Width, image.Height, fps)
                 : new AviFile(fileName, image.Width, image.Height, compression == "MotionJPEG" ? 24 : Dib.Bits(image), compression == "MotionJPEG", format == "AVI2", fps));
             first = image;
-            Report(0, fileName);
+            Report(EStCallbackType_t.StApiIPEvent_VideoFilerOpen, fileName);
         }
 
         byte[] Encode(Image image)
@@ -432,17 +444,13 @@ namespace StApi
             VideoFile closing = file;
             file = null;
             FileIO(() => { closing.Close(); return 0; });
-            Report(1, closing.Name);
+            Report(EStCallbackType_t.StApiIPEvent_VideoFilerClose, closing.Name);
         }
 
-        /// <summary>Raises IP_VideoFilerOpen (0) or IP_VideoFilerClose (1) with the file name.</summary>
-        void Report(int kind, string fileName)
+        /// <summary>Raises IP_VideoFilerOpen or IP_VideoFilerClose with the file name, or IP_VideoFilerError with the failure.</summary>
+        void Report(EStCallbackType_t type, string fileName = null, GenTLException error = null)
         {
-        }
-
-        /// <summary>Raises IP_VideoFilerError with the failure.</summary>
-        void Report(GenTLException error)
-        {
+            Events.Raise(new EventParam(type) { FileName = fileName, Error = error });
         }
 
         public override void Dispose()

@@ -166,12 +166,17 @@ namespace Tests.StApi
         }
 
         [Fact]
-        public void FrameGapRepeatsTheLastFrameAndMaximumFrameCountSplitsFiles()
+        public void FrameGapRepeatsTheLastFrameAndMaximumFrameCountSplitsFilesWithTheirEvents()
         {
             using (new CStApiAutoInit())
             using (var filer = new CStVideoFiler())
             using (var image = new CStImageBuffer())
+            using (var mono16 = new CStImageBuffer())
             {
+                var events = new List<string>();
+                filer.RegisterCallbackMethod((p, param) => events.Add(p.CallbackType + " " + (p is IStCallbackParamStApiIPVideoFilerOpen open ? Path.GetFileName(open.FileName)
+                    : p is IStCallbackParamStApiIPVideoFilerClose close ? Path.GetFileName(close.FileName)
+                    : ((IStCallbackParamStApiIPVideoFilerError)p).GetException().GetType().Name)));
                 image.CreateBuffer(8, 6, eStPixelFormatNamingConvention.BGR8, eStMemoryInitialization.Chart_1);
                 filer.RegisterFileName(PathOf("gap.avi"));
                 foreach (uint frame in new uint[] { 0, 1, 3 })
@@ -191,6 +196,17 @@ namespace Tests.StApi
                 Assert.True(filer.IsStopped);
                 Assert.Equal(2, IndexedFrames(PathOf("part1.avi")));
                 Assert.Equal(2, IndexedFrames(PathOf("part2.avi")));
+
+                mono16.CreateBuffer(8, 6, eStPixelFormatNamingConvention.Mono16);
+                filer.RegisterFileName(PathOf("mono16.avi"));
+                Assert.Throws<CStGenTLErrorException>(() => filer.RegisterIStImage(mono16.GetIStImage(), 0));
+                Assert.Equal(new[]
+                {
+                    "IP_VideoFilerOpen gap.avi", "IP_VideoFilerClose gap.avi",
+                    "IP_VideoFilerOpen part1.avi", "IP_VideoFilerClose part1.avi",
+                    "IP_VideoFilerOpen part2.avi", "IP_VideoFilerClose part2.avi",
+                    "IP_VideoFilerError CStGenTLErrorException",
+                }, events);
             }
         }
 
