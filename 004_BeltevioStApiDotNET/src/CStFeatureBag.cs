@@ -94,7 +94,7 @@ namespace Beltevio.StApiDotNET
 
         public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap, bool verify )
         {
-            return Load( nodeMap, verify, out string[] errorList );
+            return Load( nodeMap, verify, out _ );
         }
 
         public bool Load( Beltevio.GenApiDotNET.INodeMap nodeMap )

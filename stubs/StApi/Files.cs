@@ -319,6 +319,7 @@ namespace StApi
     {
         readonly Queue<string> fileNames = new Queue<string>();
         VideoFile file;
+        string compression;
         Image first, last;
         uint lastNumber;
 
@@ -401,12 +402,11 @@ namespace StApi
             }
         }
 
-        string Format => Setting<GenApi.EnumerationNode>("VideoFileFormat").StringValue;
-        string Compression => Setting<GenApi.EnumerationNode>("VideoFileCompression").StringValue;
-
+        /// <summary>Opens the next file in the format and compression set now, for frames of the image's size and format.</summary>
         void Open(string fileName, Image image)
         {
-            string format = Format, compression = Compression;
+            string format = Setting<GenApi.EnumerationNode>("VideoFileFormat").StringValue;
+            compression = Setting<GenApi.EnumerationNode>("VideoFileCompression").StringValue;
             if (!Dib.IsHeld(image.Format))
             {
                 throw new GenTLException(GenTLException.GC_ERR_NOT_IMPLEMENTED, $"A {image.Format} image cannot be recorded.");
@@ -426,7 +426,7 @@ namespace StApi
         byte[] Encode(Image image)
         {
             bool reverseY = Get("ReverseY") != 0;
-            switch (Compression)
+            switch (compression)
             {
                 case "Uncompressed":
                     return Dib.Pack(image, reverseY);
