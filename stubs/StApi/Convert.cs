@@ -151,7 +151,7 @@ namespace StApi
         public uint LinePitchAlignment
         {
             get => (uint)Setting<GenApi.IntegerNode>("LinePitchAlignment").Value;
-            set => Set(() => Setting<GenApi.IntegerNode>("LinePitchAlignment").Value = value);
+            set => Put("LinePitchAlignment", value);
         }
 
         public void Convert(Image source, ImageBuffer destination)
@@ -167,19 +167,6 @@ namespace StApi
             uint alignment = Math.Max(1, LinePitchAlignment);
             uint linePitch = (width * (uint)PixelFormats.PixelBits(format) / 8 + alignment - 1) / alignment * alignment;
             return new Image(width, height, format, new byte[linePitch * height], 0, linePitch) { UserContext = source.UserContext };
-        }
-
-        /// <summary>Writes a setting; a value its node refuses fails with the SDK's error.</summary>
-        protected static void Set(Action write)
-        {
-            try
-            {
-                write();
-            }
-            catch (GenApi.GenICamException e)
-            {
-                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, e.Message);
-            }
         }
     }
 
@@ -233,13 +220,13 @@ namespace StApi
         public int BayerInterpolationMethod
         {
             get => (int)Setting<GenApi.EnumerationNode>("BayerInterpolationMethod").IntValue;
-            set => Set(() => Setting<GenApi.EnumerationNode>("BayerInterpolationMethod").IntValue = value);
+            set => Put("BayerInterpolationMethod", value);
         }
 
         public double GammaValue
         {
             get => Setting<GenApi.FloatNode>("GammaValue").Value;
-            set => Set(() => Setting<GenApi.FloatNode>("GammaValue").Value = value);
+            set => Put("GammaValue", value);
         }
 
         protected override Image Convert(Image source)
@@ -343,7 +330,7 @@ namespace StApi
         public int RotationMode
         {
             get => (int)Setting<GenApi.EnumerationNode>("RotationMode").IntValue;
-            set => Set(() => Setting<GenApi.EnumerationNode>("RotationMode").IntValue = value);
+            set => Put("RotationMode", value);
         }
 
         protected override Image Convert(Image source)

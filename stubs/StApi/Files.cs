@@ -50,25 +50,6 @@ namespace StApi
             }
         }
 
-        /// <summary>Sets a setting; a value it does not take fails with the SDK's error.</summary>
-        public void Set(string name, double value)
-        {
-            try
-            {
-                switch (Settings.GetNode(name))
-                {
-                    case GenApi.BooleanNode node: node.Value = value != 0; break;
-                    case GenApi.EnumerationNode node: node.IntValue = (long)value; break;
-                    case GenApi.IntegerNode node: node.Value = (long)value; break;
-                    case GenApi.FloatNode node: node.Value = value; break;
-                }
-            }
-            catch (GenApi.GenICamException e)
-            {
-                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, e.Message);
-            }
-        }
-
         /// <summary>Runs a file operation; a failure of the file system or of an encoder becomes the SDK's I/O error.</summary>
         internal static T FileIO<T>(Func<T> operation)
         {
@@ -831,26 +812,26 @@ namespace StApi
         public void Save(IStImage* image, EStStillImageFileFormat_t fileFormat, string fileName) => Self.Save(Native.Of<Image>(image->handle), fileFormat, fileName);
         public void Load(IStImageBufferReleasable* buffer, string fileName) => Self.Load(Native.Of<ImageBuffer>(buffer->handle), fileName);
         public uint GetQuality() => (uint)Self.Get("Quality");
-        public void SetQuality(uint value) => Self.Set("Quality", value);
+        public void SetQuality(uint value) => Self.Put("Quality", value);
         public int GetCompressionLevel() => (int)Self.Get("CompressionLevel");
-        public void SetCompressionLevel(int value) => Self.Set("CompressionLevel", value);
+        public void SetCompressionLevel(int value) => Self.Put("CompressionLevel", value);
     }
 
     public unsafe partial struct IStVideoFiler
     {
         VideoFiler Self => Native.Of<VideoFiler>(handle);
         public int GetVideoFileFormat() => (int)Self.Get("VideoFileFormat");
-        public void SetVideoFileFormat(int value) => Self.Set("VideoFileFormat", value);
+        public void SetVideoFileFormat(int value) => Self.Put("VideoFileFormat", value);
         public int GetVideoFileCompression() => (int)Self.Get("VideoFileCompression");
-        public void SetVideoFileCompression(int value) => Self.Set("VideoFileCompression", value);
+        public void SetVideoFileCompression(int value) => Self.Put("VideoFileCompression", value);
         public double GetFPS() => Self.Get("FPS");
-        public void SetFPS(double value) => Self.Set("FPS", value);
+        public void SetFPS(double value) => Self.Put("FPS", value);
         public uint GetQuality() => (uint)Self.Get("Quality");
-        public void SetQuality(uint value) => Self.Set("Quality", value);
+        public void SetQuality(uint value) => Self.Put("Quality", value);
         public bool GetReverseY() => Self.Get("ReverseY") != 0;
-        public void SetReverseY(bool value) => Self.Set("ReverseY", value ? 1 : 0);
+        public void SetReverseY(bool value) => Self.Put("ReverseY", value);
         public uint GetMaximumFrameCountPerFile() => (uint)Self.Get("MaximumFrameCountPerFile");
-        public void SetMaximumFrameCountPerFile(uint value) => Self.Set("MaximumFrameCountPerFile", value);
+        public void SetMaximumFrameCountPerFile(uint value) => Self.Put("MaximumFrameCountPerFile", value);
         public void RegisterFileName(string fileName) => Self.RegisterFileName(fileName);
         public void RegisterIStImage(IStImage* image, uint frameNumber) => Self.Register(Native.Of<Image>(image->handle), frameNumber);
         public bool IsStopped() => Self.IsStopped;

@@ -75,26 +75,6 @@ namespace StApi
         public long Choice(string name) => Node<GenApi.EnumerationNode>(name).IntValue;
         public string Text(string name) => Node<GenApi.StringNode>(name).Value;
 
-        /// <summary>Writes a setting; a value its node refuses fails with the SDK's error.</summary>
-        public void Put(string name, object value)
-        {
-            try
-            {
-                switch (Node<GenApi.Node>(name))
-                {
-                    case GenApi.FloatNode node: node.Value = Convert.ToDouble(value); break;
-                    case GenApi.IntegerNode node: node.Value = Convert.ToInt64(value); break;
-                    case GenApi.BooleanNode node: node.Value = (bool)value; break;
-                    case GenApi.EnumerationNode node: node.IntValue = Convert.ToInt64(value); break;
-                    case GenApi.StringNode node: node.Value = (string)value; break;
-                }
-            }
-            catch (GenApi.GenICamException e)
-            {
-                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, e.Message);
-            }
-        }
-
         protected static int Round(double value) => (int)Math.Floor(value + 0.5);
 
         /// <summary>A copy of the image's pixels, as they are now.</summary>

@@ -36,6 +36,27 @@ namespace StApi
 
         public T Setting<T>(string name) where T : GenApi.Node => (T)Settings.GetNode(name);
 
+        /// <summary>Writes a setting; a value or a name that its node refuses fails with the SDK's error.</summary>
+        public void Put(string name, object value)
+        {
+            try
+            {
+                switch (Settings.GetNode(name))
+                {
+                    case GenApi.FloatNode node: node.Value = Convert.ToDouble(value); break;
+                    case GenApi.IntegerNode node: node.Value = Convert.ToInt64(value); break;
+                    case GenApi.BooleanNode node: node.Value = Convert.ToBoolean(value); break;
+                    case GenApi.EnumerationNode node: node.IntValue = Convert.ToInt64(value); break;
+                    case GenApi.StringNode node: node.Value = (string)value; break;
+                    default: throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, $"The {Kind} has no setting {name}.");
+                }
+            }
+            catch (GenApi.GenICamException e)
+            {
+                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, e.Message);
+            }
+        }
+
         /// <summary>Takes the value of each setting of another object of the same kind and type.</summary>
         public void CopySettings(StandIn other)
         {
