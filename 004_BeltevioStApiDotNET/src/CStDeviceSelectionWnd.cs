@@ -82,19 +82,31 @@ namespace Beltevio.StApiDotNET
             }
         }
 
+        /// <summary>
+        /// The window's members over the same native window, once the window is known to be open.
+        /// </summary>
+        private unsafe CStDeviceSelectionWndInside Inside
+        {
+            get
+            {
+                CheckStatus();
+                return new CStDeviceSelectionWndInside( (IntPtr)this.m_pIStDeviceSelectionWnd );
+            }
+        }
+
         public void RegisterTargetIStSystem( IStSystem system )
         {
-            throw new NotImplementedException("windows");
+            Inside.RegisterTargetIStSystem( system );
         }
 
         public void RegisterTargetStSystemList( CStSystemArray systemArray )
         {
-            throw new NotImplementedException("windows");
+            Inside.RegisterTargetStSystemList( systemArray );
         }
 
         public void GetSelectedDeviceInfo( out IStInterface iInterface, out IStDeviceInfo deviceInfo )
         {
-            throw new NotImplementedException("windows");
+            Inside.GetSelectedDeviceInfo( out iInterface, out deviceInfo );
         }
 
         #endregion

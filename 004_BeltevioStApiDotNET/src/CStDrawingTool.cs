@@ -32,9 +32,20 @@ namespace Beltevio.StApiDotNET
 
         #region メンバメソッド
 
-        public void DrawOnIStImageBuffer( IStImageBuffer imageBuffer )
+        /// <summary>
+        ///  Burns the items drawn on the image display window into the image buffer's pixels.
+        /// </summary>
+        public unsafe void DrawOnIStImageBuffer( IStImageBuffer imageBuffer )
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                this.m_pIStDrawingTool->DrawOnIStImageBuffer( Module1.ToNativeImageBuffer( imageBuffer.Handle ) );
+                GC.KeepAlive( this );
+            }
+            catch ( StApi.GenTLException e )
+            {
+                throw Module1.ToManagedException( e );
+            }
         }
 
         #endregion

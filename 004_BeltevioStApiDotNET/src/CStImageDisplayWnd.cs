@@ -45,125 +45,137 @@ namespace Beltevio.StApiDotNET
         #endregion
         #region メンバメソッド
 
+        /// <summary>
+        /// The window's members over the same native window, once the window is known to be open.
+        /// </summary>
+        private unsafe CStImageDisplayWndInside Inside
+        {
+            get
+            {
+                CheckStatus();
+                return new CStImageDisplayWndInside( (IntPtr)m_pIStImageDisplayWnd );
+            }
+        }
+
         public void RegisterIStImage( IStImage image )
         {
-            throw new NotImplementedException("windows");
+            Inside.RegisterIStImage( image );
         }
 
         public bool HasImage
         {
-            get { throw new NotImplementedException("windows"); }
+            get { return Inside.HasImage; }
         }
 
         public IStImage GetRegisteredIStImage()
         {
-            throw new NotImplementedException("windows");
+            return Inside.GetRegisteredIStImage();
         }
 
         public IStImage GetConvertedIStImage()
         {
-            throw new NotImplementedException("windows");
+            return Inside.GetConvertedIStImage();
         }
 
         public void ScreenToImage( ref int x, ref int y )
         {
-            throw new NotImplementedException("windows");
+            Inside.ScreenToImage( ref x, ref y );
         }
 
         public IStPixelFormatConverter GetIStPixelFormatConverter()
         {
-            throw new NotImplementedException("windows");
+            return Inside.GetIStPixelFormatConverter();
         }
 
         public eStPreviewPixelFormatMode PreviewPixelFormatMode
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.PreviewPixelFormatMode; }
+            set { Inside.PreviewPixelFormatMode = value; }
         }
 
         public int ScrollHMaximum
         {
-            get { throw new NotImplementedException("windows"); }
+            get { return Inside.ScrollHMaximum; }
         }
 
         public int ScrollHPosition
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.ScrollHPosition; }
+            set { Inside.ScrollHPosition = value; }
         }
 
         public int ScrollVMaximum
         {
-            get { throw new NotImplementedException("windows"); }
+            get { return Inside.ScrollVMaximum; }
         }
 
         public int ScrollVPosition
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.ScrollVPosition; }
+            set { Inside.ScrollVPosition = value; }
         }
 
         public int RefreshInterval
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.RefreshInterval; }
+            set { Inside.RefreshInterval = value; }
         }
 
         public eStZoomMode ZoomMode
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.ZoomMode; }
+            set { Inside.ZoomMode = value; }
         }
 
         public double ManualZoomMagnification
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.ManualZoomMagnification; }
+            set { Inside.ManualZoomMagnification = value; }
         }
 
         public eStBackgroundStyle BackgroundStyle
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.BackgroundStyle; }
+            set { Inside.BackgroundStyle = value; }
         }
 
         public uint ForegroundColor
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.ForegroundColor; }
+            set { Inside.ForegroundColor = value; }
         }
 
         public uint BackgroundColor
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.BackgroundColor; }
+            set { Inside.BackgroundColor = value; }
         }
 
         public bool BuiltInDrawingToolbar
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.BuiltInDrawingToolbar; }
+            set { Inside.BuiltInDrawingToolbar = value; }
         }
 
         public bool EnableDrawingOnSavingImage
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get { return Inside.EnableDrawingOnSavingImage; }
+            set { Inside.EnableDrawingOnSavingImage = value; }
         }
 
         public IStDrawingTool GetIStDrawingTool()
         {
-            throw new NotImplementedException("windows");
+            return Inside.GetIStDrawingTool();
         }
 
         public void RegisterCStStreamBuffer( IntPtr handle )
         {
-            throw new NotImplementedException("windows");
+            Inside.RegisterCStStreamBuffer( handle );
         }
 
         public void ReleaseRegisteredCStStreamBuffer()
         {
-            throw new NotImplementedException("windows");
+            Inside.ReleaseRegisteredCStStreamBuffer();
         }
 
         #endregion

@@ -82,72 +82,129 @@ namespace Beltevio.StApiDotNET
             GC.KeepAlive( this );
         }
 
-        public IStWndInfo GetIStWndInfo()
+        public unsafe IStWndInfo GetIStWndInfo()
         {
-            throw new NotImplementedException("windows");
+            IStWndInfo info = new CStWndInfo( (IntPtr)this.m_pIStWnd->GetIStWndInfo() );
+            GC.KeepAlive( this );
+            return info;
         }
 
-        public IntPtr GetWindowHandle()
+        public unsafe IntPtr GetWindowHandle()
         {
-            throw new NotImplementedException("windows");
+            IntPtr value = this.m_pIStWnd->GetWindowHandle();
+            GC.KeepAlive( this );
+            return value;
         }
 
-        public string Title
+        public unsafe string Title
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                string value = Module1.ToManagedString( this.m_pIStWnd->GetTitle() );
+                GC.KeepAlive( this );
+                return value;
+            }
+            set
+            {
+                this.m_pIStWnd->SetTitle( value );
+                GC.KeepAlive( this );
+            }
         }
 
-        public void GetPosition( out int x, out int y, out int width, out int height )
+        public unsafe void GetPosition( out int x, out int y, out int width, out int height )
         {
-            throw new NotImplementedException("windows");
+            this.m_pIStWnd->GetPosition( out x, out y, out width, out height );
+            GC.KeepAlive( this );
         }
 
-        public void SetPosition( int x, int y, int width, int height )
+        public unsafe void SetPosition( int x, int y, int width, int height )
         {
-            throw new NotImplementedException("windows");
+            this.m_pIStWnd->SetPosition( x, y, width, height );
+            GC.KeepAlive( this );
         }
 
-        public bool IsVisible
+        public unsafe bool IsVisible
         {
-            get { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = this.m_pIStWnd->IsVisible();
+                GC.KeepAlive( this );
+                return value;
+            }
         }
 
-        public bool VisibleMenu
+        public unsafe bool VisibleMenu
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = this.m_pIStWnd->GetVisibleMenu();
+                GC.KeepAlive( this );
+                return value;
+            }
+            set
+            {
+                this.m_pIStWnd->SetVisibleMenu( value );
+                GC.KeepAlive( this );
+            }
         }
 
-        public bool VisibleStatusBar
+        public unsafe bool VisibleStatusBar
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = this.m_pIStWnd->GetVisibleStatusBar();
+                GC.KeepAlive( this );
+                return value;
+            }
+            set
+            {
+                this.m_pIStWnd->SetVisibleStatusBar( value );
+                GC.KeepAlive( this );
+            }
         }
 
-        public void SetUserStatusBarText( string value )
+        public unsafe void SetUserStatusBarText( string value )
         {
-            throw new NotImplementedException("windows");
+            this.m_pIStWnd->SetUserStatusBarText( value );
+            GC.KeepAlive( this );
         }
 
-        public void Show( IntPtr hParentWnd, eStWindowMode windowMode )
+        /// <summary>
+        /// Modal returns once the window is closed; ModalessOnNewThread once the window is up on
+        /// its own thread; Child needs the handle of the control to sit in.
+        /// </summary>
+        public unsafe void Show( IntPtr hParentWnd, eStWindowMode windowMode )
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                this.m_pIStWnd->Show( hParentWnd, (int)windowMode );
+                GC.KeepAlive( this );
+            }
+            catch ( StApi.GenTLException e )
+            {
+                throw Module1.ToManagedException( e );
+            }
         }
 
-        public void Close()
+        public unsafe void Close()
         {
-            throw new NotImplementedException("windows");
+            this.m_pIStWnd->Close();
+            GC.KeepAlive( this );
         }
 
-        public Beltevio.GenApiDotNET.INodeMap GetINodeMap()
+        /// <summary>
+        /// The window's settings as a node map.
+        /// </summary>
+        public unsafe Beltevio.GenApiDotNET.INodeMap GetINodeMap()
         {
-            throw new NotImplementedException("windows");
+            Beltevio.GenApiDotNET.INodeMap nodeMap = new Beltevio.GenApiDotNET.NodeMap( this.m_pIStWnd->GetINodeMap() );
+            GC.KeepAlive( this );
+            return nodeMap;
         }
 
         public void Show( eStWindowMode windowMode )
         {
-            throw new NotImplementedException("windows");
+            this.Show( IntPtr.Zero, windowMode );
         }
 
         public void DeregisterCallbackMethod( IntPtr handle )

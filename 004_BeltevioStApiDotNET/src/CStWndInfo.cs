@@ -34,14 +34,24 @@ namespace Beltevio.StApiDotNET
 
         #region プロパティ
 
-        public eStWindowType WndType
+        public unsafe eStWindowType WndType
         {
-            get { throw new NotImplementedException("windows"); }
+            get
+            {
+                eStWindowType value = (eStWindowType)this.m_pIStWndInfo->GetWndType();
+                GC.KeepAlive( this );
+                return value;
+            }
         }
 
-        public string WndName
+        public unsafe string WndName
         {
-            get { throw new NotImplementedException("windows"); }
+            get
+            {
+                string value = Module1.ToManagedString( this.m_pIStWndInfo->GetWndName() );
+                GC.KeepAlive( this );
+                return value;
+            }
         }
 
         #endregion

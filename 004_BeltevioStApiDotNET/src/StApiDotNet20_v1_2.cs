@@ -804,19 +804,32 @@ namespace Beltevio.StApiDotNET
             m_pIStDeviceSelectionWnd = (StApi.IStDeviceSelectionWnd*)handle.ToPointer();
         }
 
-        public void RegisterTargetIStSystem(IStSystem system)
+        public unsafe void RegisterTargetIStSystem(IStSystem system)
         {
-            throw new NotImplementedException("windows");
+            m_pIStDeviceSelectionWnd->RegisterTargetIStSystem(Module1.ToSystemPointer(system.Handle));
+            GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// Registers each system of the array.
+        /// </summary>
         public void RegisterTargetStSystemList(CStSystemArray systemArray)
         {
-            throw new NotImplementedException("windows");
+            foreach (CStSystem system in systemArray)
+            {
+                RegisterTargetIStSystem(system);
+            }
         }
 
-        public void GetSelectedDeviceInfo(out IStInterface iInterface, out IStDeviceInfo deviceInfo)
+        /// <summary>
+        /// The interface and device info the user picked, or null ones when nothing was picked.
+        /// </summary>
+        public unsafe void GetSelectedDeviceInfo(out IStInterface iInterface, out IStDeviceInfo deviceInfo)
         {
-            throw new NotImplementedException("windows");
+            m_pIStDeviceSelectionWnd->GetSelectedDeviceInfo(out StApi.IStInterface* pIStInterface, out StApi.IStDeviceInfo* pIStDeviceInfo);
+            iInterface = pIStInterface == null ? null : new CStInterface((IntPtr)pIStInterface);
+            deviceInfo = pIStDeviceInfo == null ? null : new CStDeviceInfo((IntPtr)pIStDeviceInfo);
+            GC.KeepAlive(this);
         }
     }
 
@@ -838,125 +851,331 @@ namespace Beltevio.StApiDotNET
             m_pIStImageDisplayWnd = (StApi.IStImageDisplayWnd*)handle.ToPointer();
         }
 
-        public void RegisterIStImage(IStImage image)
+        /// <summary>
+        /// Shows a copy of the image, made in the window's own buffer.
+        /// </summary>
+        public unsafe void RegisterIStImage(IStImage image)
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                m_pIStImageDisplayWnd->RegisterIStImage(Module1.ToNativeImage(image.Handle));
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public bool HasImage
+        public unsafe bool HasImage
         {
-            get { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStImageDisplayWnd->HasImage();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public IStImage GetRegisteredIStImage()
+        public unsafe IStImage GetRegisteredIStImage()
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                IStImage image = new CStImage((IntPtr)m_pIStImageDisplayWnd->GetRegisteredIStImage());
+                GC.KeepAlive(this);
+                return image;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public IStImage GetConvertedIStImage()
+        /// <summary>
+        /// The registered image as the window shows it, converted by its pixel format converter.
+        /// </summary>
+        public unsafe IStImage GetConvertedIStImage()
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                IStImage image = new CStImage((IntPtr)m_pIStImageDisplayWnd->GetConvertedIStImage());
+                GC.KeepAlive(this);
+                return image;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void ScreenToImage(ref int x, ref int y)
+        public unsafe void ScreenToImage(ref int x, ref int y)
         {
-            throw new NotImplementedException("windows");
+            m_pIStImageDisplayWnd->ScreenToImage(ref x, ref y);
+            GC.KeepAlive(this);
         }
 
-        public IStPixelFormatConverter GetIStPixelFormatConverter()
+        public unsafe IStPixelFormatConverter GetIStPixelFormatConverter()
         {
-            throw new NotImplementedException("windows");
+            IStPixelFormatConverter converter = new CStPixelFormatConverterInside((IntPtr)m_pIStImageDisplayWnd->GetIStPixelFormatConverter());
+            GC.KeepAlive(this);
+            return converter;
         }
 
-        public eStPreviewPixelFormatMode PreviewPixelFormatMode
+        public unsafe eStPreviewPixelFormatMode PreviewPixelFormatMode
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                eStPreviewPixelFormatMode value = (eStPreviewPixelFormatMode)m_pIStImageDisplayWnd->GetPreviewPixelFormatMode();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStImageDisplayWnd->SetPreviewPixelFormatMode((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public int ScrollHMaximum
+        public unsafe int ScrollHMaximum
         {
-            get { throw new NotImplementedException("windows"); }
+            get
+            {
+                int value = m_pIStImageDisplayWnd->GetScrollHMaximum();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public int ScrollHPosition
+        public unsafe int ScrollHPosition
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                int value = m_pIStImageDisplayWnd->GetScrollHPosition();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStImageDisplayWnd->SetScrollHPosition(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public int ScrollVMaximum
+        public unsafe int ScrollVMaximum
         {
-            get { throw new NotImplementedException("windows"); }
+            get
+            {
+                int value = m_pIStImageDisplayWnd->GetScrollVMaximum();
+                GC.KeepAlive(this);
+                return value;
+            }
         }
 
-        public int ScrollVPosition
+        public unsafe int ScrollVPosition
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                int value = m_pIStImageDisplayWnd->GetScrollVPosition();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStImageDisplayWnd->SetScrollVPosition(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public int RefreshInterval
+        public unsafe int RefreshInterval
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                int value = m_pIStImageDisplayWnd->GetRefreshInterval();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStImageDisplayWnd->SetRefreshInterval(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public eStZoomMode ZoomMode
+        public unsafe eStZoomMode ZoomMode
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                eStZoomMode value = (eStZoomMode)m_pIStImageDisplayWnd->GetZoomMode();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStImageDisplayWnd->SetZoomMode((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public double ManualZoomMagnification
+        public unsafe double ManualZoomMagnification
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                double value = m_pIStImageDisplayWnd->GetManualZoomMagnification();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStImageDisplayWnd->SetManualZoomMagnification(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public eStBackgroundStyle BackgroundStyle
+        public unsafe eStBackgroundStyle BackgroundStyle
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                eStBackgroundStyle value = (eStBackgroundStyle)m_pIStImageDisplayWnd->GetBackgroundStyle();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStImageDisplayWnd->SetBackgroundStyle((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public uint ForegroundColor
+        public unsafe uint ForegroundColor
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                uint value = m_pIStImageDisplayWnd->GetForegroundColor();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStImageDisplayWnd->SetForegroundColor(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public uint BackgroundColor
+        public unsafe uint BackgroundColor
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                uint value = m_pIStImageDisplayWnd->GetBackgroundColor();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStImageDisplayWnd->SetBackgroundColor(value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public bool BuiltInDrawingToolbar
+        public unsafe bool BuiltInDrawingToolbar
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStImageDisplayWnd->GetBuiltInDrawingToolbar();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStImageDisplayWnd->SetBuiltInDrawingToolbar(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool EnableDrawingOnSavingImage
+        public unsafe bool EnableDrawingOnSavingImage
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStImageDisplayWnd->GetEnableDrawingOnSavingImage();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStImageDisplayWnd->SetEnableDrawingOnSavingImage(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public IStDrawingTool GetIStDrawingTool()
+        public unsafe IStDrawingTool GetIStDrawingTool()
         {
-            throw new NotImplementedException("windows");
+            IStDrawingTool tool = new CStDrawingTool((IntPtr)m_pIStImageDisplayWnd->GetIStDrawingTool());
+            GC.KeepAlive(this);
+            return tool;
         }
 
-        public void RegisterCStStreamBuffer(IntPtr handle)
+        /// <summary>
+        /// Takes over the stream buffer of a handle from CStStreamBuffer.MoveHandle; the window
+        /// gives it back at the next registration or ReleaseRegisteredCStStreamBuffer.
+        /// </summary>
+        public unsafe void RegisterCStStreamBuffer(IntPtr handle)
         {
-            throw new NotImplementedException("windows");
+            m_pIStImageDisplayWnd->RegisterIStStreamBuffer((StApi.IStStreamBufferReleasable*)handle.ToPointer());
+            GC.KeepAlive(this);
         }
 
-        public void ReleaseRegisteredCStStreamBuffer()
+        public unsafe void ReleaseRegisteredCStStreamBuffer()
         {
-            throw new NotImplementedException("windows");
+            m_pIStImageDisplayWnd->ReleaseRegisteredIStStreamBuffer();
+            GC.KeepAlive(this);
         }
     }
 

@@ -168,19 +168,6 @@ namespace StApi
             uint linePitch = (width * (uint)PixelFormats.PixelBits(format) / 8 + alignment - 1) / alignment * alignment;
             return new Image(width, height, format, new byte[linePitch * height], 0, linePitch) { UserContext = source.UserContext };
         }
-
-        /// <summary>Writes a setting; a value its node refuses fails with the SDK's error.</summary>
-        protected static void Set(Action write)
-        {
-            try
-            {
-                write();
-            }
-            catch (GenApi.GenICamException e)
-            {
-                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, e.Message);
-            }
-        }
     }
 
     /// <summary>
@@ -314,7 +301,7 @@ namespace StApi
         }
 
         /// <summary>The luminance of R, G, B (ITU-R BT.601), or the one gray value.</summary>
-        static int Gray(int[] value) => value.Length == 1 ? value[0] : (299 * value[0] + 587 * value[1] + 114 * value[2] + 500) / 1000;
+        public static int Gray(int[] value) => value.Length == 1 ? value[0] : (299 * value[0] + 587 * value[1] + 114 * value[2] + 500) / 1000;
 
         /// <summary>A value scaled from one depth to another, then raised to 1/gamma.</summary>
         static int Tone(int value, int from, int to, double gamma)

@@ -36,6 +36,19 @@ namespace StApi
 
         public T Setting<T>(string name) where T : GenApi.Node => (T)Settings.GetNode(name);
 
+        /// <summary>Writes a setting; a value its node refuses fails with the SDK's error.</summary>
+        protected static void Set(Action write)
+        {
+            try
+            {
+                write();
+            }
+            catch (GenApi.GenICamException e)
+            {
+                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, e.Message);
+            }
+        }
+
         /// <summary>Takes the value of each setting of another object of the same kind and type.</summary>
         public void CopySettings(StandIn other)
         {
@@ -86,12 +99,12 @@ namespace StApi
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type)
         {
-            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, IntPtr.Zero));
+            return (IStWndReleasable*)Native.New(Window.Create(type, IntPtr.Zero) ?? new StandIn("window", (int)type, IntPtr.Zero));
         }
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type, IStAllocator* allocator)
         {
-            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, (IntPtr)allocator));
+            return (IStWndReleasable*)Native.New(Window.Create(type, (IntPtr)allocator) ?? new StandIn("window", (int)type, (IntPtr)allocator));
         }
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type, IStSpecificTypeAllocator* allocator)
