@@ -107,12 +107,12 @@ namespace StApi
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type)
         {
-            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, IntPtr.Zero));
+            return (IStWndReleasable*)Native.New(Window.Create(type, IntPtr.Zero) ?? new StandIn("window", (int)type, IntPtr.Zero));
         }
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type, IStAllocator* allocator)
         {
-            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, (IntPtr)allocator));
+            return (IStWndReleasable*)Native.New(Window.Create(type, (IntPtr)allocator) ?? new StandIn("window", (int)type, (IntPtr)allocator));
         }
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type, IStSpecificTypeAllocator* allocator)
