@@ -49,145 +49,157 @@ namespace Beltevio.StApiDotNET
 			GC.KeepAlive( this );
 		}
 
+		/// <summary>
+		/// The window's members over the same native window, once the window is known to be open.
+		/// </summary>
+		private CStNodeMapDisplayWndInside Inside
+		{
+			get
+			{
+				CheckStatus();
+				return new CStNodeMapDisplayWndInside( (IntPtr)m_pIStNodeMapDisplayWnd );
+			}
+		}
+
 		public IntPtr RegisterINode( Beltevio.GenApiDotNET.INode rootNode, string caption )
 		{
-			throw new NotImplementedException("windows");
+			return Inside.RegisterINode( rootNode, caption );
 		}
 
 		public void DeregisterINode( IntPtr hRegistered )
 		{
-			throw new NotImplementedException("windows");
+			Inside.DeregisterINode( hRegistered );
 		}
 
 		public bool AlphabeticMode
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.AlphabeticMode; }
+			set { Inside.AlphabeticMode = value; }
 		}
 
 		public Beltevio.GenApiDotNET.eVisibility Visibility
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.Visibility; }
+			set { Inside.Visibility = value; }
 		}
 
 		public void Expand()
 		{
-			throw new NotImplementedException("windows");
+			Inside.Expand();
 		}
 
 		public void Collapse()
 		{
-			throw new NotImplementedException("windows");
+			Inside.Collapse();
 		}
 
 		public void Refresh()
 		{
-			throw new NotImplementedException("windows");
+			Inside.Refresh();
 		}
 
 		public bool EnablePolling
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.EnablePolling; }
+			set { Inside.EnablePolling = value; }
 		}
 
 		public bool VisibleAlphabeticMode
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleAlphabeticMode; }
+			set { Inside.VisibleAlphabeticMode = value; }
 		}
 
 		public bool VisibleExpand
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleExpand; }
+			set { Inside.VisibleExpand = value; }
 		}
 
 		public bool VisibleCollapse
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleCollapse; }
+			set { Inside.VisibleCollapse = value; }
 		}
 
 		public bool VisibleRefresh
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleRefresh; }
+			set { Inside.VisibleRefresh = value; }
 		}
 
 		public bool VisiblePolling
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisiblePolling; }
+			set { Inside.VisiblePolling = value; }
 		}
 
 		public bool VisibleVisibility
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleVisibility; }
+			set { Inside.VisibleVisibility = value; }
 		}
 
 		public bool VisibleDescription
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleDescription; }
+			set { Inside.VisibleDescription = value; }
 		}
 
 		public bool VisibleDescriptionSampleCode
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleDescriptionSampleCode; }
+			set { Inside.VisibleDescriptionSampleCode = value; }
 		}
 
 		public bool VisibleFilter
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.VisibleFilter; }
+			set { Inside.VisibleFilter = value; }
 		}
 
 		public string FilterText
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.FilterText; }
+			set { Inside.FilterText = value; }
 		}
 
 		public bool EnableFilter
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.EnableFilter; }
+			set { Inside.EnableFilter = value; }
 		}
 
 		public bool EnableRegularExpression
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.EnableRegularExpression; }
+			set { Inside.EnableRegularExpression = value; }
 		}
 
 		public eStDisplayNodeMaskType DisplayNodeMaskType
 		{
-			get { throw new NotImplementedException("windows"); }
-			set { throw new NotImplementedException("windows"); }
+			get { return Inside.DisplayNodeMaskType; }
+			set { Inside.DisplayNodeMaskType = value; }
 		}
 
 		public string GetFavoriteListName( uint favoriteListIndex )
 		{
-			throw new NotImplementedException("windows");
+			return Inside.GetFavoriteListName( favoriteListIndex );
 		}
 
 		public void SetFavoriteListName( uint favoriteListIndex, string strListName )
 		{
-			throw new NotImplementedException("windows");
+			Inside.SetFavoriteListName( favoriteListIndex, strListName );
 		}
 
 		public void RegisterFavoriteNode( Beltevio.GenApiDotNET.INode node, uint favoriteListIndex )
 		{
-			throw new NotImplementedException("windows");
+			Inside.RegisterFavoriteNode( node, favoriteListIndex );
 		}
 
 		public void UnregisterFavoriteNode( Beltevio.GenApiDotNET.INode node, uint favoriteListIndex )
 		{
-			throw new NotImplementedException("windows");
+			Inside.UnregisterFavoriteNode( node, favoriteListIndex );
 		}
 
 		protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool t )

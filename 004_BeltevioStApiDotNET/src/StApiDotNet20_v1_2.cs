@@ -1319,145 +1319,355 @@ namespace Beltevio.StApiDotNET
             m_pIStNodeMapDisplayWnd = (StApi.IStNodeMapDisplayWnd*)handle.ToPointer();
         }
 
-        public IntPtr RegisterINode(Beltevio.GenApiDotNET.INode rootNode, string caption)
+        /// <summary>
+        /// Adds the tree of the node's features under the caption; the returned key removes it again.
+        /// </summary>
+        public unsafe IntPtr RegisterINode(Beltevio.GenApiDotNET.INode rootNode, string caption)
         {
-            throw new NotImplementedException("windows");
+            IntPtr registered = m_pIStNodeMapDisplayWnd->RegisterINode(rootNode.Handle, caption);
+            GC.KeepAlive(this);
+            return registered;
         }
 
-        public void DeregisterINode(IntPtr hRegistered)
+        public unsafe void DeregisterINode(IntPtr hRegistered)
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                m_pIStNodeMapDisplayWnd->DeregisterINode(hRegistered);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public bool AlphabeticMode
+        public unsafe bool AlphabeticMode
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetAlphabeticMode();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetAlphabeticMode(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public Beltevio.GenApiDotNET.eVisibility Visibility
+        public unsafe Beltevio.GenApiDotNET.eVisibility Visibility
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                Beltevio.GenApiDotNET.eVisibility value = (Beltevio.GenApiDotNET.eVisibility)m_pIStNodeMapDisplayWnd->GetVisibility();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStNodeMapDisplayWnd->SetVisibility((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public void Expand()
+        public unsafe void Expand()
         {
-            throw new NotImplementedException("windows");
+            m_pIStNodeMapDisplayWnd->Expand();
+            GC.KeepAlive(this);
         }
 
-        public void Collapse()
+        public unsafe void Collapse()
         {
-            throw new NotImplementedException("windows");
+            m_pIStNodeMapDisplayWnd->Collapse();
+            GC.KeepAlive(this);
         }
 
-        public void Refresh()
+        /// <summary>
+        /// Reads the values of the features shown again.
+        /// </summary>
+        public unsafe void Refresh()
         {
-            throw new NotImplementedException("windows");
+            m_pIStNodeMapDisplayWnd->Refresh();
+            GC.KeepAlive(this);
         }
 
-        public bool EnablePolling
+        public unsafe bool EnablePolling
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetEnablePolling();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetEnablePolling(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleAlphabeticMode
+        public unsafe bool VisibleAlphabeticMode
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleAlphabeticMode();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleAlphabeticMode(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleExpand
+        public unsafe bool VisibleExpand
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleExpand();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleExpand(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleCollapse
+        public unsafe bool VisibleCollapse
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleCollapse();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleCollapse(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleRefresh
+        public unsafe bool VisibleRefresh
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleRefresh();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleRefresh(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisiblePolling
+        public unsafe bool VisiblePolling
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisiblePolling();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisiblePolling(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleVisibility
+        public unsafe bool VisibleVisibility
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleVisibility();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleVisibility(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleDescription
+        public unsafe bool VisibleDescription
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleDescription();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleDescription(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleDescriptionSampleCode
+        public unsafe bool VisibleDescriptionSampleCode
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleDescriptionSampleCode();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleDescriptionSampleCode(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool VisibleFilter
+        public unsafe bool VisibleFilter
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetVisibleFilter();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetVisibleFilter(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public string FilterText
+        public unsafe string FilterText
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                string value = Module1.ToManagedString(m_pIStNodeMapDisplayWnd->GetFilterText());
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetFilterText(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool EnableFilter
+        public unsafe bool EnableFilter
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetEnableFilter();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetEnableFilter(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public bool EnableRegularExpression
+        public unsafe bool EnableRegularExpression
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                bool value = m_pIStNodeMapDisplayWnd->GetEnableRegularExpression();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                m_pIStNodeMapDisplayWnd->SetEnableRegularExpression(value);
+                GC.KeepAlive(this);
+            }
         }
 
-        public eStDisplayNodeMaskType DisplayNodeMaskType
+        public unsafe eStDisplayNodeMaskType DisplayNodeMaskType
         {
-            get { throw new NotImplementedException("windows"); }
-            set { throw new NotImplementedException("windows"); }
+            get
+            {
+                eStDisplayNodeMaskType value = (eStDisplayNodeMaskType)m_pIStNodeMapDisplayWnd->GetDisplayNodeMaskType();
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                try
+                {
+                    m_pIStNodeMapDisplayWnd->SetDisplayNodeMaskType((int)value);
+                    GC.KeepAlive(this);
+                }
+                catch (StApi.GenTLException e)
+                {
+                    throw Module1.ToManagedException(e);
+                }
+            }
         }
 
-        public string GetFavoriteListName(uint favoriteListIndex)
+        public unsafe string GetFavoriteListName(uint favoriteListIndex)
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                string name = Module1.ToManagedString(m_pIStNodeMapDisplayWnd->GetFavoriteListName(favoriteListIndex));
+                GC.KeepAlive(this);
+                return name;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetFavoriteListName(uint favoriteListIndex, string strListName)
+        public unsafe void SetFavoriteListName(uint favoriteListIndex, string strListName)
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                m_pIStNodeMapDisplayWnd->SetFavoriteListName(favoriteListIndex, strListName);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void RegisterFavoriteNode(Beltevio.GenApiDotNET.INode node, uint favoriteListIndex)
+        public unsafe void RegisterFavoriteNode(Beltevio.GenApiDotNET.INode node, uint favoriteListIndex)
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                m_pIStNodeMapDisplayWnd->RegisterFavoriteNode(node.Handle, favoriteListIndex);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void UnregisterFavoriteNode(Beltevio.GenApiDotNET.INode node, uint favoriteListIndex)
+        public unsafe void UnregisterFavoriteNode(Beltevio.GenApiDotNET.INode node, uint favoriteListIndex)
         {
-            throw new NotImplementedException("windows");
+            try
+            {
+                m_pIStNodeMapDisplayWnd->UnregisterFavoriteNode(node.Handle, favoriteListIndex);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
     }
 

@@ -287,9 +287,13 @@ namespace GenApi
 
     public class CategoryNode : Node
     {
-        public CategoryNode(string name) : base(name)
+        public CategoryNode(string name, params Node[] features) : base(name)
         {
+            Features = features;
         }
+
+        /// <summary>The features the category holds, in order.</summary>
+        public IReadOnlyList<Node> Features { get; }
     }
 
     public class PortNode : Node

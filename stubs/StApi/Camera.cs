@@ -1,8 +1,10 @@
 // Stand-in for the cameras (devices that cannot be had here): two cameras that every interface
 // finds, each with the node map of the features the wrappers and their users reach (device
-// identity, image size and format, payload, exposure, gain, acquisition and trigger control).
+// identity, image size and format, payload, exposure, gain, acquisition and trigger control),
+// all held by its Root category.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace StApi
 {
@@ -29,7 +31,7 @@ namespace StApi
                 new GenApi.IntegerNode("OffsetX", 0, 0, 4080, 16),
                 new GenApi.IntegerNode("OffsetY", 0, 0, 3056, 2),
                 format,
-                new GenApi.IntegerNode("PayloadSize", 0) { AccessMode = GenApi.EAccessMode.RO },
+                new GenApi.IntegerNode("PayloadSize", 0) { AccessMode = GenApi.EAccessMode.RO, Visibility = GenApi.EVisibility.Expert },
                 new GenApi.FloatNode("ExposureTime", 10000, 10, 10000000),
                 new GenApi.FloatNode("Gain", 0, 0, 24),
                 new GenApi.EnumerationNode("AcquisitionMode", "Continuous", "SingleFrame", "MultiFrame"),
@@ -37,6 +39,7 @@ namespace StApi
                 new GenApi.CommandNode("AcquisitionStop"),
                 new GenApi.EnumerationNode("TriggerMode", "Off", "On"),
                 new GenApi.CommandNode("TriggerSoftware"));
+            NodeMap.Add(new GenApi.CategoryNode("Root", NodeMap.Nodes.Where(node => !(node is GenApi.EnumEntryNode)).ToArray()));
             // The payload follows the image size and format.
             SetPayload();
             width.Changed += changed => SetPayload();

@@ -749,7 +749,7 @@ namespace StApi
         }
 
         /// <summary>The value of a readable feature as text, or null.</summary>
-        static string ValueOf(GenApi.Node node)
+        internal static string ValueOf(GenApi.Node node)
         {
             if (node.AccessMode != GenApi.EAccessMode.RO && node.AccessMode != GenApi.EAccessMode.RW)
             {
@@ -766,7 +766,7 @@ namespace StApi
             }
         }
 
-        static void SetValue(GenApi.Node node, string value)
+        internal static void SetValue(GenApi.Node node, string value)
         {
             switch (node)
             {

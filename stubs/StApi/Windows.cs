@@ -7,7 +7,8 @@
 // drawing fails. The image display window shows its registered image through its own pixel format
 // converter, zoomed and scrolled, and raises GUI_DisplayImageWndDrawing on each draw; its drawing
 // tool keeps the lines, rectangles and ellipses drawn with the mouse. The device selection window
-// lists the cameras of its systems for the user to pick one.
+// lists the cameras of its systems for the user to pick one. The node map display window shows the
+// features of registered nodes as a tree with their values, edited in place where writable.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,6 +16,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
@@ -47,13 +49,14 @@ namespace StApi
             }
         }
 
-        /// <summary>The window of a type this file makes (_EStWindowType_t: DeviceSelection 0, ImageDisplay 1), or null.</summary>
+        /// <summary>The window of a type this file makes (_EStWindowType_t: DeviceSelection 0, ImageDisplay 1, NodeMapDisplay 2), or null.</summary>
         public static Window Create(_EStWindowType_t type, IntPtr allocator)
         {
             switch ((int)type)
             {
                 case 0: return new DeviceSelectionWindow();
                 case 1: return new ImageDisplayWindow(allocator);
+                case 2: return new NodeMapWindow();
                 default: return null;
             }
         }
@@ -830,6 +833,334 @@ namespace StApi
         }
     }
 
+    /// <summary>
+    /// Shows the features of the registered nodes as trees under their captions, each with its
+    /// value; a writable one is edited in place, and a value the node refuses shows the error
+    /// while the value read back stays. The features shown are those of the visibility level or
+    /// of one favourites list that match the filter, in the node map's or alphabetic order.
+    /// </summary>
+    public class NodeMapWindow : Window
+    {
+        const int Lists = 16;
+        static readonly string[] levels = { "Beginner", "Expert", "Guru", "Invisible" };
+        static readonly string[] favourites = Enumerable.Range(0, Lists).Select(i => $"Favorites_{i:00}").ToArray();
+
+        readonly List<(IntPtr Key, GenApi.Node Root, string Caption)> roots = new List<(IntPtr, GenApi.Node, string)>();
+        readonly string[] listNames = (string[])favourites.Clone();
+        readonly HashSet<GenApi.Node>[] lists = favourites.Select(name => new HashSet<GenApi.Node>()).ToArray();
+        long registered;
+        bool expanded = true, applying;
+        TreeView tree;
+        TextBox description;
+        Label error;
+        CheckBox alphabetic, polling, filtering, pattern;
+        Button expand, collapse, refresh;
+        ComboBox shown;
+        TextBox filter;
+        Timer timer;
+
+        public NodeMapWindow() : base(2, "NodeMapDisplayWnd", IntPtr.Zero,
+            new[] { "AlphabeticMode", "EnablePolling", "EnableRegularExpression" }.Select(name => new GenApi.BooleanNode(name, false))
+            .Concat(new[] { "EnableFilter", "VisibleAlphabeticMode", "VisibleExpand", "VisibleCollapse", "VisibleRefresh", "VisiblePolling", "VisibleVisibility", "VisibleDescription", "VisibleDescriptionSampleCode", "VisibleFilter" }.Select(name => new GenApi.BooleanNode(name, true)))
+            .Concat(new GenApi.Node[] { new GenApi.EnumerationNode("Visibility", levels), new GenApi.StringNode("FilterText", ""), new GenApi.EnumerationNode("DisplayNodeMaskType", favourites.Prepend("Visibility").ToArray()) })
+            .ToArray())
+        {
+        }
+
+        public bool Flag(string name) => Setting<GenApi.BooleanNode>(name).Value;
+
+        /// <summary>The visibility level shown (GenApi EVisibility).</summary>
+        public int Visibility => (int)Setting<GenApi.EnumerationNode>("Visibility").IntValue;
+
+        /// <summary>eStDisplayNodeMaskType: 0 shows by visibility, n the favourites list n - 1.</summary>
+        public int Mask => (int)Setting<GenApi.EnumerationNode>("DisplayNodeMaskType").IntValue;
+
+        public string FilterText => Setting<GenApi.StringNode>("FilterText").Value;
+
+        /// <summary>Adds the tree of a node's features under a caption; the key that removes it again.</summary>
+        public IntPtr Register(GenApi.Node root, string caption)
+        {
+            var key = (IntPtr)Interlocked.Increment(ref registered);
+            OnUI(() =>
+            {
+                roots.Add((key, root, caption));
+                Fill();
+            });
+            return key;
+        }
+
+        public void Deregister(IntPtr key)
+        {
+            OnUI(() =>
+            {
+                if (roots.RemoveAll(r => r.Key == key) == 0)
+                {
+                    throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, "No node is registered under that key.");
+                }
+                Fill();
+            });
+        }
+
+        /// <summary>A favourites list (0 to 15).</summary>
+        uint List(uint index) => index < Lists ? index : throw new GenTLException(GenTLException.GC_ERR_INVALID_INDEX, $"There is no favourites list {index}.");
+
+        public string ListName(uint index) => listNames[List(index)];
+
+        public void SetListName(uint index, string name)
+        {
+            listNames[List(index)] = name;
+            OnUI(Apply);
+        }
+
+        /// <summary>Adds a node to a favourites list or takes it out.</summary>
+        public void Favour(GenApi.Node node, uint index, bool member)
+        {
+            HashSet<GenApi.Node> list = lists[List(index)];
+            OnUI(() =>
+            {
+                if (member)
+                {
+                    list.Add(node);
+                }
+                else
+                {
+                    list.Remove(node);
+                }
+                Fill();
+            });
+        }
+
+        /// <summary>Expands (or collapses) every branch, now and whenever the tree is filled again.</summary>
+        public void Expand(bool all)
+        {
+            OnUI(() =>
+            {
+                expanded = all;
+                if (Form != null && all)
+                {
+                    tree.ExpandAll();
+                }
+                else if (Form != null)
+                {
+                    tree.CollapseAll();
+                }
+            });
+        }
+
+        public void Refresh() => OnUI(ReadValues);
+
+        protected override void Build(Form opened, ToolStripMenuItem file)
+        {
+            tree = new TreeView { Dock = DockStyle.Fill, LabelEdit = true, HideSelection = false };
+            description = new TextBox { Dock = DockStyle.Bottom, Multiline = true, ReadOnly = true, Height = 48 };
+            error = new Label { Dock = DockStyle.Bottom, ForeColor = Color.Red, Visible = false };
+            // Plain controls make the toolbar: Mono's tool strip text and combo boxes crash when finalized.
+            alphabetic = Toggle("A-Z", "AlphabeticMode");
+            expand = new Button { Text = "Expand", AutoSize = true };
+            collapse = new Button { Text = "Collapse", AutoSize = true };
+            refresh = new Button { Text = "Refresh", AutoSize = true };
+            polling = Toggle("Polling", "EnablePolling");
+            shown = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            filter = new TextBox { Width = 100 };
+            filtering = Toggle("Filter", "EnableFilter");
+            pattern = Toggle("RegEx", "EnableRegularExpression");
+            var toolbar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            toolbar.Controls.AddRange(new Control[] { alphabetic, expand, collapse, refresh, polling, shown, filter, filtering, pattern });
+            opened.Controls.AddRange(new Control[] { tree, description, error, toolbar });
+            expand.Click += (s, e) => Expand(true);
+            collapse.Click += (s, e) => Expand(false);
+            refresh.Click += (s, e) => ReadValues();
+            filter.TextChanged += (s, e) =>
+            {
+                if (!applying)
+                {
+                    Put("FilterText", filter.Text);
+                }
+            };
+            // The levels, then the favourites lists.
+            shown.SelectedIndexChanged += (s, e) =>
+            {
+                if (!applying)
+                {
+                    int pick = shown.SelectedIndex;
+                    Put("DisplayNodeMaskType", Math.Max(0, pick - levels.Length + 1));
+                    if (pick < levels.Length)
+                    {
+                        Put("Visibility", pick);
+                    }
+                }
+            };
+            tree.BeforeLabelEdit += (s, e) => e.CancelEdit = !(e.Node.Tag is GenApi.Node node && node.AccessMode == GenApi.EAccessMode.RW && FeatureBag.ValueOf(node) != null);
+            tree.AfterLabelEdit += (s, e) =>
+            {
+                e.CancelEdit = true;
+                if (e.Label != null && e.Node.Tag is GenApi.Node node)
+                {
+                    string prefix = node.DisplayName + ": ";
+                    Edit(node, e.Label.StartsWith(prefix) ? e.Label.Substring(prefix.Length) : e.Label);
+                }
+            };
+            tree.AfterSelect += (s, e) => Describe();
+            timer = new Timer { Interval = 500 };
+            timer.Tick += (s, e) => ReadValues();
+            opened.Disposed += (s, e) => timer.Dispose();
+        }
+
+        /// <summary>A toolbar button that turns a setting on and off.</summary>
+        CheckBox Toggle(string text, string setting)
+        {
+            var toggle = new CheckBox { Text = text, Appearance = Appearance.Button, AutoSize = true };
+            toggle.CheckedChanged += (s, e) =>
+            {
+                if (!applying)
+                {
+                    Put(setting, toggle.Checked);
+                }
+            };
+            return toggle;
+        }
+
+        protected override void Apply()
+        {
+            base.Apply();
+            if (Form == null)
+            {
+                return;
+            }
+            applying = true;
+            alphabetic.Checked = Flag("AlphabeticMode");
+            polling.Checked = timer.Enabled = Flag("EnablePolling");
+            filtering.Checked = Flag("EnableFilter");
+            pattern.Checked = Flag("EnableRegularExpression");
+            filter.Text = FilterText;
+            shown.Items.Clear();
+            shown.Items.AddRange(levels.Concat(listNames).ToArray<object>());
+            shown.SelectedIndex = Mask == 0 ? Visibility : levels.Length + Mask - 1;
+            var parts = new (Control Item, string Setting)[] { (alphabetic, "VisibleAlphabeticMode"), (expand, "VisibleExpand"), (collapse, "VisibleCollapse"), (refresh, "VisibleRefresh"), (polling, "VisiblePolling"), (shown, "VisibleVisibility"), (filter, "VisibleFilter"), (filtering, "VisibleFilter"), (pattern, "VisibleFilter") };
+            foreach (var part in parts)
+            {
+                part.Item.Visible = Flag(part.Setting);
+            }
+            description.Visible = Flag("VisibleDescription");
+            applying = false;
+            Fill();
+        }
+
+        /// <summary>Builds the trees again from the registered nodes and the settings.</summary>
+        void Fill()
+        {
+            if (Form == null)
+            {
+                return;
+            }
+            object selected = tree.SelectedNode?.Tag;
+            tree.BeginUpdate();
+            tree.Nodes.Clear();
+            foreach (var root in roots)
+            {
+                Add(tree.Nodes.Add(root.Caption).Nodes, root.Root is GenApi.CategoryNode category ? category.Features : new[] { root.Root });
+            }
+            if (expanded)
+            {
+                tree.ExpandAll();
+            }
+            tree.SelectedNode = Items(tree.Nodes).FirstOrDefault(item => item.Tag != null && item.Tag == selected);
+            tree.EndUpdate();
+            Describe();
+        }
+
+        /// <summary>Adds the features shown; a category holds its own below it, and is left out when none of them is shown.</summary>
+        void Add(TreeNodeCollection into, IEnumerable<GenApi.Node> features)
+        {
+            foreach (GenApi.Node feature in Flag("AlphabeticMode") ? features.OrderBy(f => f.DisplayName, StringComparer.OrdinalIgnoreCase) : features)
+            {
+                var item = new TreeNode(Label(feature)) { Tag = feature };
+                if (feature is GenApi.CategoryNode category)
+                {
+                    Add(item.Nodes, category.Features);
+                }
+                if (feature is GenApi.CategoryNode ? item.Nodes.Count != 0 : Shown(feature))
+                {
+                    into.Add(item);
+                }
+            }
+        }
+
+        /// <summary>Within the visibility level or in the favourites list shown, and matching the filter when it is on.</summary>
+        bool Shown(GenApi.Node node)
+        {
+            string text = FilterText;
+            return (Mask == 0 ? (int)node.Visibility <= Visibility : lists[Mask - 1].Contains(node))
+                && (!Flag("EnableFilter") || text.Length == 0 || (Flag("EnableRegularExpression") ? Matches(node.Name, text) : node.Name.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0));
+        }
+
+        /// <summary>A pattern that is no regular expression matches nothing.</summary>
+        static bool Matches(string name, string pattern)
+        {
+            try
+            {
+                return Regex.IsMatch(name, pattern, RegexOptions.IgnoreCase);
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+        }
+
+        static string Label(GenApi.Node node)
+        {
+            string value = FeatureBag.ValueOf(node);
+            return value == null ? node.DisplayName : node.DisplayName + ": " + value;
+        }
+
+        /// <summary>Reads the values of the features shown again.</summary>
+        void ReadValues()
+        {
+            if (Form == null)
+            {
+                return;
+            }
+            foreach (TreeNode item in Items(tree.Nodes).Where(i => i.Tag != null))
+            {
+                item.Text = Label((GenApi.Node)item.Tag);
+            }
+            Describe();
+        }
+
+        static IEnumerable<TreeNode> Items(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => Items(n.Nodes).Prepend(n));
+
+        /// <summary>Writes a value typed into the tree; one the node refuses shows the error, and the value read back stays.</summary>
+        void Edit(GenApi.Node node, string text)
+        {
+            try
+            {
+                FeatureBag.SetValue(node, text);
+                error.Visible = false;
+            }
+            catch (Exception e) when (e is GenApi.GenICamException || e is FormatException || e is OverflowException)
+            {
+                error.Text = e.Message;
+                error.Visible = true;
+                Failed(e);
+            }
+            ReadValues();
+        }
+
+        /// <summary>The description pane: what the selected feature is, and with the sample code how a caller reaches it.</summary>
+        void Describe()
+        {
+            var node = tree.SelectedNode?.Tag as GenApi.Node;
+            if (node == null)
+            {
+                description.Text = "";
+                return;
+            }
+            string typed = node is GenApi.IntegerNode ? "IInteger" : node is GenApi.FloatNode ? "IFloat" : node is GenApi.StringNode ? "IString" : node is GenApi.BooleanNode ? "IBool" : node is GenApi.EnumerationNode ? "IEnum" : null;
+            string code = typed == null ? $"nodeMap[\"{node.Name}\"]" : $"nodeMap.GetNode<{typed}>(\"{node.Name}\").{(typed == "IEnum" ? "StringValue" : "Value")}";
+            description.Text = $"{node.DisplayName} ({node.Name}): {node.GetType().Name.Replace("Node", "")}, {node.AccessMode}, {node.Visibility}" + (Flag("VisibleDescriptionSampleCode") ? Environment.NewLine + code : "");
+        }
+    }
+
     public unsafe partial struct IStWnd
     {
         Window Self => Native.Of<Window>(handle);
@@ -913,6 +1244,53 @@ namespace StApi
         public bool GetEnableDrawingOnSavingImage() => Self.EnableDrawingOnSavingImage;
         public void SetEnableDrawingOnSavingImage(bool enable) => Self.EnableDrawingOnSavingImage = enable;
         public IStDrawingTool* GetIStDrawingTool() => Self.Tool.As<IStDrawingTool>();
+    }
+
+    public unsafe partial struct IStNodeMapDisplayWnd
+    {
+        NodeMapWindow Self => Native.Of<NodeMapWindow>(handle);
+        static GenApi.Node Node(IntPtr node) => (GenApi.Node)GenApi.NativeBlock.Target(node);
+        public IntPtr RegisterINode(IntPtr rootNode, string caption) => Self.Register(Node(rootNode), caption);
+        public void DeregisterINode(IntPtr registered) => Self.Deregister(registered);
+        public bool GetAlphabeticMode() => Self.Flag("AlphabeticMode");
+        public void SetAlphabeticMode(bool enable) => Self.Put("AlphabeticMode", enable);
+        public int GetVisibility() => Self.Visibility;
+        public void SetVisibility(int visibility) => Self.Put("Visibility", visibility);
+        public void Expand() => Self.Expand(true);
+        public void Collapse() => Self.Expand(false);
+        public void Refresh() => Self.Refresh();
+        public bool GetEnablePolling() => Self.Flag("EnablePolling");
+        public void SetEnablePolling(bool enable) => Self.Put("EnablePolling", enable);
+        public bool GetVisibleAlphabeticMode() => Self.Flag("VisibleAlphabeticMode");
+        public void SetVisibleAlphabeticMode(bool visible) => Self.Put("VisibleAlphabeticMode", visible);
+        public bool GetVisibleExpand() => Self.Flag("VisibleExpand");
+        public void SetVisibleExpand(bool visible) => Self.Put("VisibleExpand", visible);
+        public bool GetVisibleCollapse() => Self.Flag("VisibleCollapse");
+        public void SetVisibleCollapse(bool visible) => Self.Put("VisibleCollapse", visible);
+        public bool GetVisibleRefresh() => Self.Flag("VisibleRefresh");
+        public void SetVisibleRefresh(bool visible) => Self.Put("VisibleRefresh", visible);
+        public bool GetVisiblePolling() => Self.Flag("VisiblePolling");
+        public void SetVisiblePolling(bool visible) => Self.Put("VisiblePolling", visible);
+        public bool GetVisibleVisibility() => Self.Flag("VisibleVisibility");
+        public void SetVisibleVisibility(bool visible) => Self.Put("VisibleVisibility", visible);
+        public bool GetVisibleDescription() => Self.Flag("VisibleDescription");
+        public void SetVisibleDescription(bool visible) => Self.Put("VisibleDescription", visible);
+        public bool GetVisibleDescriptionSampleCode() => Self.Flag("VisibleDescriptionSampleCode");
+        public void SetVisibleDescriptionSampleCode(bool visible) => Self.Put("VisibleDescriptionSampleCode", visible);
+        public bool GetVisibleFilter() => Self.Flag("VisibleFilter");
+        public void SetVisibleFilter(bool visible) => Self.Put("VisibleFilter", visible);
+        public sbyte* GetFilterText() => Native.CStr(Self.FilterText);
+        public void SetFilterText(string text) => Self.Put("FilterText", text);
+        public bool GetEnableFilter() => Self.Flag("EnableFilter");
+        public void SetEnableFilter(bool enable) => Self.Put("EnableFilter", enable);
+        public bool GetEnableRegularExpression() => Self.Flag("EnableRegularExpression");
+        public void SetEnableRegularExpression(bool enable) => Self.Put("EnableRegularExpression", enable);
+        public int GetDisplayNodeMaskType() => Self.Mask;
+        public void SetDisplayNodeMaskType(int mask) => Self.Put("DisplayNodeMaskType", mask);
+        public sbyte* GetFavoriteListName(uint index) => Native.CStr(Self.ListName(index));
+        public void SetFavoriteListName(uint index, string name) => Self.SetListName(index, name);
+        public void RegisterFavoriteNode(IntPtr node, uint index) => Self.Favour(Node(node), index, true);
+        public void UnregisterFavoriteNode(IntPtr node, uint index) => Self.Favour(Node(node), index, false);
     }
 
     public unsafe partial struct IStDrawingTool
