@@ -52,52 +52,168 @@ namespace Beltevio.StApiDotNET
 			m_pIStDefectivePixelDetectionFilter = null;
 		}
 
+		/// <summary>
+		/// All defective pixels the last filtered image showed.
+		/// </summary>
 		public CStDefectivePixelInformation[] GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus)
 		{
-			throw new System.NotImplementedException("filters-2");
+			GetDetectionResult(out defectivePixelDetectionStatus, out uint count);
+			GetDetectionResult(out defectivePixelDetectionStatus, count, out CStDefectivePixelInformation[] defectivePixelInfoList);
+			return defectivePixelInfoList;
 		}
 
-		public void GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus, uint count, out CStDefectivePixelInformation[] defectivePixelInfoList)
+		/// <summary>
+		/// The first count defective pixels (all of them when there are fewer), read through a
+		/// native defective pixel list.
+		/// </summary>
+		public unsafe void GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus, uint count, out CStDefectivePixelInformation[] defectivePixelInfoList)
 		{
-			throw new System.NotImplementedException("filters-2");
+			CheckStatus();
+			std.aa list;
+			Module1.ConstructDefectivePixelList(&list);
+			try
+			{
+				Module1.DefectivePixelListResize(&list, count);
+				uint found = System.Math.Min(count, m_pIStDefectivePixelDetectionFilter->GetDetectionResult(out int status, Module1.DefectivePixelListAt(&list, 0), count));
+				defectivePixelDetectionStatus = (eStDefectivePixelDetectionStatus)status;
+				defectivePixelInfoList = new CStDefectivePixelInformation[found];
+				StApi._SStDefectivePixelInformation_t* pixel = Module1.DefectivePixelListAt(&list, 0);
+				for (uint i = 0; i < found; i++, Module1.IncrementIterator((std._Iterator_base_aux*)&pixel))
+				{
+					defectivePixelInfoList[i] = new CStDefectivePixelInformation(pixel->PosX, pixel->PosY, pixel->EvaluationValue, pixel->ReferenceValue, pixel->DeltaRatio);
+				}
+				System.GC.KeepAlive(this);
+			}
+			catch (StApi.GenTLException e)
+			{
+				throw Module1.ToManagedException(e);
+			}
+			finally
+			{
+				Module1.DisposeNativeObject(&list);
+			}
 		}
 
-		public void GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus, out uint count)
+		/// <summary>
+		/// The detection's status and how many defective pixels it found.
+		/// </summary>
+		public unsafe void GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus, out uint count)
 		{
-			throw new System.NotImplementedException("filters-2");
+			CheckStatus();
+			count = m_pIStDefectivePixelDetectionFilter->GetDetectionResult(out int status, null, 0);
+			defectivePixelDetectionStatus = (eStDefectivePixelDetectionStatus)status;
+			System.GC.KeepAlive(this);
 		}
 
-		public void ClearDetectionResult()
+		/// <summary>
+		/// Forgets the result: the status is NotRun again.
+		/// </summary>
+		public unsafe void ClearDetectionResult()
 		{
-			throw new System.NotImplementedException("filters-2");
+			CheckStatus();
+			m_pIStDefectivePixelDetectionFilter->ClearDetectionResult();
+			System.GC.KeepAlive(this);
 		}
 
-		public double GetThreshold(eStDefectivePixelDetectionThresholdTarget defectivePixelDetectionThresholdTarget)
+		public unsafe double GetThreshold(eStDefectivePixelDetectionThresholdTarget defectivePixelDetectionThresholdTarget)
 		{
-			throw new System.NotImplementedException("filters-2");
+			CheckStatus();
+			try
+			{
+				double value = m_pIStDefectivePixelDetectionFilter->GetThreshold(ToNative_DPDTT(defectivePixelDetectionThresholdTarget));
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			catch (StApi.GenTLException e)
+			{
+				throw Module1.ToManagedException(e);
+			}
 		}
 
-		public void SetThreshold(eStDefectivePixelDetectionThresholdTarget defectivePixelDetectionThresholdTarget, double value)
+		public unsafe void SetThreshold(eStDefectivePixelDetectionThresholdTarget defectivePixelDetectionThresholdTarget, double value)
 		{
-			throw new System.NotImplementedException("filters-2");
+			CheckStatus();
+			try
+			{
+				m_pIStDefectivePixelDetectionFilter->SetThreshold(ToNative_DPDTT(defectivePixelDetectionThresholdTarget), value);
+				System.GC.KeepAlive(this);
+			}
+			catch (StApi.GenTLException e)
+			{
+				throw Module1.ToManagedException(e);
+			}
 		}
 
-		public eStDefectivePixelDetectionAveragingArea DefectivePixelDetectionAveragingArea
+		public unsafe eStDefectivePixelDetectionAveragingArea DefectivePixelDetectionAveragingArea
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
-			set { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				CheckStatus();
+				eStDefectivePixelDetectionAveragingArea value = (eStDefectivePixelDetectionAveragingArea)m_pIStDefectivePixelDetectionFilter->GetDefectivePixelDetectionAveragingArea();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStDefectivePixelDetectionFilter->SetDefectivePixelDetectionAveragingArea((int)value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
-		public uint PeripheralAreaSize
+		public unsafe uint PeripheralAreaSize
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
-			set { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				CheckStatus();
+				uint value = m_pIStDefectivePixelDetectionFilter->GetPeripheralAreaSize();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStDefectivePixelDetectionFilter->SetPeripheralAreaSize(value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
-		public uint MaximumPixelCount
+		public unsafe uint MaximumPixelCount
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
-			set { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				CheckStatus();
+				uint value = m_pIStDefectivePixelDetectionFilter->GetMaximumPixelCount();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStDefectivePixelDetectionFilter->SetMaximumPixelCount(value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
 

@@ -50,22 +50,80 @@ namespace Beltevio.StApiDotNET
 			m_pIStFlatFieldCorrectionFilter = null;
 		}
 
-		public eStFlatFieldCorrectionMode FlatFieldCorrectionMode
+		public unsafe eStFlatFieldCorrectionMode FlatFieldCorrectionMode
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
-			set { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				CheckStatus();
+				eStFlatFieldCorrectionMode value = (eStFlatFieldCorrectionMode)m_pIStFlatFieldCorrectionFilter->GetFlatFieldCorrectionMode();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStFlatFieldCorrectionFilter->SetFlatFieldCorrectionMode((int)value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
-		public bool CalibrationEnable
+		/// <summary>
+		/// While on, the filtered images are averaged into the calibration image and left as they
+		/// are.
+		/// </summary>
+		public unsafe bool CalibrationEnable
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
-			set { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				CheckStatus();
+				bool value = m_pIStFlatFieldCorrectionFilter->GetCalibrationEnable();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStFlatFieldCorrectionFilter->SetCalibrationEnable(value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
-		public uint CalibrationTargetValue
+		public unsafe uint CalibrationTargetValue
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
-			set { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				CheckStatus();
+				uint value = m_pIStFlatFieldCorrectionFilter->GetCalibrationTargetValue();
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				CheckStatus();
+				try
+				{
+					m_pIStFlatFieldCorrectionFilter->SetCalibrationTargetValue(value);
+					System.GC.KeepAlive(this);
+				}
+				catch (StApi.GenTLException e)
+				{
+					throw Module1.ToManagedException(e);
+				}
+			}
 		}
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

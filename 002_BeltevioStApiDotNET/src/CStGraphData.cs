@@ -29,39 +29,83 @@ namespace Beltevio.StApiDotNET
             }
 		}
 
-		public eStGraphDataType GraphDataType
+		public unsafe eStGraphDataType GraphDataType
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				eStGraphDataType value = (eStGraphDataType)m_pIStGraphData->GetGraphDataType();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public eStNumberDataType NumberDataType
+		public unsafe eStNumberDataType NumberDataType
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				eStNumberDataType value = (eStNumberDataType)m_pIStGraphData->GetNumberDataType();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint DataCount
+		public unsafe uint DataCount
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				uint value = m_pIStGraphData->GetDataCount();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public object GetDataArray()
+		/// <summary>
+		/// The entries: an array of the number data type (from the allocator that the filter or
+		/// list was given), or null while there are none.
+		/// </summary>
+		public unsafe object GetDataArray()
 		{
-			throw new System.NotImplementedException("filters-2");
+			object data = m_pIStGraphData->GetDataArray();
+			System.GC.KeepAlive(this);
+			return data;
 		}
 
-		public object UserContext
+		public unsafe object UserContext
 		{
-			get { throw new System.NotImplementedException("filters-2"); }
+			get
+			{
+				object value = m_pIStGraphData->GetUserContext();
+				System.GC.KeepAlive(this);
+				return value;
+			}
 		}
 
-		public uint GetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo)
+		public unsafe uint GetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo)
 		{
-			throw new System.NotImplementedException("filters-2");
+			try
+			{
+				uint value = m_pIStGraphData->GetGraphDataInfoUint32((int)graphDataInfo);
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			catch (StApi.GenTLException e)
+			{
+				throw Module1.ToManagedException(e);
+			}
 		}
 
-		public double GetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF)
+		public unsafe double GetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF)
 		{
-			throw new System.NotImplementedException("filters-2");
+			try
+			{
+				double value = m_pIStGraphData->GetGraphDataInfoFloat64((int)graphDataInfoF);
+				System.GC.KeepAlive(this);
+				return value;
+			}
+			catch (StApi.GenTLException e)
+			{
+				throw Module1.ToManagedException(e);
+			}
 		}
 	}
 }

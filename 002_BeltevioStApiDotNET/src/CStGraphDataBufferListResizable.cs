@@ -95,29 +95,68 @@ namespace Beltevio.StApiDotNET
 
     private void finalize() => ReleaseUnmanagedMemory();
 
-    public bool IsLoadSupported(eStGraphDataFileFormat graphDataFileFormat)
+    public unsafe bool IsLoadSupported(eStGraphDataFileFormat graphDataFileFormat)
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      bool supported = m_pIStGraphDataBufferListResizable->IsLoadSupported((int)graphDataFileFormat);
+      GC.KeepAlive(this);
+      return supported;
     }
 
-    public void Load(string fileName)
+    /// <summary>
+    /// Replaces the list's graphs with those of a file saved as CSV or in the raw format.
+    /// </summary>
+    public unsafe void Load(string fileName)
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      try
+      {
+        m_pIStGraphDataBufferListResizable->Load(fileName);
+        GC.KeepAlive(this);
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
-    public void CreateBufferList(uint componentCount)
+    /// <summary>
+    /// Makes the list hold componentCount buffers: the first ones stay, new ones are empty.
+    /// </summary>
+    public unsafe void CreateBufferList(uint componentCount)
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      m_pIStGraphDataBufferListResizable->CreateBufferList(componentCount);
+      GC.KeepAlive(this);
     }
 
-    public void CopyGraphDataBufferList(IStGraphDataBufferList graphDataBufferList)
+    public unsafe void CopyGraphDataBufferList(IStGraphDataBufferList graphDataBufferList)
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      try
+      {
+        m_pIStGraphDataBufferListResizable->CopyGraphDataBufferList(Module1.ToNativeGraphDataBufferList(graphDataBufferList.Handle));
+        GC.KeepAlive(this);
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
-    public IStGraphDataBufferResizable GetIStGraphDataBufferResizable(uint index)
+    public unsafe IStGraphDataBufferResizable GetIStGraphDataBufferResizable(uint index)
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      try
+      {
+        IStGraphDataBufferResizable buffer = new CStGraphDataBufferResizableInside((IntPtr)m_pIStGraphDataBufferListResizable->GetIStGraphDataBufferResizable(index));
+        GC.KeepAlive(this);
+        return buffer;
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
     #endregion

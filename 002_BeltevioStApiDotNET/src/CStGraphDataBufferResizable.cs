@@ -68,24 +68,36 @@ namespace Beltevio.StApiDotNET
       m_pIStGraphDataBufferResizable = null;
     }
 
+    /// <summary>
+    /// The borrowing twin that holds the members' one body.
+    /// </summary>
+    private unsafe CStGraphDataBufferResizableInside Inside
+    {
+      get
+      {
+        CheckStatus();
+        return new CStGraphDataBufferResizableInside((IntPtr)m_pIStGraphDataBufferResizable);
+      }
+    }
+
     public void CopyGraphData(IStGraphDataBuffer graphDataBuffer)
     {
-      throw new System.NotImplementedException("filters-2");
+      Inside.CopyGraphData(graphDataBuffer);
     }
 
     public void Resize(eStNumberDataType numberDataType, uint dataCount)
     {
-      throw new System.NotImplementedException("filters-2");
+      Inside.Resize(numberDataType, dataCount);
     }
 
     public void SetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo, uint value)
     {
-      throw new System.NotImplementedException("filters-2");
+      Inside.SetGraphDataInfoUint32(graphDataInfo, value);
     }
 
     public void SetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF, double value)
     {
-      throw new System.NotImplementedException("filters-2");
+      Inside.SetGraphDataInfoFloat64(graphDataInfoF, value);
     }
 
 

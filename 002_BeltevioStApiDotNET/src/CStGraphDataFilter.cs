@@ -93,45 +93,160 @@ namespace Beltevio.StApiDotNET
 
     private void finalize() => ReleaseUnmanagedMemory();
 
-    public eStROIMode ROIMode
+    public unsafe eStROIMode ROIMode
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        eStROIMode value = (eStROIMode)m_pIStGraphDataFilter->GetROIMode();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStGraphDataFilter->SetROIMode((int)value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint OffsetX
+    public unsafe uint OffsetX
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStGraphDataFilter->GetOffsetX();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStGraphDataFilter->SetOffsetX(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint OffsetY
+    public unsafe uint OffsetY
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStGraphDataFilter->GetOffsetY();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStGraphDataFilter->SetOffsetY(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint Width
+    public unsafe uint Width
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStGraphDataFilter->GetWidth();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStGraphDataFilter->SetWidth(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint Height
+    public unsafe uint Height
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStGraphDataFilter->GetHeight();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStGraphDataFilter->SetHeight(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public eStGraphDataType GraphDataType
+    public unsafe eStGraphDataType GraphDataType
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        eStGraphDataType value = (eStGraphDataType)m_pIStGraphDataFilter->GetGraphDataType();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStGraphDataFilter->SetGraphDataType((int)value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public IStGraphDataBufferList GetIStGraphDataBufferList()
+    /// <summary>
+    /// The graphs of the image filtered last, one buffer a pixel component; the list belongs to
+    /// the filter.
+    /// </summary>
+    public unsafe IStGraphDataBufferList GetIStGraphDataBufferList()
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      IStGraphDataBufferList list = new CStGraphDataBufferList((IntPtr)m_pIStGraphDataFilter->GetIStGraphDataBufferList());
+      GC.KeepAlive(this);
+      return list;
     }
 
     #endregion

@@ -65,19 +65,43 @@ namespace Beltevio.StApiDotNET
       m_pIStImageAveragingFilter = null;
     }
 
-    public void GetAveragedImage(IStImageBuffer imageBuffer, uint eachComponentBitsCount)
+    /// <summary>
+    /// Writes the mean of the images filtered so far into the buffer, at eachComponentBitsCount
+    /// bits per component (0: the images' own).
+    /// </summary>
+    public unsafe void GetAveragedImage(IStImageBuffer imageBuffer, uint eachComponentBitsCount)
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      try
+      {
+        m_pIStImageAveragingFilter->GetAveragedImage(Module1.ToNativeImageBuffer(imageBuffer.Handle), eachComponentBitsCount);
+        GC.KeepAlive(this);
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
-    public void ClearImageData()
+    public unsafe void ClearImageData()
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      m_pIStImageAveragingFilter->ClearImageData();
+      GC.KeepAlive(this);
     }
 
-    public uint FrameCount
+    /// <summary>
+    /// How many images the average holds.
+    /// </summary>
+    public unsafe uint FrameCount
     {
-      get { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint count = m_pIStImageAveragingFilter->GetFrameCount();
+        GC.KeepAlive(this);
+        return count;
+      }
     }
 
     [HandleProcessCorruptedStateExceptions()]

@@ -57,50 +57,178 @@ namespace Beltevio.StApiDotNET
       m_pIStSNMeasurementFilter = null;
     }
 
-    public void ClearGrabbedImage()
+    /// <summary>
+    /// Drops the images gathered so far and the results not yet retrieved.
+    /// </summary>
+    public unsafe void ClearGrabbedImage()
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      m_pIStSNMeasurementFilter->ClearGrabbedImage();
+      GC.KeepAlive(this);
     }
 
-    public uint FrameCount
+    public unsafe uint FrameCount
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStSNMeasurementFilter->GetFrameCount();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStSNMeasurementFilter->SetFrameCount(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public eStROIMode ROIMode
+    public unsafe eStROIMode ROIMode
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        eStROIMode value = (eStROIMode)m_pIStSNMeasurementFilter->GetROIMode();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStSNMeasurementFilter->SetROIMode((int)value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint OffsetX
+    public unsafe uint OffsetX
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStSNMeasurementFilter->GetOffsetX();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStSNMeasurementFilter->SetOffsetX(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint OffsetY
+    public unsafe uint OffsetY
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStSNMeasurementFilter->GetOffsetY();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStSNMeasurementFilter->SetOffsetY(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint Width
+    public unsafe uint Width
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStSNMeasurementFilter->GetWidth();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStSNMeasurementFilter->SetWidth(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public uint Height
+    public unsafe uint Height
     {
-      get { throw new System.NotImplementedException("filters-2"); }
-      set { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        CheckStatus();
+        uint value = m_pIStSNMeasurementFilter->GetHeight();
+        GC.KeepAlive(this);
+        return value;
+      }
+      set
+      {
+        CheckStatus();
+        try
+        {
+          m_pIStSNMeasurementFilter->SetHeight(value);
+          GC.KeepAlive(this);
+        }
+        catch (StApi.GenTLException e)
+        {
+          throw Module1.ToManagedException(e);
+        }
+      }
     }
 
-    public IStSNMeasurementResult RetrieveIStSNMeasurementResult(uint timeout, eStTimeoutHandling timeoutHandling)
+    /// <summary>
+    /// Waits up to timeout ms for the measurement of FrameCount images; then throws a
+    /// TimeoutException or returns null, as timeoutHandling says.
+    /// </summary>
+    public unsafe IStSNMeasurementResult RetrieveIStSNMeasurementResult(uint timeout, eStTimeoutHandling timeoutHandling)
     {
-      throw new System.NotImplementedException("filters-2");
+      CheckStatus();
+      try
+      {
+        StApi.IStSNMeasurementResult* pResult = m_pIStSNMeasurementFilter->RetrieveIStSNMeasurementResult(timeout, (StApi.EStTimeoutHandling_t)timeoutHandling);
+        IStSNMeasurementResult result = pResult == null ? null : new CStSNMeasurementResult((IntPtr)pResult);
+        GC.KeepAlive(this);
+        return result;
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
 

@@ -47,14 +47,28 @@ namespace Beltevio.StApiDotNET
 
     #region メソッド
 
-    public uint ComponentCount
+    public unsafe uint ComponentCount
     {
-      get { throw new System.NotImplementedException("filters-2"); }
+      get
+      {
+        uint count = m_pIStSNMeasurementResult->GetComponentCount();
+        GC.KeepAlive(this);
+        return count;
+      }
     }
 
-    public void GetSNMeasurementValue(uint index, out eStPixelComponent pixelComponent, out uint pixelCount, out double average, out double temporalStandardDeviation, out double frameStandardDeviation)
+    public unsafe void GetSNMeasurementValue(uint index, out eStPixelComponent pixelComponent, out uint pixelCount, out double average, out double temporalStandardDeviation, out double frameStandardDeviation)
     {
-      throw new System.NotImplementedException("filters-2");
+      try
+      {
+        m_pIStSNMeasurementResult->GetSNMeasurementValue(index, out StApi.EStPixelComponent_t component, out pixelCount, out average, out temporalStandardDeviation, out frameStandardDeviation);
+        pixelComponent = Module1.ToManagedPixelComponent(component);
+        GC.KeepAlive(this);
+      }
+      catch (StApi.GenTLException e)
+      {
+        throw Module1.ToManagedException(e);
+      }
     }
 
     #endregion

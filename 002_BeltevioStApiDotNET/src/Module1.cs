@@ -168,17 +168,25 @@ internal partial class Module1
 		Marshal.FreeHGlobal((IntPtr)p0);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe StApi._SStDefectivePixelInformation_t* DefectivePixelListAt(std.aa* p0, ulong p1);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	internal static unsafe StApi._SStDefectivePixelInformation_t* DefectivePixelListAt(std.aa* p0, ulong p1)
+	{
+		return VectorAt<StApi._SStDefectivePixelInformation_t>(p0, p1);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void DefectivePixelListResize(std.aa* p0, ulong p1);
+	internal static unsafe void DefectivePixelListResize(std.aa* p0, ulong p1)
+	{
+		VectorResize<StApi._SStDefectivePixelInformation_t>(p0, p1);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void DestroyDefectivePixelList(std.aa* p0);
+	internal static unsafe void DestroyDefectivePixelList(std.aa* p0)
+	{
+		VectorDestroy(p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.aa* ConstructDefectivePixelList(std.aa* p0);
+	internal static unsafe std.aa* ConstructDefectivePixelList(std.aa* p0)
+	{
+		return (std.aa*)VectorConstruct(p0);
+	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe StApi.IStWndReleasable* CreateWnd(StApi._EStWindowType_t p0)
 	{
@@ -224,36 +232,56 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe StApi._SStLevelAdjustPointInfo* LevelAdjustPointListAt(std.bm* p0, ulong p1)
 	{
-		return (StApi._SStLevelAdjustPointInfo*)((ulong*)p0)[0] + p1;
+		return VectorAt<StApi._SStLevelAdjustPointInfo>(p0, p1);
 	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe void LevelAdjustPointListResize(std.bm* p0, ulong p1)
 	{
-		// resize on the std::vector: new storage of exactly p1 points, the old ones copied and
-		// the rest zero.
-		ulong* slots = (ulong*)p0;
-		ulong size = (ulong)sizeof(StApi._SStLevelAdjustPointInfo), count = (slots[1] - slots[0]) / size;
-		void* storage = p1 == 0uL ? null : @new(p1 * size);
-		for (ulong i = 0; i < p1; i++)
-		{
-			((StApi._SStLevelAdjustPointInfo*)storage)[i] = i < count ? *LevelAdjustPointListAt(p0, i) : default;
-		}
-		DestroyLevelAdjustPointList(p0);
-		slots[0] = (ulong)storage;
-		slots[1] = slots[2] = slots[0] + p1 * size;
+		VectorResize<StApi._SStLevelAdjustPointInfo>(p0, p1);
 	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe void DestroyLevelAdjustPointList(std.bm* p0)
+	{
+		VectorDestroy(p0);
+	}
+	[SuppressUnmanagedCodeSecurity]
+	internal static unsafe std.bm* ConstructLevelAdjustPointList(std.bm* p0)
+	{
+		return (std.bm*)VectorConstruct(p0);
+	}
+	/// <summary>
+	/// The element p1 of a std::vector of T (begin, end and capacity pointers) such as the point
+	/// and defective pixel lists.
+	/// </summary>
+	private static unsafe T* VectorAt<T>(void* p0, ulong p1) where T : unmanaged
+	{
+		return (T*)((ulong*)p0)[0] + p1;
+	}
+	private static unsafe void VectorResize<T>(void* p0, ulong p1) where T : unmanaged
+	{
+		// resize on the std::vector: new storage of exactly p1 elements, the old ones copied and
+		// the rest zero.
+		ulong* slots = (ulong*)p0;
+		ulong size = (ulong)sizeof(T), count = (slots[1] - slots[0]) / size;
+		void* storage = p1 == 0uL ? null : @new(p1 * size);
+		for (ulong i = 0; i < p1; i++)
+		{
+			((T*)storage)[i] = i < count ? *VectorAt<T>(p0, i) : default;
+		}
+		VectorDestroy(p0);
+		slots[0] = (ulong)storage;
+		slots[1] = slots[2] = slots[0] + p1 * size;
+	}
+	private static unsafe void VectorDestroy(void* p0)
 	{
 		ulong* slots = (ulong*)p0;
 		if (slots[0] != 0uL)
 		{
 			delete((void*)slots[0], slots[2] - slots[0]);
 		}
-		ConstructLevelAdjustPointList(p0);
+		VectorConstruct(p0);
 	}
-	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe std.bm* ConstructLevelAdjustPointList(std.bm* p0)
+	private static unsafe void* VectorConstruct(void* p0)
 	{
 		// An empty std::vector: begin, end and capacity all null.
 		((ulong*)p0)[0] = ((ulong*)p0)[1] = ((ulong*)p0)[2] = 0uL;

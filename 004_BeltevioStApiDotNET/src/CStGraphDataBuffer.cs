@@ -15,19 +15,31 @@ namespace Beltevio.StApiDotNET
         #region コンストラクタ
         #endregion
         #region メンバメソッド
-        public IStGraphData GetIStGraphData()
+        public unsafe IStGraphData GetIStGraphData()
         {
-            throw new System.NotImplementedException("filters-2");
+            IStGraphData graphData = new CStGraphData((IntPtr)m_pIStGraphDataBuffer->GetIStGraphData());
+            GC.KeepAlive(this);
+            return graphData;
         }
 
-        public UInt32 BufferSize
+        /// <summary>
+        /// The size of the entries in bytes.
+        /// </summary>
+        public unsafe UInt32 BufferSize
         {
-            get { throw new System.NotImplementedException("filters-2"); }
+            get
+            {
+                UInt32 size = m_pIStGraphDataBuffer->GetBufferSize();
+                GC.KeepAlive(this);
+                return size;
+            }
         }
 
-        public Object GetBufferArray()
+        public unsafe Object GetBufferArray()
         {
-            throw new System.NotImplementedException("filters-2");
+            Object data = m_pIStGraphDataBuffer->GetBufferArray();
+            GC.KeepAlive(this);
+            return data;
         }
 
         #endregion

@@ -15,24 +15,51 @@ namespace Beltevio.StApiDotNET
         #region コンストラクタ
         #endregion
         #region メンバメソッド
-        public UInt32 GraphDataBufferCount
+        public unsafe UInt32 GraphDataBufferCount
         {
-            get { throw new System.NotImplementedException("filters-2"); }
+            get
+            {
+                UInt32 count = m_pIStGraphDataBufferList->GetGraphDataBufferCount();
+                GC.KeepAlive(this);
+                return count;
+            }
         }
 
-        public IStGraphDataBuffer GetIStGraphDataBuffer(UInt32 index)
+        public unsafe IStGraphDataBuffer GetIStGraphDataBuffer(UInt32 index)
         {
-            throw new System.NotImplementedException("filters-2");
+            try
+            {
+                IStGraphDataBuffer buffer = new CStGraphDataBuffer((IntPtr)m_pIStGraphDataBufferList->GetIStGraphDataBuffer(index));
+                GC.KeepAlive(this);
+                return buffer;
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public bool IsSaveSupported(eStGraphDataFileFormat graphDataFileFormat)
+        public unsafe bool IsSaveSupported(eStGraphDataFileFormat graphDataFileFormat)
         {
-            throw new System.NotImplementedException("filters-2");
+            bool supported = m_pIStGraphDataBufferList->IsSaveSupported((int)graphDataFileFormat);
+            GC.KeepAlive(this);
+            return supported;
         }
 
-        public void Save(eStGraphDataFileFormat graphDataFileFormat, String fileName)
+        /// <summary>
+        /// Saves the graphs as CSV (a column a graph) or in the raw format.
+        /// </summary>
+        public unsafe void Save(eStGraphDataFileFormat graphDataFileFormat, String fileName)
         {
-            throw new System.NotImplementedException("filters-2");
+            try
+            {
+                m_pIStGraphDataBufferList->Save((int)graphDataFileFormat, fileName);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
         #endregion

@@ -69,7 +69,9 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void AdvanceIterator(std._Iterator_base_aux* t)
     {
-        throw new NotImplementedException("filters-2");
+        // The iterators walked here are those of the defective pixel list (std.aa): each holds
+        // the address of its element.
+        *(StApi._SStDefectivePixelInformation_t**)t += 1;
     }
 
     internal static unsafe byte[] GetByteArrayTarget(ah* t)

@@ -486,24 +486,63 @@ namespace Beltevio.StApiDotNET
             m_pIStGraphDataBufferResizable = (StApi.IStGraphDataBufferResizable*)handle.ToPointer();
         }
 
-        public void CopyGraphData(IStGraphDataBuffer graphDataBuffer)
+        /// <summary>
+        /// Takes over another buffer's graph: its type, entries, info and user context.
+        /// </summary>
+        public unsafe void CopyGraphData(IStGraphDataBuffer graphDataBuffer)
         {
-            throw new NotImplementedException("filters-2");
+            try
+            {
+                m_pIStGraphDataBufferResizable->CopyGraphData((StApi.IStGraphDataBuffer*)graphDataBuffer.Handle.ToPointer());
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void Resize(eStNumberDataType numberDataType, uint dataCount)
+        /// <summary>
+        /// Gives the buffer dataCount zero entries of the number data type, from the list's
+        /// allocator.
+        /// </summary>
+        public unsafe void Resize(eStNumberDataType numberDataType, uint dataCount)
         {
-            throw new NotImplementedException("filters-2");
+            try
+            {
+                m_pIStGraphDataBufferResizable->Resize((int)numberDataType, dataCount);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo, uint value)
+        public unsafe void SetGraphDataInfoUint32(eStGraphDataInfoUint32 graphDataInfo, uint value)
         {
-            throw new NotImplementedException("filters-2");
+            try
+            {
+                m_pIStGraphDataBufferResizable->SetGraphDataInfoUint32((int)graphDataInfo, value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
 
-        public void SetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF, double value)
+        public unsafe void SetGraphDataInfoFloat64(eStGraphDataInfoFloat64 graphDataInfoF, double value)
         {
-            throw new NotImplementedException("filters-2");
+            try
+            {
+                m_pIStGraphDataBufferResizable->SetGraphDataInfoFloat64((int)graphDataInfoF, value);
+                GC.KeepAlive(this);
+            }
+            catch (StApi.GenTLException e)
+            {
+                throw Module1.ToManagedException(e);
+            }
         }
     }
 

@@ -28,8 +28,8 @@ namespace StApi
             this.formats = formats;
         }
 
-        /// <summary>The filter of a type this file computes, or null.</summary>
-        public static ImageFilter Create(EStFilterType_t type)
+        /// <summary>The filter of a type this file or MeasuringFilters.cs computes, or null; a graph data filter's entries come from the allocator when one is given.</summary>
+        public static ImageFilter Create(EStFilterType_t type, IntPtr allocator = default)
         {
             switch (type)
             {
@@ -40,6 +40,11 @@ namespace StApi
                 case EStFilterType_t.StFilterType_NoiseReduction: return new NoiseReductionFilter();
                 case EStFilterType_t.StFilterType_ChromaSuppression: return new ChromaSuppressionFilter();
                 case EStFilterType_t.StFilterType_LevelAdjustment: return new LevelAdjustmentFilter();
+                case EStFilterType_t.StFilterType_FlatFieldCorrection: return new FlatFieldCorrectionFilter();
+                case EStFilterType_t.StFilterType_SNMeasurement: return new SNMeasurementFilter();
+                case EStFilterType_t.StFilterType_GraphData: return new GraphDataFilter(allocator);
+                case EStFilterType_t.StFilterType_ImageAveraging: return new ImageAveragingFilter();
+                case EStFilterType_t.StFilterType_DefectivePixelDetection: return new DefectivePixelDetectionFilter();
                 default: return null;
             }
         }
@@ -121,16 +126,23 @@ namespace StApi
         /// </summary>
         protected static void Map(Image image, Func<int, int, int> map)
         {
-            int components = image.Components;
+            Func<uint, uint, int, int> colour = ColourAt(image.Format);
+            ForEach(image, (x, y, c, value) => map(colour(x, y, c), value));
+        }
+
+        /// <summary>The colour (an index of Colours, -1 for none) of component c of the pixel at (x, y) in an image of the format, as Map takes it.</summary>
+        protected static Func<uint, uint, int, int> ColourAt(F format)
+        {
+            int components = PixelFormats.Components(format);
             int[] colours = new int[4 * components];
             for (int site = 0; site < 4; site++)
             {
                 for (int c = 0; c < components; c++)
                 {
-                    colours[site * components + c] = ColourOf(image.Format, site % 2, site / 2, c);
+                    colours[site * components + c] = ColourOf(format, site % 2, site / 2, c);
                 }
             }
-            ForEach(image, (x, y, c, value) => map(colours[(int)((y % 2) * 2 + x % 2) * components + c], value));
+            return (x, y, c) => colours[(int)((y % 2) * 2 + x % 2) * components + c];
         }
 
         /// <summary>
@@ -155,15 +167,21 @@ namespace StApi
         /// </summary>
         protected static void Neighbourhood(Image image, bool withCentre, Func<int, double, int> map)
         {
+            Neighbourhood(image, withCentre, 1, (x, y, c, value, mean) => map(value, mean));
+        }
+
+        /// <summary>As above over the (2 reach + 1) square of neighbours, map taking (x, y, component index, value, mean).</summary>
+        protected static void Neighbourhood(Image image, bool withCentre, int reach, Func<uint, uint, int, int, double, int> map)
+        {
             Image source = Copy(image);
             int step = image.Format.ToString().StartsWith("Bayer") ? 2 : 1;
             ForEach(image, (x, y, c, value) =>
             {
                 double sum = 0;
                 int count = 0;
-                for (long ny = y - step; ny <= y + step; ny += step)
+                for (long ny = y - step * reach; ny <= y + step * reach; ny += step)
                 {
-                    for (long nx = x - step; nx <= x + step; nx += step)
+                    for (long nx = x - step * reach; nx <= x + step * reach; nx += step)
                     {
                         if ((withCentre || nx != x || ny != y) && nx >= 0 && ny >= 0 && nx < image.Width && ny < image.Height)
                         {
@@ -172,7 +190,7 @@ namespace StApi
                         }
                     }
                 }
-                return count == 0 ? value : map(value, sum / count);
+                return count == 0 ? value : map(x, y, c, value, sum / count);
             });
         }
 

@@ -68,7 +68,7 @@ namespace StApi
 
         public static IStFilterReleasable* CreateIStFilter(EStFilterType_t type, IStSpecificTypeAllocator* allocator)
         {
-            return (IStFilterReleasable*)Native.New(new StandIn("filter", (int)type, (IntPtr)allocator));
+            return (IStFilterReleasable*)Native.New(ImageFilter.Create(type, (IntPtr)allocator) ?? new StandIn("filter", (int)type, (IntPtr)allocator));
         }
 
         public static IStConverterReleasable* CreateIStConverter(EStConverterType_t type)
@@ -108,7 +108,7 @@ namespace StApi
 
         public static IStGraphDataBufferListResizableReleasable* CreateIStGraphDataBufferList(IStSpecificTypeAllocator* allocator)
         {
-            return (IStGraphDataBufferListResizableReleasable*)Native.New(new StandIn("graph data buffer list", 0, (IntPtr)allocator));
+            return (IStGraphDataBufferListResizableReleasable*)Native.New(new GraphDataList((IntPtr)allocator));
         }
     }
 

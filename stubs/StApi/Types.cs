@@ -431,9 +431,14 @@ namespace StApi
         internal System.IntPtr handle;
     }
 
+    /// <summary>A defective pixel: its position, its value, the value it was compared with and their difference in percent of the format's range.</summary>
     public unsafe partial struct _SStDefectivePixelInformation_t
     {
-        internal System.IntPtr handle;
+        public uint PosX;
+        public uint PosY;
+        public double EvaluationValue;
+        public double ReferenceValue;
+        public double DeltaRatio;
     }
 
     /// <summary>A correction point of the level adjustment filter: a value before and after.</summary>

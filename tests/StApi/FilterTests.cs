@@ -9,14 +9,14 @@ namespace Tests.StApi
     public class FilterTests
     {
         /// <summary>Makes the buffer hold an image of these pixels.</summary>
-        static IStImage Image(CStImageBuffer buffer, uint width, uint height, eStPixelFormatNamingConvention format, params byte[] pixels)
+        internal static IStImage Image(CStImageBuffer buffer, uint width, uint height, eStPixelFormatNamingConvention format, params byte[] pixels)
         {
             buffer.CreateBuffer(width, height, format);
             Array.Copy(pixels, (byte[])buffer.BufferData, pixels.Length);
             return buffer.GetIStImage();
         }
 
-        static T Create<T>(eStFilterType type) where T : CStFilter => (T)CStApiDotNet.CreateStFilter(type);
+        internal static T Create<T>(eStFilterType type) where T : CStFilter => (T)CStApiDotNet.CreateStFilter(type);
 
         [Fact]
         public void CameraFrameRunsThroughAFilterArrayOfTwo()
