@@ -51,19 +51,31 @@ namespace Beltevio.StApiDotNET
             }
         }
 
+        /// <summary>
+        /// The window's members over the same native window, once the window is known to be open.
+        /// </summary>
+        private unsafe CStGraphDisplayWndInside Inside
+        {
+            get
+            {
+                CheckStatus();
+                return new CStGraphDisplayWndInside( (IntPtr)m_pIStGraphDisplayWnd );
+            }
+        }
+
         public void RegisterIStGraphDataBufferList( IStGraphDataBufferList graphDataBufferList )
         {
-            throw new NotImplementedException("windows");
+            Inside.RegisterIStGraphDataBufferList( graphDataBufferList );
         }
 
         public void Draw( IntPtr hDC, uint width, uint height )
         {
-            throw new NotImplementedException("windows");
+            Inside.Draw( hDC, width, height );
         }
 
         public void GetIStImage( IStImageBuffer imageBuffer, uint imageWidth, uint imageHeight )
         {
-            throw new NotImplementedException("windows");
+            Inside.GetIStImage( imageBuffer, imageWidth, imageHeight );
         }
         #endregion
         #region メンバ変数

@@ -22,19 +22,35 @@ namespace Beltevio.StApiDotNET
             this.GetIStImage( imageBuffer, 0, 0 );
         }
 
-        public virtual void RegisterIStGraphDataBufferList( IStGraphDataBufferList graphDataBufferList )
+        public virtual unsafe void RegisterIStGraphDataBufferList( IStGraphDataBufferList graphDataBufferList )
         {
-            throw new System.NotImplementedException("windows");
+            this.m_pIStGraphDisplayWnd->RegisterIStGraphDataBufferList( Module1.ToNativeGraphDataBufferList( graphDataBufferList.Handle ) );
+            System.GC.KeepAlive( this );
         }
 
-        public virtual void Draw( System.IntPtr hDC, uint width, uint height )
+        /// <summary>
+        /// Draws the graphs into the width x height at the origin of a device context the caller keeps.
+        /// </summary>
+        public virtual unsafe void Draw( System.IntPtr hDC, uint width, uint height )
         {
-            throw new System.NotImplementedException("windows");
+            this.m_pIStGraphDisplayWnd->Draw( hDC, width, height );
+            System.GC.KeepAlive( this );
         }
 
-        public virtual void GetIStImage( IStImageBuffer imageBuffer, uint imageWidth, uint imageHeight )
+        /// <summary>
+        /// Renders the graphs into a BGR8 image of this size; a width or height of 0 takes the window's.
+        /// </summary>
+        public virtual unsafe void GetIStImage( IStImageBuffer imageBuffer, uint imageWidth, uint imageHeight )
         {
-            throw new System.NotImplementedException("windows");
+            try
+            {
+                this.m_pIStGraphDisplayWnd->GetIStImage( Module1.ToNativeImageBuffer( imageBuffer.Handle ), imageWidth, imageHeight );
+                System.GC.KeepAlive( this );
+            }
+            catch ( StApi.GenTLException e )
+            {
+                throw Module1.ToManagedException( e );
+            }
         }
         #endregion
         #region メンバ変数

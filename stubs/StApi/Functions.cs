@@ -117,7 +117,7 @@ namespace StApi
 
         public static IStWndReleasable* CreateIStWnd(_EStWindowType_t type, IStSpecificTypeAllocator* allocator)
         {
-            return (IStWndReleasable*)Native.New(new StandIn("window", (int)type, (IntPtr)allocator));
+            return (IStWndReleasable*)Native.New(Window.Create(type, (IntPtr)allocator) ?? new StandIn("window", (int)type, (IntPtr)allocator));
         }
 
         public static IStFeatureBagReleasable* CreateIStFeatureBag()

@@ -8,7 +8,8 @@
 // converter, zoomed and scrolled, and raises GUI_DisplayImageWndDrawing on each draw; its drawing
 // tool keeps the lines, rectangles and ellipses drawn with the mouse. The device selection window
 // lists the cameras of its systems for the user to pick one. The node map display window shows the
-// features of registered nodes as a tree with their values, edited in place where writable.
+// features of registered nodes as a tree with their values, edited in place where writable; the
+// graph display window draws the graphs of a graph data buffer list as lines.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -49,7 +50,7 @@ namespace StApi
             }
         }
 
-        /// <summary>The window of a type this file makes (_EStWindowType_t: DeviceSelection 0, ImageDisplay 1, NodeMapDisplay 2), or null.</summary>
+        /// <summary>The window of a type this file makes (_EStWindowType_t: DeviceSelection 0, ImageDisplay 1, NodeMapDisplay 2, GraphDisplay 3), or null.</summary>
         public static Window Create(_EStWindowType_t type, IntPtr allocator)
         {
             switch ((int)type)
@@ -57,6 +58,7 @@ namespace StApi
                 case 0: return new DeviceSelectionWindow();
                 case 1: return new ImageDisplayWindow(allocator);
                 case 2: return new NodeMapWindow();
+                case 3: return new GraphWindow(allocator);
                 default: return null;
             }
         }
@@ -891,14 +893,11 @@ namespace StApi
 
         public void Deregister(IntPtr key)
         {
-            OnUI(() =>
+            if (OnUI(() => roots.RemoveAll(r => r.Key == key)) == 0)
             {
-                if (roots.RemoveAll(r => r.Key == key) == 0)
-                {
-                    throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, "No node is registered under that key.");
-                }
-                Fill();
-            });
+                throw new GenTLException(GenTLException.GC_ERR_INVALID_PARAMETER, "No node is registered under that key.");
+            }
+            OnUI(Fill);
         }
 
         /// <summary>A favourites list (0 to 15).</summary>
@@ -1161,6 +1160,92 @@ namespace StApi
         }
     }
 
+    /// <summary>
+    /// Shows the graphs of the registered graph data buffer list (a copy, its entries from the
+    /// window's allocator) on white, one line a graph in the colour of its pixel component: entry i
+    /// of n at x = i * (width - 1) / (n - 1), the largest entry of all at the top and zero (or the
+    /// smallest, when below zero) at the bottom.
+    /// </summary>
+    public class GraphWindow : Window
+    {
+        // By pixel component >> 24: Unknown, Mono, Red, Green, Blue.
+        static readonly Color[] colours = { Color.Gray, Color.Black, Color.Red, Color.Green, Color.Blue };
+
+        readonly GraphDataList graphs;
+        PictureBox display;
+
+        public GraphWindow(IntPtr allocator) : base(3, "GraphDisplayWnd", allocator)
+        {
+            graphs = new GraphDataList(allocator);
+        }
+
+        public void Register(GraphDataList list)
+        {
+            lock (graphs)
+            {
+                graphs.CopyFrom(list);
+            }
+            OnUI(() => display?.Invalidate());
+        }
+
+        protected override void Build(Form opened, ToolStripMenuItem file)
+        {
+            display = new PictureBox { Dock = DockStyle.Fill };
+            opened.Controls.Add(display);
+            display.Paint += (s, e) => Draw(e.Graphics, display.ClientSize.Width, display.ClientSize.Height);
+            display.Resize += (s, e) => display.Invalidate();
+        }
+
+        /// <summary>Draws the graphs into the width x height at the origin.</summary>
+        public void Draw(Graphics g, int width, int height)
+        {
+            g.FillRectangle(Brushes.White, 0, 0, width, height);
+            lock (graphs)
+            {
+                var lines = Enumerable.Range(0, (int)graphs.Count).Select(i => graphs[(uint)i]).Where(graph => graph.Count > 1)
+                    .Select(graph => (Values: graph.Data.Cast<object>().Select(Convert.ToDouble).ToArray(), Component: graph.Info[0] >> 24)).ToList();
+                double low = Math.Min(0, lines.SelectMany(line => line.Values).DefaultIfEmpty().Min());
+                double high = Math.Max(low + 1, lines.SelectMany(line => line.Values).DefaultIfEmpty().Max());
+                foreach (var line in lines)
+                {
+                    int n = line.Values.Length;
+                    using (var pen = new Pen(colours[line.Component < colours.Length ? line.Component : 0]))
+                    {
+                        g.DrawLines(pen, line.Values.Select((value, i) => new PointF(i * (width - 1f) / (n - 1), (float)((height - 1) * (high - value) / (high - low)))).ToArray());
+                    }
+                }
+            }
+        }
+
+        /// <summary>Renders the graphs into a BGR8 image of the given size (a size of 0: the window's).</summary>
+        public void Render(ImageBuffer buffer, uint width, uint height)
+        {
+            Size area = OnUI(() => Form != null ? display.ClientSize : Bounds.Size);
+            int w = width != 0 ? (int)width : area.Width, h = height != 0 ? (int)height : area.Height;
+            using (var bitmap = new Bitmap(w, h, PixelFormat.Format24bppRgb))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    Draw(g, w, h);
+                }
+                // A 24-bit bitmap's pixels are blue, green, red: BGR8.
+                Image image = buffer.Create((uint)w, (uint)h, EStPixelFormatNamingConvention_t.BGR8);
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                for (int y = 0; y < h; y++)
+                {
+                    Marshal.Copy(data.Scan0 + y * data.Stride, image.Data, y * w * 3, w * 3);
+                }
+                bitmap.UnlockBits(data);
+            }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            graphs.Dispose();
+        }
+    }
+
     public unsafe partial struct IStWnd
     {
         Window Self => Native.Of<Window>(handle);
@@ -1291,6 +1376,22 @@ namespace StApi
         public void SetFavoriteListName(uint index, string name) => Self.SetListName(index, name);
         public void RegisterFavoriteNode(IntPtr node, uint index) => Self.Favour(Node(node), index, true);
         public void UnregisterFavoriteNode(IntPtr node, uint index) => Self.Favour(Node(node), index, false);
+    }
+
+    public unsafe partial struct IStGraphDisplayWnd
+    {
+        GraphWindow Self => Native.Of<GraphWindow>(handle);
+        public void RegisterIStGraphDataBufferList(IStGraphDataBufferList* list) => Self.Register(Native.Of<GraphDataList>(list->handle));
+
+        public void Draw(IntPtr dc, uint width, uint height)
+        {
+            using (Graphics g = Graphics.FromHdc(dc))
+            {
+                Self.Draw(g, (int)width, (int)height);
+            }
+        }
+
+        public void GetIStImage(IStImageBufferReleasable* buffer, uint width, uint height) => Self.Render(Native.Of<ImageBuffer>(buffer->handle), width, height);
     }
 
     public unsafe partial struct IStDrawingTool
