@@ -46,7 +46,7 @@ namespace Beltevio.StApiDotNET
     /// <summary>
     /// Creates an empty native graph data buffer list with a native allocator of its own.
     /// </summary>
-    public unsafe CStGraphDataBufferListResizable() : this(CreateAllocator())
+    public unsafe CStGraphDataBufferListResizable() : this(Module1.CreateSpecificTypeAllocatorNative(new CStSpecificTypeAllocatorManaged()))
     {
     }
 
@@ -65,16 +65,6 @@ namespace Beltevio.StApiDotNET
     }
 
     /// <summary>
-    /// A native allocator whose first 8 bytes hold the GCHandle of a CStSpecificTypeAllocatorManaged.
-    /// </summary>
-    private static unsafe CStAllocatorSpecificTypeNative* CreateAllocator()
-    {
-      CStAllocatorSpecificTypeNative* p = (CStAllocatorSpecificTypeNative*)Module1.@new((ulong)sizeof(CStAllocatorSpecificTypeNative));
-      *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(new CStSpecificTypeAllocatorManaged()));
-      return p;
-    }
-
-    /// <summary>
     /// Releases the native object, then its allocator, once; a second call finds the pointers
     /// null and does nothing.
     /// </summary>
@@ -87,8 +77,7 @@ namespace Beltevio.StApiDotNET
       m_pIStGraphDataBufferListResizable = null;
       if (m_pCStAllocatorSpecificTypeNative != null)
       {
-        Module1.FreeSpecificTypeAllocatorHandle((bj*)m_pCStAllocatorSpecificTypeNative);
-        Module1.delete(m_pCStAllocatorSpecificTypeNative, (ulong)sizeof(CStAllocatorSpecificTypeNative));
+        Module1.DestroySpecificTypeAllocatorNative(m_pCStAllocatorSpecificTypeNative);
       }
       m_pCStAllocatorSpecificTypeNative = null;
     }

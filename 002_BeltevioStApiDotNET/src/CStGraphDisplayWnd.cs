@@ -31,16 +31,22 @@ namespace Beltevio.StApiDotNET
     /// コンストラクタ (新しいウィンドウを作成)
     /// </summary>
     public unsafe CStGraphDisplayWnd()
-      : this(Module1.CreateWnd((StApi._EStWindowType_t)eStWindowType.GraphDisplay))
+      : this(Module1.CreateSpecificTypeAllocatorNative(new CStSpecificTypeAllocatorManaged()))
+    {
+    }
+
+    private unsafe CStGraphDisplayWnd(CStAllocatorSpecificTypeNative* pAllocator)
+      : this(pAllocator, Module1.CreateWndWithSpecificAllocator((StApi.IStSpecificTypeAllocator*)pAllocator))
     {
     }
 
     /// <summary>
-    /// 作成したネイティブウィンドウを保持する
+    /// 作成したネイティブウィンドウとそのアロケータを保持する
     /// </summary>
-    private unsafe CStGraphDisplayWnd(StApi.IStWndReleasable* pIStWndReleasable)
+    private unsafe CStGraphDisplayWnd(CStAllocatorSpecificTypeNative* pAllocator, StApi.IStWndReleasable* pIStWndReleasable)
       : base((IntPtr)pIStWndReleasable)
     {
+      m_pCStAllocatorSpecificTypeNative = pAllocator;
       m_pIStWndReleasable = pIStWndReleasable;
       m_pIStGraphDisplayWnd = (StApi.IStGraphDisplayWnd*)pIStWndReleasable;
     }
@@ -72,6 +78,11 @@ namespace Beltevio.StApiDotNET
         m_pIStWndReleasable = null;
       }
       m_pIStGraphDisplayWnd = null;
+      if (m_pCStAllocatorSpecificTypeNative != null)
+      {
+        Module1.DestroySpecificTypeAllocatorNative(m_pCStAllocatorSpecificTypeNative);
+        m_pCStAllocatorSpecificTypeNative = null;
+      }
       GC.KeepAlive(this);
     }
 

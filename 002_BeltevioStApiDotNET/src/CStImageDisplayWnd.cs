@@ -29,16 +29,22 @@ namespace Beltevio.StApiDotNET
     /// コンストラクタ (新しいウィンドウを作成)
     /// </summary>
     public unsafe CStImageDisplayWnd()
-      : this(Module1.CreateWnd((StApi._EStWindowType_t)eStWindowType.ImageDisplay))
+      : this(Module1.CreateAllocatorNative(new CStAllocatorManaged()))
+    {
+    }
+
+    private unsafe CStImageDisplayWnd(CStAllocatorNative* pAllocator)
+      : this(pAllocator, Module1.CreateWndWithAllocator((StApi.IStAllocator*)pAllocator))
     {
     }
 
     /// <summary>
-    /// 作成したネイティブウィンドウを保持する
+    /// 作成したネイティブウィンドウとそのアロケータを保持する
     /// </summary>
-    private unsafe CStImageDisplayWnd(StApi.IStWndReleasable* pIStWndReleasable)
+    private unsafe CStImageDisplayWnd(CStAllocatorNative* pAllocator, StApi.IStWndReleasable* pIStWndReleasable)
       : base((IntPtr)pIStWndReleasable)
     {
+      m_pCStAllocatorNative = pAllocator;
       m_pIStWndReleasable = pIStWndReleasable;
       m_pIStImageDisplayWnd = (StApi.IStImageDisplayWnd*)pIStWndReleasable;
     }
@@ -70,6 +76,11 @@ namespace Beltevio.StApiDotNET
         m_pIStWndReleasable = null;
       }
       m_pIStImageDisplayWnd = null;
+      if (m_pCStAllocatorNative != null)
+      {
+        Module1.DestroyAllocatorNative(m_pCStAllocatorNative);
+        m_pCStAllocatorNative = null;
+      }
       GC.KeepAlive(this);
     }
 

@@ -187,9 +187,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe Beltevio.StApiDotNET.Native.CallbackHelper* CreateCallbackHelper(Beltevio.StApiDotNET.CCallback callback)
     {
-        Beltevio.StApiDotNET.Native.CallbackHelper* p = (Beltevio.StApiDotNET.Native.CallbackHelper*)@new((ulong)sizeof(Beltevio.StApiDotNET.Native.CallbackHelper));
-        *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(callback));
-        return p;
+        return NewHandleBlock<Beltevio.StApiDotNET.Native.CallbackHelper>(callback);
     }
 
     internal static unsafe void DestroyCallbackHelper(Beltevio.StApiDotNET.Native.CallbackHelper* p)
@@ -218,8 +216,16 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe Beltevio.StApiDotNET.CStAllocatorNative* CreateAllocatorNative(Beltevio.StApiDotNET.IStAllocatorManaged allocator)
     {
-        Beltevio.StApiDotNET.CStAllocatorNative* p = (Beltevio.StApiDotNET.CStAllocatorNative*)@new((ulong)sizeof(Beltevio.StApiDotNET.CStAllocatorNative));
-        *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(allocator));
+        return NewHandleBlock<Beltevio.StApiDotNET.CStAllocatorNative>(allocator);
+    }
+
+    /// <summary>
+    /// A native block of type T whose first 8 bytes hold a GCHandle of the target.
+    /// </summary>
+    private static unsafe T* NewHandleBlock<T>(object target) where T : unmanaged
+    {
+        T* p = (T*)@new((ulong)sizeof(T));
+        *(long*)p = (long)GCHandle.ToIntPtr(GCHandle.Alloc(target));
         return p;
     }
 
@@ -227,6 +233,21 @@ internal static partial class Module1
     {
         FreeAllocatorHandle((aj*)p);
         delete(p, (ulong)sizeof(Beltevio.StApiDotNET.CStAllocatorNative));
+    }
+
+    /// <summary>
+    /// A native specific-type allocator for the SDK: its first 8 bytes hold the GCHandle of the
+    /// managed allocator that GetSpecificTypeAllocator reads back.
+    /// </summary>
+    internal static unsafe Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative* CreateSpecificTypeAllocatorNative(Beltevio.StApiDotNET.IStSpecificTypeAllocatorManaged allocator)
+    {
+        return NewHandleBlock<Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative>(allocator);
+    }
+
+    internal static unsafe void DestroySpecificTypeAllocatorNative(Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative* p)
+    {
+        FreeSpecificTypeAllocatorHandle((bj*)p);
+        delete(p, (ulong)sizeof(Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative));
     }
 
     /// <summary>
