@@ -98,45 +98,27 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe Beltevio.StApiDotNET.Native.DataStreamArrayHelper* ConstructDataStreamArrayHelper(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0)
 	{
-		// An empty std::vector: begin, end and capacity all null.
-		ulong* slots = (ulong*)p0;
-		slots[0] = 0uL;
-		slots[1] = 0uL;
-		slots[2] = 0uL;
-		return p0;
+		return (Beltevio.StApiDotNET.Native.DataStreamArrayHelper*)VectorConstruct(p0);
 	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe ulong AddDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, StApi.IStDataStreamReleasable* p1)
 	{
-		// push_back on the std::vector: the storage doubles when full; returns the new count.
-		ulong* slots = (ulong*)p0;
-		ulong count = (slots[1] - slots[0]) / 8, capacity = (slots[2] - slots[0]) / 8;
-		if (count == capacity)
-		{
-			ulong grown = Math.Max(4uL, capacity * 2);
-			void* storage = @new(grown * 8);
-			Buffer.MemoryCopy((void*)slots[0], storage, grown * 8, count * 8);
-			if (slots[0] != 0uL)
-			{
-				delete((void*)slots[0], capacity * 8);
-			}
-			slots[0] = (ulong)storage;
-			slots[2] = slots[0] + grown * 8;
-		}
-		((StApi.IStDataStreamReleasable**)slots[0])[count] = p1;
-		slots[1] = slots[0] + (count + 1) * 8;
+		// push_back on the std::vector of stream pointers; returns the new count.
+		ulong count = VectorCount<IntPtr>(p0);
+		VectorResize<IntPtr>(p0, count + 1);
+		*VectorAt<IntPtr>(p0, count) = (IntPtr)p1;
 		return count + 1;
 	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe StApi.IStDataStreamReleasable* GetDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, ulong p1)
 	{
-		return ((StApi.IStDataStreamReleasable**)((ulong*)p0)[0])[p1];
+		return (StApi.IStDataStreamReleasable*)*VectorAt<IntPtr>(p0, p1);
 	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe StApi.IStStreamBufferReleasable* RetrieveStreamBuffer(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, uint p1, StApi.EStTimeoutHandling_t p2)
 	{
 		// Asks the streams in turn for a delivered buffer until one has one or the timeout passes.
-		ulong count = (((ulong*)p0)[1] - ((ulong*)p0)[0]) / 8;
+		ulong count = VectorCount<IntPtr>(p0);
 		Stopwatch waited = Stopwatch.StartNew();
 		do
 		{
@@ -257,12 +239,16 @@ internal partial class Module1
 	{
 		return (T*)((ulong*)p0)[0] + p1;
 	}
+	private static unsafe ulong VectorCount<T>(void* p0) where T : unmanaged
+	{
+		return (((ulong*)p0)[1] - ((ulong*)p0)[0]) / (ulong)sizeof(T);
+	}
 	private static unsafe void VectorResize<T>(void* p0, ulong p1) where T : unmanaged
 	{
 		// resize on the std::vector: new storage of exactly p1 elements, the old ones copied and
 		// the rest zero.
 		ulong* slots = (ulong*)p0;
-		ulong size = (ulong)sizeof(T), count = (slots[1] - slots[0]) / size;
+		ulong size = (ulong)sizeof(T), count = VectorCount<T>(p0);
 		void* storage = p1 == 0uL ? null : @new(p1 * size);
 		for (ulong i = 0; i < p1; i++)
 		{
@@ -272,7 +258,7 @@ internal partial class Module1
 		slots[0] = (ulong)storage;
 		slots[1] = slots[2] = slots[0] + p1 * size;
 	}
-	private static unsafe void VectorDestroy(void* p0)
+	internal static unsafe void VectorDestroy(void* p0)
 	{
 		ulong* slots = (ulong*)p0;
 		if (slots[0] != 0uL)

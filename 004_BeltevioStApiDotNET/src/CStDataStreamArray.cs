@@ -30,6 +30,7 @@ namespace Beltevio.StApiDotNET
 
             if (m_pDataStreamArrayHelper != null)
             {
+                Module1.VectorDestroy(m_pDataStreamArrayHelper);
                 Module1.delete(m_pDataStreamArrayHelper, 24);
                 m_pDataStreamArrayHelper = null;
             }

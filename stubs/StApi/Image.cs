@@ -201,7 +201,7 @@ namespace StApi
             }
         }
 
-        /// <summary>The pixel values of each component index of a format, or fails for a format not held.</summary>
+        /// <summary>The index within a pixel of a component; a format without that component fails.</summary>
         public static int ComponentIndex(EStPixelFormatNamingConvention_t format, EStPixelComponent_t component)
         {
             int index = PixelFormats.IndexOf(format, component);
