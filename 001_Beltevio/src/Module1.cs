@@ -129,9 +129,15 @@ internal unsafe partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern GenApi_3_4_Beltevio.value_vector* CopyValueVector(GenApi_3_4_Beltevio.value_vector* this_);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern GenICam_3_4_Beltevio.gcstring* AssignGcStringFromSBytes(GenICam_3_4_Beltevio.gcstring* this_, sbyte* pS);
+    internal static GenICam_3_4_Beltevio.gcstring* AssignGcStringFromSBytes(GenICam_3_4_Beltevio.gcstring* this_, sbyte* pS)
+    {
+        // The old text is freed after the copy, so pS may point into it.
+        IntPtr old = *(IntPtr*)this_;
+        *(IntPtr*)this_ = Marshal.StringToHGlobalAnsi(new string(pS));
+        Marshal.FreeHGlobal(old);
+        return this_;
+    }
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]

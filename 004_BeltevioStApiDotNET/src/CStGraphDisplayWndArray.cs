@@ -79,9 +79,8 @@ namespace Beltevio.StApiDotNET
         {
             // Accepts null and duplicates; a duplicate window would be disposed twice on release.
             m_List.Add( item );
-            // Returns the new count, one more than the item's index: the first registration
-            // returns 1 for index 0.
-            return ( uint )m_List.Count;
+            // Returns the item's index: the first registration returns 0.
+            return ( uint )( m_List.Count - 1 );
         }
 
         /// <summary>

@@ -138,9 +138,8 @@ namespace Beltevio.StApiDotNET
             // Null items and the same system twice are both accepted; a duplicate would be
             // disposed twice on release.
             m_List.Add( item );
-            // Returns the new count, which is one more than the index of the added item: the first
-            // registration returns 1 while its index is 0.
-            return (uint)m_List.Count;
+            // Returns the index of the added item: the first registration returns 0.
+            return (uint)( m_List.Count - 1 );
         }
 
         /// <summary>

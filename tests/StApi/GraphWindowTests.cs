@@ -28,6 +28,8 @@ namespace Tests.StApi
                 IStGraphDataBufferList list = graph.GetIStGraphDataBufferList();
                 window.RegisterIStGraphDataBufferList(list);
                 window.GetIStImage(rendered, 256, 100);
+                var windows = new CStGraphDisplayWndArray();
+                Assert.Same(window, windows.Deregister(windows.Register(window)));
 
                 uint[] histogram = (uint[])list.GetIStGraphDataBuffer(0).GetIStGraphData().GetDataArray();
                 IStImage image = rendered.GetIStImage();

@@ -130,7 +130,7 @@ namespace Tests.StApi
                 CStSystem usb = CStApiDotNet.CreateStSystem(eStSystemVendor.Beltevio, eStInterfaceType.USB3Vision);
                 var array = new CStSystemArray();
                 array.Register(gige);
-                array.Register(usb);
+                Assert.Same(usb, array[array.Register(usb)]);
                 Assert.Equal(2u, array.GetSize());
                 Assert.Same(usb, array[1]);
                 using (CStDevice device = array.CreateFirstStDevice())

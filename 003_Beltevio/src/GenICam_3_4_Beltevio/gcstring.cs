@@ -15,7 +15,7 @@ namespace GenICam_3_4_Beltevio
         /// </summary>
         public static unsafe void Assign(gcstring* target, gcstring* source)
         {
-            Module1.AppendGcString(target, source);
+            Module1.AssignGcStringFromSBytes(target, Module1.GetStringCStr(source));
         }
 
         public static unsafe void Release(gcstring* target)

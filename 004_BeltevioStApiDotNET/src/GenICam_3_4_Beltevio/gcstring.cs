@@ -26,7 +26,10 @@ namespace GenICam_3_4_Beltevio
       public static unsafe void Assign(gcstring* This, gcstring* x)
       {
          // Works on raw native memory, so both pointers must refer to live objects.
+         // The old text is freed after the copy, so a string assigned to itself keeps it.
+         gcstring old = *This;
          Module1.ConstructGcString(This, x);
+         Module1.DestroyGcString(&old);
       }
 
       [SpecialName]
