@@ -186,6 +186,7 @@ namespace MisaRen
             // is too long, the font shrinks by height / text width.
             if (fHeigth < szMes.Width)
             {
+                cpFont.Dispose();
                 cpFont = new Font(FontFamily.GenericSansSerif, fWidth * fHeigth / 2 / szMes.Width);
             }
             Brush brush = new SolidBrush(nColor);
@@ -193,6 +194,10 @@ namespace MisaRen
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             DrawString(grp, szText, cpFont, brush, fPosX + fWidth / 2, nPosY + fHeigth / 2, 90, format);
+            format.Dispose();
+            brush.Dispose();
+            cpFont.Dispose();
+            cpPen.Dispose();
 
             return;
         }

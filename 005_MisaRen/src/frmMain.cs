@@ -94,6 +94,7 @@ namespace MisaRen
             // parameters, and existing cameras keep theirs.
             while (nCameraCount < m_CameraList.Count)
             {
+                m_CameraList[m_CameraList.Count - 1].m_CameraParamCtrl.Dispose();
                 m_CameraList.RemoveAt(m_CameraList.Count - 1);
             }
 
