@@ -58,7 +58,7 @@ namespace Beltevio.StApiDotNET
 		/// </exception>
 		public unsafe System.IntPtr RegisterCallbackMethod(CallbackEventHandler handler, object[] param)
 		{
-			// Not checked for null; registering after disposal passes a null pointer.
+			CheckStatus();
 			StApi.IStSystemReleasable* p = m_pIStSystem;
 			System.IntPtr pIStObject = (System.IntPtr)p;
 			CCallback callback = new CCallback(pIStObject);
