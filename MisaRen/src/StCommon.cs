@@ -340,12 +340,12 @@ namespace MisaRen
             get
             {
                 float fBits = TotalDataSize * 8;
-                float m_InterfaceRate = CStCommon.GetRate(InterfaceType);
+                float fInterfaceRate = CStCommon.GetRate(InterfaceType);
                 // Wire time in ns: bits times ns per bit, plus one frame-transmission delay and
                 // one packet delay for each packet, payload plus leader and trailer.
-                float fDelay = (fBits * (1000 * 1000 * 1000 / m_InterfaceRate)) + GevSCFTD + (GevSCPD * (PayloadPacketCount + 2));
+                float fFrameTimeNs = (fBits * (1000 * 1000 * 1000 / fInterfaceRate)) + GevSCFTD + (GevSCPD * (PayloadPacketCount + 2));
 
-                return fDelay;
+                return fFrameTimeNs;
             }
         }
 
@@ -381,14 +381,14 @@ namespace MisaRen
             {
                 uint nOnePacketDataSize = EachPacketMaxDataSize;
                 // A zero remainder means the last packet is full.
-                uint nRemainPacket = PayloadSize % nOnePacketDataSize;
-                if(nRemainPacket == 0)
+                uint nRemainDataSize = PayloadSize % nOnePacketDataSize;
+                if(nRemainDataSize == 0)
                 {
                     return nOnePacketDataSize;
                 }
                 else
                 {
-                    return nRemainPacket;
+                    return nRemainDataSize;
                 }
             }
         }
@@ -419,7 +419,7 @@ namespace MisaRen
                 {
                     return (2 /*Status*/
                           + 2 /*BlockID*/
-                          + 2 /*PakcetFormat*/
+                          + 2 /*PacketFormat*/
                           + 4 /*PacketID*/
                           +26 /*Private field*/
                            );
@@ -428,7 +428,7 @@ namespace MisaRen
                 {
                     return (2 /*Status*/
                            + 2 /*BlockID*/
-                           + 2 /*PakcetFormat*/
+                           + 2 /*PacketFormat*/
                            + 4 /*PacketID*/
                            +38 /*Private field*/
                             );
@@ -464,10 +464,10 @@ namespace MisaRen
         {
             // Bit-per-second budget for all cameras together: link rate times the percentage
             // share, e.g. 1G at 80 gives 800,000,000 bits per second.
-            float fThresholdForAreaUsage = CStCommon.GetRate(eInterfaceType) * fBandWidth / 100;
+            float fBitRateBudget = CStCommon.GetRate(eInterfaceType) * fBandWidth / 100;
 
             //Calc FTD
-            uint nEthernetOverhead = (cameraParams[0].EachPacketMaxDataSize + cameraParams[0].EachPacketOverheadSize) * 8; /*8ビット*/
+            uint nFullPacketBits = (cameraParams[0].EachPacketMaxDataSize + cameraParams[0].EachPacketOverheadSize) * 8; /*8ビット*/
 
             uint nTotalDataSize = 0;
             foreach (CameraParam param in cameraParams)
@@ -477,29 +477,29 @@ namespace MisaRen
             nTotalDataSize *= 8;/*8ビット*/
             // Factor that stretches each camera's frame bits to fill the budget; the sum of every
             // camera's TotalDataSize times 8 times this factor equals the budget.
-            float fExpansionRate = fThresholdForAreaUsage / nTotalDataSize;
+            float fExpansionRate = fBitRateBudget / nTotalDataSize;
 
             //>PCごとで検討をする
-            uint nPCCounter = 0;
+            uint nCameraIndex = 0;
             foreach (CameraParam param in cameraParams)
             {
-                float fCameraInterface = CStCommon.GetRate(param.InterfaceType);
+                float fCameraRate = CStCommon.GetRate(param.InterfaceType);
 
                 // This camera's share of the budget in bits per second, proportional to its frame
                 // size.
-                float fD = param.TotalDataSize * 8 * fExpansionRate;
+                float fCameraShare = param.TotalDataSize * 8 * fExpansionRate;
                 // Per-packet idle time in ns: the link time not used by this camera's share,
                 // divided among its payload packets plus leader and trailer.
-                float T = ((fCameraInterface - fD) / fExpansionRate / (param.PayloadPacketCount + 2)) * 1000 * 1000 * 1000 / fCameraInterface;
+                float fPacketDelayNs = ((fCameraRate - fCameraShare) / fExpansionRate / (param.PayloadPacketCount + 2)) * 1000 * 1000 * 1000 / fCameraRate;
 
                 // When the camera's share reaches or exceeds its link rate, no gap is left, so
                 // both delays are zero.
-                if(T <= 0)          //Maximum Data Throughput
+                if(fPacketDelayNs <= 0)          //Maximum Data Throughput
                 {
-                    T = 0;
+                    fPacketDelayNs = 0;
                     param.GevSCFTD = 0;
                 }
-                else if(nPCCounter == 0)
+                else if(nCameraIndex == 0)
                 {
                     param.GevSCFTD = 0;
                 }
@@ -507,20 +507,20 @@ namespace MisaRen
                 {
                     // Wire time of one full packet in ns, e.g. 8164 payload and header plus 38
                     // bytes is 65,616 bits, or 65,616 ns at 1G.
-                    float fEthernetOverheadNs = nEthernetOverhead * (1000L * 1000L * 1000L) / fCameraInterface;
+                    float fFullPacketNs = nFullPacketBits * (1000L * 1000L * 1000L) / fCameraRate;
                     // Idle time left after reserving one packet slot for each other camera.
-                    float M = T - (fEthernetOverheadNs * (cameraParams.Count - 1));
+                    float fSpareNs = fPacketDelayNs - (fFullPacketNs * (cameraParams.Count - 1));
                     // The Nth camera starts N slots later, each slot being one packet time plus an
                     // equal share of the remaining idle time, so frame starts interleave.
-                    float nSCFTDns = (fEthernetOverheadNs + (M / cameraParams.Count)) * nPCCounter;
+                    float fSCFTDNs = (fFullPacketNs + (fSpareNs / cameraParams.Count)) * nCameraIndex;
 
                     // The fraction is truncated; values are in ns, like GevSCPD.
-                    param.GevSCFTD = (uint)nSCFTDns;
+                    param.GevSCFTD = (uint)fSCFTDNs;
                 }
 
-                param.GevSCPD = (uint)T;
+                param.GevSCPD = (uint)fPacketDelayNs;
 
-                nPCCounter++;
+                nCameraIndex++;
             }
         }
     }
