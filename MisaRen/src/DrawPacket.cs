@@ -28,14 +28,14 @@ namespace MisaRen
 
             this.Invalidate();
         }
-            public void SetICameraParam(ICameraParam pICameraParam)
+        public void SetICameraParam(ICameraParam pICameraParam)
         {
             m_ICameraParamList = new List<ICameraParam>();
             m_ICameraParamList.Add(pICameraParam);
 
             this.Invalidate();
         }
-            public DrawPacket()
+        public DrawPacket()
         {
             InitializeComponent();
 
@@ -58,27 +58,27 @@ namespace MisaRen
             // Integer division happens before the float store. Rows step by half this height, so
             // each row overlaps the next by half. The last row ends near Height - 1. Example:
             // Height 609 with 2 cameras gives 606*2/3 = 404, and rows start at 2 and 204.
-            float fHeigth = (this.Height - 1 - 2) * 2 / (m_ICameraParamList.Count + 1);
+            float fHeight = (this.Height - 1 - 2) * 2 / (m_ICameraParamList.Count + 1);
             foreach (ICameraParam pCameraParam in m_ICameraParamList)
             {
-                float fBlockNs = pCameraParam.FrameTimeNs;
+                float fFrameNs = pCameraParam.FrameTimeNs;
                 float fOffsetNs = (float)nOffsetNs;
                 uint nBlockID = 0;
                 // Drop whole frame periods so fOffsetNs falls inside one frame. nBlockID counts
                 // the skipped frames, which keeps labels numbered from time zero.
-                while (fBlockNs < fOffsetNs)
+                while (fFrameNs < fOffsetNs)
                 {
-                    fOffsetNs -= fBlockNs;
+                    fOffsetNs -= fFrameNs;
                     nBlockID++;
                 }
 
                 // End of the visible window in ns. Magnification is ns per pixel, so a width of
                 // 1306 at 1000 reaches 1,306,000 ns past the offset.
-                float fDataNs = fOffsetNs + this.Width * Magnification;
+                float fEndNs = fOffsetNs + this.Width * Magnification;
                 float fPosNs = 0;
 
-                float fSpaceDataNs = (float)(pCameraParam.GevSCPD);
-                float fFrameBlockDataNs = (float)(pCameraParam.GevSCFTD);
+                float fPacketDelayNs = (float)(pCameraParam.GevSCPD);
+                float fFrameDelayNs = (float)(pCameraParam.GevSCFTD);
 
                 float fLeaderSizeBit = (float)((pCameraParam.LeaderDataSize + pCameraParam.EachPacketOverheadSize) * 8);
                 float fDataSizeBit = (float)((pCameraParam.EachPacketMaxDataSize + pCameraParam.EachPacketOverheadSize) * 8);
@@ -89,7 +89,7 @@ namespace MisaRen
                 float fBitPerNs = CStCommon.GetRate(pCameraParam.InterfaceType) / 1000000000;
 
                 float fLeaderDataNs = fLeaderSizeBit / fBitPerNs;
-                float fDataNsTemp = fDataSizeBit / fBitPerNs;
+                float fFullPacketNs = fDataSizeBit / fBitPerNs;
                 float fTrailerDataNs = fTrailerSizeBit / fBitPerNs;
 
                 // One pass per frame: frame delay, leader, payloads, trailer. Every packet is
@@ -97,55 +97,55 @@ namespace MisaRen
                 // window end.
                 for (; ; )
                 {
-                    float fDataNsCal = fDataNsTemp;
+                    float fPacketNs = fFullPacketNs;
 
-                    fPosNs += fFrameBlockDataNs;
+                    fPosNs += fFrameDelayNs;
 
-                    uint nPayloadNo = 0;
+                    uint nPacketID = 0;
                     // Packets that end, gap included, before the window start are not drawn but
                     // still advance fPosNs.
-                    if ((fOffsetNs < fPosNs + fLeaderDataNs + fSpaceDataNs))
+                    if ((fOffsetNs < fPosNs + fLeaderDataNs + fPacketDelayNs))
                     {
                         // The leader is labelled packet 0.
-                        DrawEachPacket(grp, fPosNs - fOffsetNs, fLeaderDataNs, nBlockID, nPayloadNo++, pCameraParam.PacketColor, nPosY, fHeigth);
+                        DrawEachPacket(grp, fPosNs - fOffsetNs, fLeaderDataNs, nBlockID, nPacketID++, pCameraParam.PacketColor, nPosY, fHeight);
                     }
-                    fPosNs += fLeaderDataNs + fSpaceDataNs;
+                    fPosNs += fLeaderDataNs + fPacketDelayNs;
 
-                    for (nPayloadNo = 1; nPayloadNo <= pCameraParam.PayloadPacketCount; nPayloadNo++)
+                    for (nPacketID = 1; nPacketID <= pCameraParam.PayloadPacketCount; nPacketID++)
                     {
-                        if (nPayloadNo == pCameraParam.PayloadPacketCount)
+                        if (nPacketID == pCameraParam.PayloadPacketCount)
                         {
                             // Only the last payload packet uses the shorter last-packet size.
-                            fDataNsCal = (float)((pCameraParam.LastPayloadPacketDataSize + pCameraParam.EachPacketOverheadSize) * 8) / fBitPerNs;
+                            fPacketNs = (float)((pCameraParam.LastPayloadPacketDataSize + pCameraParam.EachPacketOverheadSize) * 8) / fBitPerNs;
                         }
 
-                        if (fOffsetNs < fPosNs + fDataNsCal + fSpaceDataNs)
+                        if (fOffsetNs < fPosNs + fPacketNs + fPacketDelayNs)
                         {
-                            DrawEachPacket(grp, fPosNs - fOffsetNs, fDataNsCal, nBlockID, nPayloadNo, pCameraParam.PacketColor, nPosY, fHeigth);
+                            DrawEachPacket(grp, fPosNs - fOffsetNs, fPacketNs, nBlockID, nPacketID, pCameraParam.PacketColor, nPosY, fHeight);
                         }
-                        fPosNs += fDataNsCal + fSpaceDataNs;
+                        fPosNs += fPacketNs + fPacketDelayNs;
 
-                        if (fDataNs < fPosNs)
+                        if (fEndNs < fPosNs)
                         {
                             break;
                         }
                     }
                     // The inner break leaves only the payload loop, so the same test is repeated
                     // to stop the frame loop.
-                    if (fDataNs < fPosNs)
+                    if (fEndNs < fPosNs)
                     {
                         break;
                     }
 
-                    if (fOffsetNs < fPosNs + fTrailerDataNs + fSpaceDataNs)
+                    if (fOffsetNs < fPosNs + fTrailerDataNs + fPacketDelayNs)
                     {
-                        // After a full payload loop, nPayloadNo is PayloadPacketCount + 1, which
+                        // After a full payload loop, nPacketID is PayloadPacketCount + 1, which
                         // numbers the trailer after the last payload.
-                        DrawEachPacket(grp, fPosNs - fOffsetNs, fTrailerDataNs, nBlockID, nPayloadNo, pCameraParam.PacketColor, nPosY, fHeigth);
+                        DrawEachPacket(grp, fPosNs - fOffsetNs, fTrailerDataNs, nBlockID, nPacketID, pCameraParam.PacketColor, nPosY, fHeight);
                     }
 
-                    fPosNs += fTrailerDataNs + fSpaceDataNs;
-                    if (fDataNs < fPosNs)
+                    fPosNs += fTrailerDataNs + fPacketDelayNs;
+                    if (fEndNs < fPosNs)
                     {
                         break;
                     }
@@ -154,7 +154,7 @@ namespace MisaRen
                 }
 
                 // The float is truncated before halving. Example: 404.0 gives a step of 202.
-                nPosY = nPosY + (int)fHeigth / 2;
+                nPosY = nPosY + (int)fHeight / 2;
             }
         }
 
@@ -170,30 +170,30 @@ namespace MisaRen
                 this.Invalidate();
             }
         }
-        private void DrawEachPacket(Graphics grp, float fOffsetNs, float dblLengthNs, uint nBlockID, uint nPacketNo, Color nColor, int nPosY, float fHeigth)
+        private void DrawEachPacket(Graphics grp, float fOffsetNs, float fLengthNs, uint nBlockID, uint nPacketNo, Color color, int nPosY, float fHeight)
         {
             // ns divided by ns-per-pixel gives pixels.
             var fPosX = fOffsetNs / Magnification;
 
-            var cpPen = new Pen(nColor);
-            var fWidth = dblLengthNs / Magnification;
-            grp.DrawRectangle(cpPen, fPosX, nPosY, fWidth, fHeigth);
+            var cpPen = new Pen(color);
+            var fWidth = fLengthNs / Magnification;
+            grp.DrawRectangle(cpPen, fPosX, nPosY, fWidth, fHeight);
 
             Font cpFont = new Font(FontFamily.GenericSansSerif, fWidth / 2);
             var szText = nBlockID.ToString() + ":" + nPacketNo.ToString();
-            SizeF szMes = grp.MeasureString(szText, cpFont);
+            SizeF textSize = grp.MeasureString(szText, cpFont);
             // The label is drawn rotated 90 degrees, so its width runs along the box height. If it
             // is too long, the font shrinks by height / text width.
-            if (fHeigth < szMes.Width)
+            if (fHeight < textSize.Width)
             {
                 cpFont.Dispose();
-                cpFont = new Font(FontFamily.GenericSansSerif, fWidth * fHeigth / 2 / szMes.Width);
+                cpFont = new Font(FontFamily.GenericSansSerif, fWidth * fHeight / 2 / textSize.Width);
             }
-            Brush brush = new SolidBrush(nColor);
+            Brush brush = new SolidBrush(color);
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
-            DrawString(grp, szText, cpFont, brush, fPosX + fWidth / 2, nPosY + fHeigth / 2, 90, format);
+            DrawString(grp, szText, cpFont, brush, fPosX + fWidth / 2, nPosY + fHeight / 2, 90, format);
             format.Dispose();
             brush.Dispose();
             cpFont.Dispose();
@@ -204,62 +204,62 @@ namespace MisaRen
 
         private void DrawString(System.Drawing.Graphics g, string s, Font f, System.Drawing.Brush brush, float x, float y, float deg, StringFormat format)
         {
-            using (System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath())
-            using (System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix())
+            using (System.Drawing.Drawing2D.GraphicsPath textPath = new System.Drawing.Drawing2D.GraphicsPath())
+            using (System.Drawing.Drawing2D.Matrix transform = new System.Drawing.Drawing2D.Matrix())
             {
                 StringFormat format2 = (StringFormat)format.Clone();
                 format2.Alignment = StringAlignment.Near;
                 format2.LineAlignment = StringAlignment.Near;
 
-                gp.AddString(s, f.FontFamily, (int)(f.Style), f.SizeInPoints, new PointF(0, 0), format);
+                textPath.AddString(s, f.FontFamily, (int)(f.Style), f.SizeInPoints, new PointF(0, 0), format);
                 format2.Dispose();
 
-                RectangleF rect = gp.GetBounds();
+                RectangleF rect = textPath.GetBounds();
 
-                float ax;
+                float anchorX;
                 switch (format.Alignment)
                 {
                     case StringAlignment.Near:
-                        ax = rect.Left;
+                        anchorX = rect.Left;
                         break;
                     case StringAlignment.Center:
-                        ax = rect.Left + rect.Width / 2;
+                        anchorX = rect.Left + rect.Width / 2;
                         break;
                     case StringAlignment.Far:
-                        ax = rect.Right;
+                        anchorX = rect.Right;
                         break;
                     default:
-                        ax = 0;
+                        anchorX = 0;
                         break;
                 }
-                float ay;
+                float anchorY;
                 switch (format.LineAlignment)
                 {
                     case StringAlignment.Near:
-                        ay = rect.Top;
+                        anchorY = rect.Top;
                         break;
                     case StringAlignment.Center:
-                        ay = rect.Top + rect.Height / 2;
+                        anchorY = rect.Top + rect.Height / 2;
                         break;
                     case StringAlignment.Far:
-                        ay = rect.Bottom;
+                        anchorY = rect.Bottom;
                         break;
                     default:
-                        ay = 0;
+                        anchorY = 0;
                         break;
                 }
 
                 // With Append, these apply in order: move the anchor to the origin, rotate about
                 // it, then move it to (x, y). Reordering them rotates about the wrong point.
-                m.Translate(-ax, -ay, System.Drawing.Drawing2D.MatrixOrder.Append);
-                m.Rotate(deg, System.Drawing.Drawing2D.MatrixOrder.Append);
-                m.Translate(x, y, System.Drawing.Drawing2D.MatrixOrder.Append);
+                transform.Translate(-anchorX, -anchorY, System.Drawing.Drawing2D.MatrixOrder.Append);
+                transform.Rotate(deg, System.Drawing.Drawing2D.MatrixOrder.Append);
+                transform.Translate(x, y, System.Drawing.Drawing2D.MatrixOrder.Append);
 
                 //変換
-                gp.Transform(m);
+                textPath.Transform(transform);
 
                 // The text is filled as a path because the path can be rotated by the matrix.
-                g.FillPath(brush, gp);
+                g.FillPath(brush, textPath);
             }
         }
         public ulong OffsetNs
