@@ -19,11 +19,11 @@ namespace MisaRen
             this.trackBarMag = new System.Windows.Forms.TrackBar();
             this.numericUpDownBandWidth = new System.Windows.Forms.NumericUpDown();
             this.buttonAutoAdjust = new System.Windows.Forms.Button();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.panelHeader = new System.Windows.Forms.Panel();
             this.comboBoxInterface = new System.Windows.Forms.ComboBox();
             this.numericUpDownCameraCount = new System.Windows.Forms.NumericUpDown();
             this.panelCameraSetting = new System.Windows.Forms.Panel();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.panelTrackBars = new System.Windows.Forms.Panel();
             this.panelImage = new System.Windows.Forms.Panel();
             this.drawPacketAll = new MisaRen.DrawPacket();
             System.Windows.Forms.Label label1 = new System.Windows.Forms.Label();
@@ -34,9 +34,9 @@ namespace MisaRen
             ((System.ComponentModel.ISupportInitialize)(this.trackBarOffset)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarMag)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownBandWidth)).BeginInit();
-            this.panel1.SuspendLayout();
+            this.panelHeader.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownCameraCount)).BeginInit();
-            this.panel2.SuspendLayout();
+            this.panelTrackBars.SuspendLayout();
             this.panelImage.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -142,20 +142,20 @@ namespace MisaRen
             this.buttonAutoAdjust.UseVisualStyleBackColor = true;
             this.buttonAutoAdjust.Click += new System.EventHandler(this.buttonAutoAdjust_Click);
             // 
-            // panel1
+            // panelHeader
             // 
-            this.panel1.Controls.Add(this.comboBoxInterface);
-            this.panel1.Controls.Add(label5);
-            this.panel1.Controls.Add(this.numericUpDownCameraCount);
-            this.panel1.Controls.Add(this.buttonAutoAdjust);
-            this.panel1.Controls.Add(label2);
-            this.panel1.Controls.Add(label1);
-            this.panel1.Controls.Add(this.numericUpDownBandWidth);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel1.Location = new System.Drawing.Point(0, 0);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1306, 47);
-            this.panel1.TabIndex = 0;
+            this.panelHeader.Controls.Add(this.comboBoxInterface);
+            this.panelHeader.Controls.Add(label5);
+            this.panelHeader.Controls.Add(this.numericUpDownCameraCount);
+            this.panelHeader.Controls.Add(this.buttonAutoAdjust);
+            this.panelHeader.Controls.Add(label2);
+            this.panelHeader.Controls.Add(label1);
+            this.panelHeader.Controls.Add(this.numericUpDownBandWidth);
+            this.panelHeader.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelHeader.Location = new System.Drawing.Point(0, 0);
+            this.panelHeader.Name = "panelHeader";
+            this.panelHeader.Size = new System.Drawing.Size(1306, 47);
+            this.panelHeader.TabIndex = 0;
             // 
             // comboBoxInterface
             // 
@@ -203,17 +203,17 @@ namespace MisaRen
             this.panelCameraSetting.Size = new System.Drawing.Size(1306, 0);
             this.panelCameraSetting.TabIndex = 8;
             // 
-            // panel2
+            // panelTrackBars
             // 
-            this.panel2.Controls.Add(this.trackBarOffset);
-            this.panel2.Controls.Add(label4);
-            this.panel2.Controls.Add(label3);
-            this.panel2.Controls.Add(this.trackBarMag);
-            this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panel2.Location = new System.Drawing.Point(0, 656);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(1306, 49);
-            this.panel2.TabIndex = 9;
+            this.panelTrackBars.Controls.Add(this.trackBarOffset);
+            this.panelTrackBars.Controls.Add(label4);
+            this.panelTrackBars.Controls.Add(label3);
+            this.panelTrackBars.Controls.Add(this.trackBarMag);
+            this.panelTrackBars.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelTrackBars.Location = new System.Drawing.Point(0, 656);
+            this.panelTrackBars.Name = "panelTrackBars";
+            this.panelTrackBars.Size = new System.Drawing.Size(1306, 49);
+            this.panelTrackBars.TabIndex = 9;
             // 
             // panelImage
             // 
@@ -243,9 +243,9 @@ namespace MisaRen
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1306, 705);
             this.Controls.Add(this.panelImage);
-            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.panelTrackBars);
             this.Controls.Add(this.panelCameraSetting);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panelHeader);
             this.Margin = new System.Windows.Forms.Padding(2);
             this.Name = "frmMain";
             this.Text = "MisaRen";
@@ -253,11 +253,11 @@ namespace MisaRen
             ((System.ComponentModel.ISupportInitialize)(this.trackBarOffset)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarMag)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownBandWidth)).EndInit();
-            this.panel1.ResumeLayout(false);
-            this.panel1.PerformLayout();
+            this.panelHeader.ResumeLayout(false);
+            this.panelHeader.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownCameraCount)).EndInit();
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
+            this.panelTrackBars.ResumeLayout(false);
+            this.panelTrackBars.PerformLayout();
             this.panelImage.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -267,10 +267,10 @@ namespace MisaRen
         private System.Windows.Forms.TrackBar trackBarMag;
         private System.Windows.Forms.NumericUpDown numericUpDownBandWidth;
         private System.Windows.Forms.Button buttonAutoAdjust;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panelHeader;
         private System.Windows.Forms.NumericUpDown numericUpDownCameraCount;
         private System.Windows.Forms.Panel panelCameraSetting;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel panelTrackBars;
         private System.Windows.Forms.Panel panelImage;
         private DrawPacket drawPacketAll;
         private System.Windows.Forms.ComboBox comboBoxInterface;

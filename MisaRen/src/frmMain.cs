@@ -75,9 +75,9 @@ namespace MisaRen
 
             // This assumes the enum values run 0, 1, 2 and so on, so that the list index equals
             // the value.
-            var nInterface = (InterfaceType_t)(comboBoxInterface.SelectedIndex);
+            var eInterfaceType = (InterfaceType_t)(comboBoxInterface.SelectedIndex);
 
-            CameraParam.AutoAdjust(cameraParamList, (float)this.numericUpDownBandWidth.Value, nInterface);
+            CameraParam.AutoAdjust(cameraParamList, (float)this.numericUpDownBandWidth.Value, eInterfaceType);
 
             // AutoAdjust changes the shared parameter objects in place, so only a repaint is
             // needed.
@@ -121,10 +121,10 @@ namespace MisaRen
             List<ICameraParam> cameraParamList = new List<ICameraParam>();
             foreach (CCamera cCamera in m_CameraList)
             {
-                var cCameraContrlol = cCamera.m_CameraParamCtrl;
-                cCameraContrlol.Left = nLeft;
-                panelCameraSetting.Controls.Add(cCameraContrlol);
-                nLeft = cCameraContrlol.Right;
+                var cCameraControl = cCamera.m_CameraParamCtrl;
+                cCameraControl.Left = nLeft;
+                panelCameraSetting.Controls.Add(cCameraControl);
+                nLeft = cCameraControl.Right;
                 cameraParamList.Add(cCamera.m_CameraParam);
             }
             drawPacketAll.SetICameraParam(cameraParamList);
