@@ -7,7 +7,7 @@ namespace MisaRen
     public partial class CameraParamCtrl : UserControl
     {
         /* 変数 */
-        protected bool m_isUpdateMySelf;
+        protected bool m_isUpdatingParam;
         protected ICameraParam m_ICameraParam;
         
         /* コンストラクタ */
@@ -51,10 +51,10 @@ namespace MisaRen
                 // Raised while this control writes one of its own values into the model. While it
                 // is true, UpdateDispValue refreshes only the computed text boxes and leaves the
                 // input controls alone, so the edited control is not overwritten mid-change.
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 // Width and Height range from 0 to 65536, so the cast to uint always fits.
                 m_ICameraParam.Width = (uint)numericUpDownWidth.Value;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -63,9 +63,9 @@ namespace MisaRen
         {
             if (m_ICameraParam != null)
             {
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 m_ICameraParam.Height = (uint)numericUpDownHeight.Value;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -74,9 +74,9 @@ namespace MisaRen
         {
             if (m_ICameraParam != null)
             {
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 m_ICameraParam.PixelFormat = (PixelFormat_t)comboBoxPixelFormat.SelectedItem;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -117,10 +117,10 @@ namespace MisaRen
         {
             if (m_ICameraParam != null)
             {
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 // The range is 0 to 16384, so the cast always fits.
                 m_ICameraParam.PacketSize = (uint)numericUpDownPacketSize.Value;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -129,9 +129,9 @@ namespace MisaRen
         {
             if (m_ICameraParam != null)
             {
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 m_ICameraParam.IsExtendedMode = checkBoxExtendedID.Checked;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -140,11 +140,11 @@ namespace MisaRen
         {
             if (m_ICameraParam != null)
             {
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 // The designer Maximum built from {-1,0,0,0} is 4294967295, which equals
                 // uint.MaxValue, and Minimum is 0, so this cast always fits.
                 m_ICameraParam.GevSCFTD = (uint)numericUpDownGevSCFTD.Value;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -153,10 +153,10 @@ namespace MisaRen
         {
             if (m_ICameraParam != null)
             {
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 // Same range as GevSCFTD: 0 to 4294967295, so the cast to uint always fits.
                 m_ICameraParam.GevSCPD = (uint)numericUpDownGevSCPD.Value;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -165,9 +165,9 @@ namespace MisaRen
         {
             if (m_ICameraParam != null)
             {
-                m_isUpdateMySelf = true;
+                m_isUpdatingParam = true;
                 m_ICameraParam.InterfaceType = (InterfaceType_t)comboBoxInterfaceType.SelectedItem;
-                m_isUpdateMySelf = false;
+                m_isUpdatingParam = false;
             }
         }
 
@@ -184,7 +184,7 @@ namespace MisaRen
         {
             // A change made in this panel skips this block and only the derived sizes and frame
             // rate are redrawn.
-            if (m_isUpdateMySelf == false)
+            if (m_isUpdatingParam == false)
             {
                 // カメラインタフェースタイプ更新
                 comboBoxInterfaceType.SelectedItem = m_ICameraParam.InterfaceType;
