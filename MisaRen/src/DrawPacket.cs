@@ -62,7 +62,7 @@ namespace MisaRen
             foreach (ICameraParam pCameraParam in m_ICameraParamList)
             {
                 float fFrameNs = pCameraParam.FrameTimeNs;
-                float fOffsetNs = (float)nOffsetNs;
+                float fOffsetNs = nOffsetNs;
                 uint nBlockID = 0;
                 // Drop whole frame periods so fOffsetNs falls inside one frame. nBlockID counts
                 // the skipped frames, which keeps labels numbered from time zero.
@@ -77,12 +77,12 @@ namespace MisaRen
                 float fEndNs = fOffsetNs + this.Width * Magnification;
                 float fPosNs = 0;
 
-                float fPacketDelayNs = (float)(pCameraParam.GevSCPD);
-                float fFrameDelayNs = (float)(pCameraParam.GevSCFTD);
+                float fPacketDelayNs = pCameraParam.GevSCPD;
+                float fFrameDelayNs = pCameraParam.GevSCFTD;
 
-                float fLeaderSizeBit = (float)((pCameraParam.LeaderDataSize + pCameraParam.EachPacketOverheadSize) * 8);
-                float fDataSizeBit = (float)((pCameraParam.EachPacketMaxDataSize + pCameraParam.EachPacketOverheadSize) * 8);
-                float fTrailerSizeBit = (float)((pCameraParam.TrailerDataSize + pCameraParam.EachPacketOverheadSize) * 8);
+                float fLeaderSizeBit = (pCameraParam.LeaderDataSize + pCameraParam.EachPacketOverheadSize) * 8;
+                float fDataSizeBit = (pCameraParam.EachPacketMaxDataSize + pCameraParam.EachPacketOverheadSize) * 8;
+                float fTrailerSizeBit = (pCameraParam.TrailerDataSize + pCameraParam.EachPacketOverheadSize) * 8;
 
                 // Bits per nanosecond, so bits / fBitPerNs gives wire time in ns. At 1e9 bits/s, a
                 // packet of 12,000 bits with overhead lasts 12,000 ns.
@@ -116,7 +116,7 @@ namespace MisaRen
                         if (nPacketID == pCameraParam.PayloadPacketCount)
                         {
                             // Only the last payload packet uses the shorter last-packet size.
-                            fPacketNs = (float)((pCameraParam.LastPayloadPacketDataSize + pCameraParam.EachPacketOverheadSize) * 8) / fBitPerNs;
+                            fPacketNs = (pCameraParam.LastPayloadPacketDataSize + pCameraParam.EachPacketOverheadSize) * 8 / fBitPerNs;
                         }
 
                         if (fOffsetNs < fPosNs + fPacketNs + fPacketDelayNs)
