@@ -26,11 +26,11 @@ namespace MisaRen
             this.panelTrackBars = new System.Windows.Forms.Panel();
             this.panelImage = new System.Windows.Forms.Panel();
             this.drawPacketAll = new MisaRen.DrawPacket();
-            System.Windows.Forms.Label label1 = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label2 = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label3 = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label4 = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label5 = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label labelBandWidth = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label labelCameraCount = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label labelPosition = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label labelMagnification = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label labelInterface = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarOffset)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarMag)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownBandWidth)).BeginInit();
@@ -40,53 +40,53 @@ namespace MisaRen
             this.panelImage.SuspendLayout();
             this.SuspendLayout();
             // 
-            // label1
+            // labelBandWidth
             // 
-            label1.AutoSize = true;
-            label1.Location = new System.Drawing.Point(353, 13);
-            label1.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            label1.Name = "label1";
-            label1.Size = new System.Drawing.Size(77, 12);
-            label1.TabIndex = 4;
-            label1.Text = "Band Width[%]";
+            labelBandWidth.AutoSize = true;
+            labelBandWidth.Location = new System.Drawing.Point(353, 13);
+            labelBandWidth.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            labelBandWidth.Name = "labelBandWidth";
+            labelBandWidth.Size = new System.Drawing.Size(77, 12);
+            labelBandWidth.TabIndex = 4;
+            labelBandWidth.Text = "Band Width[%]";
             // 
-            // label2
+            // labelCameraCount
             // 
-            label2.AutoSize = true;
-            label2.Location = new System.Drawing.Point(13, 13);
-            label2.Name = "label2";
-            label2.Size = new System.Drawing.Size(78, 12);
-            label2.TabIndex = 0;
-            label2.Text = "Camera Count";
+            labelCameraCount.AutoSize = true;
+            labelCameraCount.Location = new System.Drawing.Point(13, 13);
+            labelCameraCount.Name = "labelCameraCount";
+            labelCameraCount.Size = new System.Drawing.Size(78, 12);
+            labelCameraCount.TabIndex = 0;
+            labelCameraCount.Text = "Camera Count";
             // 
-            // label3
+            // labelPosition
             // 
-            label3.AutoSize = true;
-            label3.Dock = System.Windows.Forms.DockStyle.Left;
-            label3.Location = new System.Drawing.Point(0, 0);
-            label3.Name = "label3";
-            label3.Size = new System.Drawing.Size(46, 12);
-            label3.TabIndex = 0;
-            label3.Text = "Position";
+            labelPosition.AutoSize = true;
+            labelPosition.Dock = System.Windows.Forms.DockStyle.Left;
+            labelPosition.Location = new System.Drawing.Point(0, 0);
+            labelPosition.Name = "labelPosition";
+            labelPosition.Size = new System.Drawing.Size(46, 12);
+            labelPosition.TabIndex = 0;
+            labelPosition.Text = "Position";
             // 
-            // label4
+            // labelMagnification
             // 
-            label4.AutoSize = true;
-            label4.Dock = System.Windows.Forms.DockStyle.Right;
-            label4.Location = new System.Drawing.Point(969, 0);
-            label4.Name = "label4";
-            label4.Size = new System.Drawing.Size(76, 12);
-            label4.TabIndex = 2;
-            label4.Text = "Maginification";
+            labelMagnification.AutoSize = true;
+            labelMagnification.Dock = System.Windows.Forms.DockStyle.Right;
+            labelMagnification.Location = new System.Drawing.Point(969, 0);
+            labelMagnification.Name = "labelMagnification";
+            labelMagnification.Size = new System.Drawing.Size(76, 12);
+            labelMagnification.TabIndex = 2;
+            labelMagnification.Text = "Maginification";
             // 
-            // label5
+            // labelInterface
             // 
-            label5.AutoSize = true;
-            label5.Location = new System.Drawing.Point(178, 12);
-            label5.Name = "label5";
-            label5.Size = new System.Drawing.Size(50, 12);
-            label5.TabIndex = 2;
-            label5.Text = "Interface";
+            labelInterface.AutoSize = true;
+            labelInterface.Location = new System.Drawing.Point(178, 12);
+            labelInterface.Name = "labelInterface";
+            labelInterface.Size = new System.Drawing.Size(50, 12);
+            labelInterface.TabIndex = 2;
+            labelInterface.Text = "Interface";
             // 
             // trackBarOffset
             // 
@@ -145,11 +145,11 @@ namespace MisaRen
             // panelHeader
             // 
             this.panelHeader.Controls.Add(this.comboBoxInterface);
-            this.panelHeader.Controls.Add(label5);
+            this.panelHeader.Controls.Add(labelInterface);
             this.panelHeader.Controls.Add(this.numericUpDownCameraCount);
             this.panelHeader.Controls.Add(this.buttonAutoAdjust);
-            this.panelHeader.Controls.Add(label2);
-            this.panelHeader.Controls.Add(label1);
+            this.panelHeader.Controls.Add(labelCameraCount);
+            this.panelHeader.Controls.Add(labelBandWidth);
             this.panelHeader.Controls.Add(this.numericUpDownBandWidth);
             this.panelHeader.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelHeader.Location = new System.Drawing.Point(0, 0);
@@ -206,8 +206,8 @@ namespace MisaRen
             // panelTrackBars
             // 
             this.panelTrackBars.Controls.Add(this.trackBarOffset);
-            this.panelTrackBars.Controls.Add(label4);
-            this.panelTrackBars.Controls.Add(label3);
+            this.panelTrackBars.Controls.Add(labelMagnification);
+            this.panelTrackBars.Controls.Add(labelPosition);
             this.panelTrackBars.Controls.Add(this.trackBarMag);
             this.panelTrackBars.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelTrackBars.Location = new System.Drawing.Point(0, 656);
