@@ -90,7 +90,7 @@ internal unsafe partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern GenApi_3_4_Beltevio.INode* GetNodeFromMap(GenApi_3_4_Beltevio.ad* this_);
+    internal static extern GenApi_3_4_Beltevio.INode* GetNodeFromMap(GenApi_3_4_Beltevio.NodeMapPointer* this_);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -98,7 +98,7 @@ internal unsafe partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void DisposeNodeMap(GenApi_3_4_Beltevio.ad* this_);
+    internal static extern void DisposeNodeMap(GenApi_3_4_Beltevio.NodeMapPointer* this_);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -106,7 +106,7 @@ internal unsafe partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern GenApi_3_4_Beltevio.ad* AssignNodeMap(GenApi_3_4_Beltevio.ad* this_, GenApi_3_4_Beltevio.IBase* value);
+    internal static extern GenApi_3_4_Beltevio.NodeMapPointer* AssignNodeMap(GenApi_3_4_Beltevio.NodeMapPointer* this_, GenApi_3_4_Beltevio.IBase* value);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -218,15 +218,15 @@ internal unsafe partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool HasAnyValue(GenApi_3_4_Beltevio.an* this_);
+    internal static extern bool IsNodePointerValid(GenApi_3_4_Beltevio.NodePointer* this_);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void ReleaseAn(GenApi_3_4_Beltevio.an* this_);
+    internal static extern void ReleaseNodePointer(GenApi_3_4_Beltevio.NodePointer* this_);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern GenApi_3_4_Beltevio.an* AssignAn(GenApi_3_4_Beltevio.an* this_, GenApi_3_4_Beltevio.IBase* value);
+    internal static extern GenApi_3_4_Beltevio.NodePointer* AssignNodePointer(GenApi_3_4_Beltevio.NodePointer* this_, GenApi_3_4_Beltevio.IBase* value);
 
     [SuppressUnmanagedCodeSecurity]
     internal static GenICam_3_4_Beltevio.gcstring* GetNodeDisplayName(GenICam_3_4_Beltevio.gcstring* result, GenApi_3_4_Beltevio.IBase* pNode)
@@ -267,7 +267,7 @@ internal unsafe partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern bool IsNodeMapValid(GenApi_3_4_Beltevio.ad* this_);
+    internal static extern bool IsNodeMapValid(GenApi_3_4_Beltevio.NodeMapPointer* this_);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern GenICam_3_4_Beltevio.ba* AssignByteArray(GenICam_3_4_Beltevio.ba* this_, sbyte* additionalSpace, int unused, sbyte* suffix);
+    internal static extern GenICam_3_4_Beltevio.ByteArray* AssignByteArray(GenICam_3_4_Beltevio.ByteArray* this_, sbyte* additionalSpace, int unused, sbyte* suffix);
 
     [SuppressUnmanagedCodeSecurity]
     internal static GenApi_3_4_Beltevio.CNodeCallback* RegisterNodeCallback(GenApi_3_4_Beltevio.CNodeCallback* this_, GenApi_3_4_Beltevio.INode* pNode, GenApi_3_4_Beltevio._ECallbackType callbackType)
@@ -778,7 +778,7 @@ internal unsafe partial class Module1
         {
             Module1.SetHandleMessage((NativeRecordCC*)LanguageSupport, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
-            // The increment sits in an empty try's finally inside a constrained region. A thread
+            // The increment sits in the empty try's finally inside a constrained region. A thread
             // abort then cannot land between the increment and setting the flag, so the count and
             // the flag stay in step.
             try

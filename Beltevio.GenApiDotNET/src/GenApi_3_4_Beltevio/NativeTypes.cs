@@ -125,13 +125,13 @@ namespace GenApi_3_4_Beltevio
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct ad
+    internal struct NodeMapPointer
     {
         private long data;
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct an
+    internal struct NodePointer
     {
         private long data;
     }
@@ -220,7 +220,7 @@ namespace GenICam_3_4_Beltevio
     }
 
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct ba
+    internal struct ByteArray
     {
         private long data;
     }
