@@ -494,7 +494,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(NativeRecordBB* r)
+    internal static unsafe void FreeGcHandle(CallbackHandle* r)
     {
         // The record's first eight bytes hold a GCHandle value. Freeing it releases the managed
         // callback, and zeroing the slot keeps it from being freed twice through the same record.
@@ -505,7 +505,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Beltevio.GenApiDotNET.CNodeCallback GetCallbackFromHandle(NativeRecordBB* r)
+    internal static unsafe Beltevio.GenApiDotNET.CNodeCallback GetCallbackFromHandle(CallbackHandle* r)
     {
         nint t = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
@@ -513,7 +513,7 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe NativeRecordBB* CloneGcHandle(NativeRecordBB* t, NativeRecordBB* r)
+    internal static unsafe CallbackHandle* CloneGcHandle(CallbackHandle* t, CallbackHandle* r)
     {
         // This copies a record by allocating a new handle to the same target. The two records then
         // own separate handles and can be freed independently.
@@ -643,7 +643,7 @@ internal unsafe partial class Module1
     {
         // Each init step sets the failure message first, so any error raised during the step
         // reports this text.
-        Module1.SetHandleMessage((NativeRecordCC*)LanguageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        Module1.SetHandleMessage((MessageHandle*)LanguageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         Module1.InitializeDefaultDomain();
     }
 
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* LanguageSupport)
     {
-        Module1.SetHandleMessage((NativeRecordCC*)LanguageSupport, "The C++ module failed to load during registration for the unload events.\n");
+        Module1.SetHandleMessage((MessageHandle*)LanguageSupport, "The C++ module failed to load during registration for the unload events.\n");
         Module1.RegisterModuleUninitializer(new EventHandler(Module1.OnUnloadEvent));
     }
 
@@ -755,14 +755,14 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static unsafe b.LanguageSupport* CreateSupportHandle(b.LanguageSupport* LanguageSupport)
     {
-        Module1.AllocMessageHandle((NativeRecordCC*)LanguageSupport);
+        Module1.AllocMessageHandle((MessageHandle*)LanguageSupport);
         return LanguageSupport;
     }
 
     [SecurityCritical]
     internal static unsafe void FreeSupportHandle(b.LanguageSupport* LanguageSupport)
     {
-        Module1.FreeMessageHandle((NativeRecordCC*)LanguageSupport);
+        Module1.FreeMessageHandle((MessageHandle*)LanguageSupport);
     }
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -776,7 +776,7 @@ internal unsafe partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            Module1.SetHandleMessage((NativeRecordCC*)LanguageSupport, "The C++ module failed to load.\n");
+            Module1.SetHandleMessage((MessageHandle*)LanguageSupport, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             // The increment sits in the empty try's finally inside a constrained region. A thread
             // abort then cannot land between the increment and setting the flag, so the count and
@@ -804,7 +804,7 @@ internal unsafe partial class Module1
 
             // Rollback runs before the throw. The load error then wraps the original exception,
             // and a nested cleanup failure is raised from ReleaseOnFailure instead.
-            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((NativeRecordCC*)LanguageSupport), @as);
+            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((MessageHandle*)LanguageSupport), @as);
         }
         catch
         {
@@ -813,12 +813,12 @@ internal unsafe partial class Module1
                 Module1.ReleaseOnFailure(LanguageSupport, null);
             }
 
-            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((NativeRecordCC*)LanguageSupport), (Exception)null);
+            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((MessageHandle*)LanguageSupport), (Exception)null);
         }
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GetHandleMessage(NativeRecordCC* r)
+    internal static unsafe string GetHandleMessage(MessageHandle* r)
     {
         nint t = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
@@ -827,7 +827,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe NativeRecordCC* SetHandleMessage(NativeRecordCC* r, string t)
+    internal static unsafe MessageHandle* SetHandleMessage(MessageHandle* r, string t)
     {
         nint @as = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle by = (GCHandle)@as;
@@ -837,7 +837,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeMessageHandle(NativeRecordCC* r)
+    internal static unsafe void FreeMessageHandle(MessageHandle* r)
     {
         nint t = new System.IntPtr(*(long*)r);
         System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
@@ -849,7 +849,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe NativeRecordCC* AllocMessageHandle(NativeRecordCC* r)
+    internal static unsafe MessageHandle* AllocMessageHandle(MessageHandle* r)
     {
         // The handle starts with a null target. Its 64-bit value is written into the first eight
         // bytes of the record, where SetHandleMessage and GetHandleMessage later read it.

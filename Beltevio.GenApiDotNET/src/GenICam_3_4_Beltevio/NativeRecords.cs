@@ -707,22 +707,22 @@ unsafe struct _s__ThrowInfo
 
 #endregion
 
-#region struct NativeRecordBB
+#region struct CallbackHandle
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-unsafe struct NativeRecordBB
+unsafe struct CallbackHandle
 {
     private long data;
 }
 
 #endregion
 
-#region struct NativeRecordCC
+#region struct MessageHandle
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-unsafe struct NativeRecordCC
+unsafe struct MessageHandle
 {
     private long data;
 }

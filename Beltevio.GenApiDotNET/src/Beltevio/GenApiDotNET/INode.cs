@@ -106,6 +106,6 @@ namespace Beltevio.GenApiDotNET.Native
     internal struct NodeUpdatedHelper
     {
         internal GenApi_3_4_Beltevio.CNodeCallback NodeCallback;
-        internal NativeRecordBB Target;
+        internal CallbackHandle Target;
     }
 }
