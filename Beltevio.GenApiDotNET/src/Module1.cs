@@ -416,10 +416,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe Beltevio.GenApiDotNET.INode CreateNodeWrapper(nint nodeMap, nint node)
     {
-        System.IntPtr r = nodeMap;
+        System.IntPtr nodeMapHandle = nodeMap;
         // Only the node map is checked for null; the node handle is passed to the wrapper as
         // given.
-        if (r.ToPointer() == null)
+        if (nodeMapHandle.ToPointer() == null)
         {
             throw new InvalidCastException("The given handle is not a valid INodeMap object");
         }
@@ -494,38 +494,38 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeGcHandle(CallbackHandle* r)
+    internal static unsafe void FreeGcHandle(CallbackHandle* callbackHandle)
     {
         // The record's first eight bytes hold a GCHandle value. Freeing it releases the managed
         // callback, and zeroing the slot keeps it from being freed twice through the same record.
-        nint t = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
-        @as.Free();
-        *(long*)r = 0L;
+        nint handleValue = new System.IntPtr(*(long*)callbackHandle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (GCHandle)handleValue;
+        gcHandle.Free();
+        *(long*)callbackHandle = 0L;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Beltevio.GenApiDotNET.CNodeCallback GetCallbackFromHandle(CallbackHandle* r)
+    internal static unsafe Beltevio.GenApiDotNET.CNodeCallback GetCallbackFromHandle(CallbackHandle* callbackHandle)
     {
-        nint t = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
-        return (Beltevio.GenApiDotNET.CNodeCallback)@as.Target;
+        nint handleValue = new System.IntPtr(*(long*)callbackHandle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (GCHandle)handleValue;
+        return (Beltevio.GenApiDotNET.CNodeCallback)gcHandle.Target;
     }
 
     [SpecialName]
-    internal static unsafe CallbackHandle* CloneGcHandle(CallbackHandle* t, CallbackHandle* r)
+    internal static unsafe CallbackHandle* CloneGcHandle(CallbackHandle* copy, CallbackHandle* source)
     {
         // This copies a record by allocating a new handle to the same target. The two records then
         // own separate handles and can be freed independently.
-        nint @as = new System.IntPtr(*(long*)r);
-        System.IntPtr by;
-        System.Runtime.InteropServices.GCHandle @do = (GCHandle)@as;
-        by = (nint)GCHandle.Alloc(@do.Target);
-        *(long*)t = by.ToInt64();
-        return t;
+        nint handleValue = new System.IntPtr(*(long*)source);
+        System.IntPtr copyValue;
+        System.Runtime.InteropServices.GCHandle gcHandle = (GCHandle)handleValue;
+        copyValue = (nint)GCHandle.Alloc(gcHandle.Target);
+        *(long*)copy = copyValue.ToInt64();
+        return copy;
     }
 
-    internal static unsafe void @delete(void* A_0, void* A_1, c.__clr_placement_new_t A_2)
+    internal static unsafe void @delete(void* memory, void* placement, c.__clr_placement_new_t tag)
     {
     }
 
@@ -555,8 +555,8 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool __scrt_is_safe_for_managed_code()
     {
-        uint r = __scrt_native_dllmain_reason;
-        switch (r)
+        uint dllMainReason = __scrt_native_dllmain_reason;
+        switch (dllMainReason)
         {
             case 0:
             case 1:
@@ -579,22 +579,22 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool CanRunShutdown()
     {
-        int r;
+        int canRun;
         // Returns true only when initializers exist and have not run. Either the per-process
         // initializers are pending, or the native ones are pending while native startup is still
         // uninitialized.
         if (Module1.HasPerProcessInitializers() && !Module1.PerProcessInitialized || Module1.HasNativeInitializers() && !Module1.NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.__uninitialized)
         {
-            r = 1;
+            canRun = 1;
         }
         else
         {
-            r = 0;
+            canRun = 0;
         }
 
-        // The int is narrowed to a byte before the test; since r is only ever 0 or 1, the result
+        // The int is narrowed to a byte before the test; since canRun is only ever 0 or 1, the result
         // is unchanged.
-        return (byte)r != 0;
+        return (byte)canRun != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -683,29 +683,29 @@ internal unsafe partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
     [PrePrepareMethod]
-    internal static void OnUnloadEvent(object A_0, EventArgs A_1)
+    internal static void OnUnloadEvent(object sender, EventArgs e)
     {
         // Two conditions gate this block. Unload must have been registered, and the Exchange lets
         // only the first caller that flips UnloadStarted from 0 to 1 run the teardown, so repeated
         // unload events do nothing.
         if (Module1.UnloadRegistered != 0 && Interlocked.Exchange(ref Module1.UnloadStarted, 1) == 0)
         {
-            int r;
+            int lastDomain;
             // The default domain is torn down only when this decrement brings the active count to
             // zero, meaning the last domain using the module is leaving.
             if (Interlocked.Decrement(ref Module1.ActiveDomainCount) == 0)
             {
-                r = 1;
+                lastDomain = 1;
             }
             else
             {
-                r = 0;
+                lastDomain = 0;
             }
 
             // The app-domain exit callbacks run on every unload, before any default-domain
             // teardown.
             Module1.RunAppExitCallback();
-            if ((byte)r != 0)
+            if ((byte)lastDomain != 0)
             {
                 Module1.UninitializeDefaultDomain();
             }
@@ -722,28 +722,28 @@ internal unsafe partial class Module1
         // domain if the count reached zero.
         try
         {
-            int r;
+            int lastDomain;
             if (Interlocked.Decrement(ref Module1.ActiveDomainCount) == 0)
             {
-                r = 1;
+                lastDomain = 1;
             }
             else
             {
-                r = 0;
+                lastDomain = 0;
             }
 
-            bool @as = r != 0;
+            bool isLastDomain = lastDomain != 0;
             Module1.RunAppExitCallback();
-            if (@as)
+            if (isLastDomain)
             {
                 Module1.UninitializeDefaultDomain();
             }
         }
-        catch (Exception t)
+        catch (Exception cleanupError)
         {
             // A failure during this cleanup is wrapped together with the original load error, so
             // neither exception is lost.
-            Module1.ThrowNestedLoadError(innerException, t);
+            Module1.ThrowNestedLoadError(innerException, cleanupError);
         }
         catch
         {
@@ -772,7 +772,7 @@ internal unsafe partial class Module1
     {
         // Records whether the increment really happened. Only then may the failure path undo it,
         // so the count cannot be decremented without a matching increment.
-        bool t = false;
+        bool incremented = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -787,7 +787,7 @@ internal unsafe partial class Module1
             finally
             {
                 Interlocked.Increment(ref Module1.ActiveDomainCount);
-                t = true;
+                incremented = true;
             }
 
             // If this throws, the message set last by any load step becomes the text of the
@@ -795,20 +795,20 @@ internal unsafe partial class Module1
             // names the stage that failed.
             Module1.InitializeLanguageSupport(LanguageSupport);
         }
-        catch (Exception @as)
+        catch (Exception loadError)
         {
-            if (t)
+            if (incremented)
             {
-                Module1.ReleaseOnFailure(LanguageSupport, @as);
+                Module1.ReleaseOnFailure(LanguageSupport, loadError);
             }
 
             // Rollback runs before the throw. The load error then wraps the original exception,
             // and a nested cleanup failure is raised from ReleaseOnFailure instead.
-            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((MessageHandle*)LanguageSupport), @as);
+            Module1.ThrowModuleLoadErrorWithInner(Module1.GetHandleMessage((MessageHandle*)LanguageSupport), loadError);
         }
         catch
         {
-            if (t)
+            if (incremented)
             {
                 Module1.ReleaseOnFailure(LanguageSupport, null);
             }
@@ -818,44 +818,44 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GetHandleMessage(MessageHandle* r)
+    internal static unsafe string GetHandleMessage(MessageHandle* messageHandle)
     {
-        nint t = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
-        return (string)@as.Target;
+        nint handleValue = new System.IntPtr(*(long*)messageHandle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (GCHandle)handleValue;
+        return (string)gcHandle.Target;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe MessageHandle* SetHandleMessage(MessageHandle* r, string t)
+    internal static unsafe MessageHandle* SetHandleMessage(MessageHandle* messageHandle, string messageText)
     {
-        nint @as = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle by = (GCHandle)@as;
-        by.Target = (object)t;
-        return r;
+        nint handleValue = new System.IntPtr(*(long*)messageHandle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (GCHandle)handleValue;
+        gcHandle.Target = messageText;
+        return messageHandle;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeMessageHandle(MessageHandle* r)
+    internal static unsafe void FreeMessageHandle(MessageHandle* messageHandle)
     {
-        nint t = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
+        nint handleValue = new System.IntPtr(*(long*)messageHandle);
+        System.Runtime.InteropServices.GCHandle gcHandle = (GCHandle)handleValue;
         // The slot is zeroed after freeing so that a stale handle value does not stay in the
         // record.
-        @as.Free();
-        *(long*)r = 0L;
+        gcHandle.Free();
+        *(long*)messageHandle = 0L;
     }
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe MessageHandle* AllocMessageHandle(MessageHandle* r)
+    internal static unsafe MessageHandle* AllocMessageHandle(MessageHandle* messageHandle)
     {
         // The handle starts with a null target. Its 64-bit value is written into the first eight
         // bytes of the record, where SetHandleMessage and GetHandleMessage later read it.
-        System.IntPtr t = (nint)GCHandle.Alloc((object)null);
-        *(long*)r = t.ToInt64();
-        return r;
+        System.IntPtr handleValue = (nint)GCHandle.Alloc((object)null);
+        *(long*)messageHandle = handleValue.ToInt64();
+        return messageHandle;
     }
 
     [DebuggerStepThrough]
@@ -864,8 +864,8 @@ internal unsafe partial class Module1
     {
         if (Module1.ValueHolderHandle != null)
         {
-            nint r = new System.IntPtr(Module1.ValueHolderHandle);
-            return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(r);
+            nint handleValue = new System.IntPtr(Module1.ValueHolderHandle);
+            return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue);
         }
 
         return null;
@@ -885,17 +885,17 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStoredValue()
     {
-        int r;
+        int hasValue;
         if (Module1.ReadStoredValue() != null)
         {
-            r = 1;
+            hasValue = 1;
         }
         else
         {
-            r = 0;
+            hasValue = 0;
         }
 
-        return (byte)r != 0;
+        return (byte)hasValue != 0;
     }
 
     [DebuggerStepThrough]
@@ -946,39 +946,37 @@ internal unsafe partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        bool @as = true;
         // Stays 0 unless startup is entered, so the caller sees 0 when no exit list was made;
         // _initatexit_app_domain returns 1 either way.
-        int t = 0;
-        if (Module1.TryEnterStartup() == @as)
+        int created = 0;
+        if (Module1.TryEnterStartup())
         {
             // 256 bytes hold 32 eight-byte function pointers (32 * 8 = 256), which is why
             // ExitListSize is set to 32 and not to 256.
-            System.IntPtr r = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
+            System.IntPtr listBlock = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
             // The list head is stored encoded, so any reader must pass it through DecodePointer
             // before walking or freeing the list.
-            Module1.ExitListBegin = (delegate*<void>*)Module1.EncodePointer(r.ToPointer());
+            Module1.ExitListBegin = (delegate*<void>*)Module1.EncodePointer(listBlock.ToPointer());
             // Begin and end start equal, so the list is empty until a function is added.
             Module1.ExitListEnd = Module1.ExitListBegin;
             Module1.ExitListSize = 32ul;
-            t = 1;
+            created = 1;
         }
 
-        return t;
+        return created;
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool t = true;
-        if (Module1.TryEnterStartup() == t)
+        if (Module1.TryEnterStartup())
         {
             // Same 256-byte, 32-slot layout as the module exit list (32 * 8 = 256), kept
             // separately for the app domain.
-            System.IntPtr r = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
+            System.IntPtr listBlock = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
             // Stored encoded, like the module list, so it must be decoded before use.
-            Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(r.ToPointer());
+            Module1.__onexitbegin_app_domain = (delegate*<void>*)Module1.EncodePointer(listBlock.ToPointer());
             Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
             Module1.__exit_list_size_app_domain = 32ul;
         }
@@ -996,13 +994,13 @@ internal unsafe partial class Module1
     [SecurityCritical]
     internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
     {
-        System.IntPtr r;
-        RuntimeMethodHandle t;
-        ModuleHandle @as = GetThisModuleHandle();
+        System.IntPtr entryPoint;
+        RuntimeMethodHandle methodHandle;
+        ModuleHandle moduleHandle = GetThisModuleHandle();
         // The function-pointer value is treated as a metadata token of this module and resolved to
         // the method's native entry point.
-        t = @as.ResolveMethodHandle((int)(nint)methodToken);
-        r = t.GetFunctionPointer();
-        return (delegate*<void*>)r.ToPointer();
+        methodHandle = moduleHandle.ResolveMethodHandle((int)(nint)methodToken);
+        entryPoint = methodHandle.GetFunctionPointer();
+        return (delegate*<void*>)entryPoint.ToPointer();
     }
 }
