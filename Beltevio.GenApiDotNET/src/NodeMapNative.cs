@@ -14,16 +14,16 @@ internal unsafe partial class Module1
         *(byte*)EmptyCStr = 0;
     }
 
-    internal static T NativeNode<T>(void* r) where T : class
+    internal static T NativeNode<T>(void* block) where T : class
     {
-        if (r == null)
+        if (block == null)
         {
             return null;
         }
 
-        nint t = new System.IntPtr(*(long*)r);
-        System.Runtime.InteropServices.GCHandle @as = (GCHandle)t;
-        return @as.Target as T;
+        nint handleValue = new System.IntPtr(*(long*)block);
+        System.Runtime.InteropServices.GCHandle gcHandle = (GCHandle)handleValue;
+        return gcHandle.Target as T;
     }
 
     /// <summary>
