@@ -104,7 +104,7 @@ namespace b
         public override string ToString()
         {
             string text;
-            string text2;
+            string nestedText;
             if (base.InnerException != null)
             {
                 text = base.InnerException.ToString();
@@ -115,11 +115,11 @@ namespace b
             }
             if (this.NestedException != null)
             {
-                text2 = this.NestedException.ToString();
+                nestedText = this.NestedException.ToString();
             }
             else
             {
-                text2 = string.Empty;
+                nestedText = string.Empty;
             }
             // For example, this renders as "\nTypeName: msg\n--- Start of primary exception
             // ---\n..." followed by the inner text and then the nested text. A null part becomes
@@ -128,7 +128,7 @@ namespace b
             args[0] = base.GetType();
             args[1] = ((base.Message == null) ? string.Empty : base.Message);
             args[2] = ((text == null) ? string.Empty : text);
-            args[3] = ((text2 == null) ? string.Empty : text2);
+            args[3] = ((nestedText == null) ? string.Empty : nestedText);
             return string.Format(ModuleLoadExceptionHandlerException.formatString, args);
         }
 
