@@ -92,13 +92,13 @@ namespace Beltevio.GenApiDotNET
             {
                 // Delegate.Combine returns value itself when no handler is set yet. Removing the
                 // last handler leaves null again, which raise_Updated checks.
-                updatedEvent = (NodeEventHandler)(System.Delegate)System.Delegate.Combine((System.Delegate)updatedEvent, value);
+                updatedEvent = (NodeEventHandler)System.Delegate.Combine(updatedEvent, value);
 
                 GC.KeepAlive(this);
             }
             remove
             {
-                updatedEvent = (NodeEventHandler)(System.Delegate)System.Delegate.Remove((System.Delegate)updatedEvent, value);
+                updatedEvent = (NodeEventHandler)System.Delegate.Remove(updatedEvent, value);
 
                 GC.KeepAlive(this);
             }
