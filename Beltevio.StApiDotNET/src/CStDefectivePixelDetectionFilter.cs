@@ -69,7 +69,7 @@ namespace Beltevio.StApiDotNET
 		public unsafe void GetDetectionResult(out eStDefectivePixelDetectionStatus defectivePixelDetectionStatus, uint count, out CStDefectivePixelInformation[] defectivePixelInfoList)
 		{
 			CheckStatus();
-			std.aa list;
+			std.DefectivePixelVector list;
 			Module1.ConstructDefectivePixelList(&list);
 			try
 			{

@@ -151,7 +151,7 @@ namespace Beltevio.StApiDotNET
     public unsafe void GetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, uint pointCount, out SStLevelAdjustPointInfo[] levelAdjustPointList)
     {
       CheckStatus();
-      std.bm list;
+      std.LevelAdjustPointVector list;
       Module1.ConstructLevelAdjustPointList(&list);
       try
       {
@@ -198,7 +198,7 @@ namespace Beltevio.StApiDotNET
     public unsafe void SetLevelAdjustmentCorrectionPoints(eStPixelComponent pixelComponent, System.Collections.Generic.IList<SStLevelAdjustPointInfo> levelAdjustPointList)
     {
       CheckStatus();
-      std.bm list;
+      std.LevelAdjustPointVector list;
       Module1.ConstructLevelAdjustPointList(&list);
       try
       {

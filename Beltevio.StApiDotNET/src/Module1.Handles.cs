@@ -8,11 +8,11 @@ internal static partial class Module1
     /// Rebuilds the GCHandle whose integer value sits in the first eight bytes of a native block;
     /// the pointer must be non-null and point at such a slot.
     /// </summary>
-    private static unsafe GCHandle HandleAt(void* t)
+    private static unsafe GCHandle HandleAt(void* nativeBlock)
     {
         // The slot is read as a full 64-bit value on every platform; a handle stored as a 32-bit
         // value would leave the upper half undefined.
-        IntPtr handleValue = new IntPtr(*(long*)t);
+        IntPtr handleValue = new IntPtr(*(long*)nativeBlock);
         // Converts the stored integer back into a GCHandle; a zero or already freed value makes
         // the handle invalid, and reading Target then throws.
         return (GCHandle)handleValue;
@@ -22,13 +22,13 @@ internal static partial class Module1
     /// Frees the handle and zeroes its slot so later reads see zero rather than a stale handle;
     /// calling it twice on the same slot therefore fails on the zero value.
     /// </summary>
-    private static unsafe void FreeHandleAt(void* t)
+    private static unsafe void FreeHandleAt(void* nativeBlock)
     {
         // Free must run before the slot is cleared, since the handle is rebuilt from the slot's
         // contents.
-        GCHandle handle = HandleAt(t);
+        GCHandle handle = HandleAt(nativeBlock);
         handle.Free();
-        *(long*)t = 0L;
+        *(long*)nativeBlock = 0L;
     }
 
     internal static unsafe string FromSbytePointer(sbyte* str)
@@ -51,34 +51,34 @@ internal static partial class Module1
         return (StApi.IStImageBufferReleasable*)type.ToPointer();
     }
 
-    internal static unsafe void DisposeNativeObject(std.aa* t)
+    internal static unsafe void DisposeNativeObject(std.DefectivePixelVector* list)
     {
-        DestroyDefectivePixelList(t);
+        DestroyDefectivePixelList(list);
     }
 
-    internal static unsafe std._Iterator_base_aux* IncrementIterator(std._Iterator_base_aux* t)
+    internal static unsafe std._Iterator_base_aux* IncrementIterator(std._Iterator_base_aux* iterator)
     {
         // Advances in place and returns the same pointer, so calls can be chained like a native
         // pre-increment.
-        AdvanceIterator((std._Iterator_base_aux*)t);
-        return t;
+        AdvanceIterator((std._Iterator_base_aux*)iterator);
+        return iterator;
     }
 
     /// <summary>
     /// Moves a vector iterator to the next element.
     /// </summary>
-    internal static unsafe void AdvanceIterator(std._Iterator_base_aux* t)
+    internal static unsafe void AdvanceIterator(std._Iterator_base_aux* iterator)
     {
-        // The iterators walked here are those of the defective pixel list (std.aa): each holds
-        // the address of its element.
-        *(StApi._SStDefectivePixelInformation_t**)t += 1;
+        // The iterators walked here are those of the defective pixel list
+        // (std.DefectivePixelVector): each holds the address of its element.
+        *(StApi._SStDefectivePixelInformation_t**)iterator += 1;
     }
 
-    internal static unsafe byte[] GetByteArrayTarget(ah* t)
+    internal static unsafe byte[] GetByteArrayTarget(ByteArrayHolder* nativeBlock)
     {
         // The cast throws InvalidCastException if the handle holds anything other than a byte
         // array; the same holds for each typed getter below.
-        return (byte[])HandleAt(t).Target;
+        return (byte[])HandleAt(nativeBlock).Target;
     }
 
     internal static unsafe StApi.IStSystem* ToSystemPointer(IntPtr type)
@@ -92,72 +92,72 @@ internal static partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeSbyteArrayHandle(bi* t)
+    internal static unsafe void FreeSbyteArrayHandle(SByteArrayHolder* nativeBlock)
     {
-        FreeHandleAt(t);
+        FreeHandleAt(nativeBlock);
     }
 
-    internal static unsafe sbyte[] GetSbyteArrayTarget(bi* t)
+    internal static unsafe sbyte[] GetSbyteArrayTarget(SByteArrayHolder* nativeBlock)
     {
-        return (sbyte[])HandleAt(t).Target;
-    }
-
-    [DebuggerStepThrough]
-    internal static unsafe void FreeUshortArrayHandle(bh* t)
-    {
-        FreeHandleAt(t);
-    }
-
-    internal static unsafe ushort[] GetUshortArrayTarget(bh* t)
-    {
-        return (ushort[])HandleAt(t).Target;
-    }
-
-    internal static unsafe short[] GetShortArrayTarget(bg* t)
-    {
-        return (short[])HandleAt(t).Target;
+        return (sbyte[])HandleAt(nativeBlock).Target;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeUintArrayHandle(bf* t)
+    internal static unsafe void FreeUshortArrayHandle(UShortArrayHolder* nativeBlock)
     {
-        FreeHandleAt(t);
+        FreeHandleAt(nativeBlock);
     }
 
-    internal static unsafe uint[] GetUintArrayTarget(bf* t)
+    internal static unsafe ushort[] GetUshortArrayTarget(UShortArrayHolder* nativeBlock)
     {
-        return (uint[])HandleAt(t).Target;
+        return (ushort[])HandleAt(nativeBlock).Target;
     }
 
-    internal static unsafe int[] GetIntArrayTarget(be* t)
+    internal static unsafe short[] GetShortArrayTarget(ShortArrayHolder* nativeBlock)
     {
-        return (int[])HandleAt(t).Target;
-    }
-
-    internal static unsafe float[] GetFloatArrayTarget(bd* t)
-    {
-        return (float[])HandleAt(t).Target;
+        return (short[])HandleAt(nativeBlock).Target;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeUlongArrayHandle(bc* t)
+    internal static unsafe void FreeUintArrayHandle(UIntArrayHolder* nativeBlock)
     {
-        FreeHandleAt(t);
+        FreeHandleAt(nativeBlock);
     }
 
-    internal static unsafe ulong[] GetUlongArrayTarget(bc* t)
+    internal static unsafe uint[] GetUintArrayTarget(UIntArrayHolder* nativeBlock)
     {
-        return (ulong[])HandleAt(t).Target;
+        return (uint[])HandleAt(nativeBlock).Target;
     }
 
-    internal static unsafe long[] GetLongArrayTarget(bb* t)
+    internal static unsafe int[] GetIntArrayTarget(IntArrayHolder* nativeBlock)
     {
-        return (long[])HandleAt(t).Target;
+        return (int[])HandleAt(nativeBlock).Target;
     }
 
-    internal static unsafe double[] GetDoubleArrayTarget(ba* t)
+    internal static unsafe float[] GetFloatArrayTarget(FloatArrayHolder* nativeBlock)
     {
-        return (double[])HandleAt(t).Target;
+        return (float[])HandleAt(nativeBlock).Target;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void FreeUlongArrayHandle(ULongArrayHolder* nativeBlock)
+    {
+        FreeHandleAt(nativeBlock);
+    }
+
+    internal static unsafe ulong[] GetUlongArrayTarget(ULongArrayHolder* nativeBlock)
+    {
+        return (ulong[])HandleAt(nativeBlock).Target;
+    }
+
+    internal static unsafe long[] GetLongArrayTarget(LongArrayHolder* nativeBlock)
+    {
+        return (long[])HandleAt(nativeBlock).Target;
+    }
+
+    internal static unsafe double[] GetDoubleArrayTarget(DoubleArrayHolder* nativeBlock)
+    {
+        return (double[])HandleAt(nativeBlock).Target;
     }
 
     internal static unsafe StApi.IStGraphDataBufferList* ToGraphDataBufferListPointer(IntPtr type)
@@ -165,20 +165,20 @@ internal static partial class Module1
         return (StApi.IStGraphDataBufferList*)type.ToPointer();
     }
 
-    internal static unsafe void ReleaseNativeBuffer(std.bm* t)
+    internal static unsafe void ReleaseNativeBuffer(std.LevelAdjustPointVector* list)
     {
-        DestroyLevelAdjustPointList(t);
+        DestroyLevelAdjustPointList(list);
     }
 
-    internal static unsafe std._Iterator_base_aux* AdvanceIteratorView(std._Iterator_base_aux* t)
+    internal static unsafe std._Iterator_base_aux* AdvanceIteratorView(std._Iterator_base_aux* iterator)
     {
-        AdvanceIterator((std._Iterator_base_aux*)t);
-        return t;
+        AdvanceIterator((std._Iterator_base_aux*)iterator);
+        return iterator;
     }
 
-    internal static unsafe Beltevio.StApiDotNET.CCallback GetCallbackTarget(br* t)
+    internal static unsafe Beltevio.StApiDotNET.CCallback GetCallbackTarget(CallbackHolder* nativeBlock)
     {
-        return (Beltevio.StApiDotNET.CCallback)HandleAt(t).Target;
+        return (Beltevio.StApiDotNET.CCallback)HandleAt(nativeBlock).Target;
     }
 
     /// <summary>
@@ -192,7 +192,7 @@ internal static partial class Module1
 
     internal static unsafe void DestroyCallbackHelper(Beltevio.StApiDotNET.Native.CallbackHelper* p)
     {
-        FreeCallbackHandle((br*)p);
+        FreeCallbackHandle((CallbackHolder*)p);
         delete(p, (ulong)sizeof(Beltevio.StApiDotNET.Native.CallbackHelper));
     }
 
@@ -202,7 +202,7 @@ internal static partial class Module1
     /// </summary>
     internal static unsafe void RaiseCallback(StApi.IStCallbackParamBase* param, void* context)
     {
-        GetCallbackTarget((br*)context).Raise(Beltevio.StApiDotNET.CStCallbackParamBase.Create((IntPtr)param));
+        GetCallbackTarget((CallbackHolder*)context).Raise(Beltevio.StApiDotNET.CStCallbackParamBase.Create((IntPtr)param));
     }
 
     internal static unsafe GenApi_3_4_Beltevio.INode* ToNodePointer(IntPtr type)
@@ -231,7 +231,7 @@ internal static partial class Module1
 
     internal static unsafe void DestroyAllocatorNative(Beltevio.StApiDotNET.CStAllocatorNative* p)
     {
-        FreeAllocatorHandle((aj*)p);
+        FreeAllocatorHandle((AllocatorHolder*)p);
         delete(p, (ulong)sizeof(Beltevio.StApiDotNET.CStAllocatorNative));
     }
 
@@ -246,7 +246,7 @@ internal static partial class Module1
 
     internal static unsafe void DestroySpecificTypeAllocatorNative(Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative* p)
     {
-        FreeSpecificTypeAllocatorHandle((bj*)p);
+        FreeSpecificTypeAllocatorHandle((SpecificTypeAllocatorHolder*)p);
         delete(p, (ulong)sizeof(Beltevio.StApiDotNET.CStAllocatorSpecificTypeNative));
     }
 

@@ -60,11 +60,11 @@ internal partial class Module1
 	/// The GCHandle helpers below assume each holder type stores its handle in the first 8 bytes.
 	/// </summary>
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void DestroyGcString(GenICam_3_4_Beltevio.gcstring* p0)
+	internal static unsafe void DestroyGcString(GenICam_3_4_Beltevio.gcstring* gcString)
 	{
 		// A gcstring holds a pointer to its null-terminated text in its first eight bytes.
-		Marshal.FreeHGlobal(*(IntPtr*)p0);
-		*(IntPtr*)p0 = IntPtr.Zero;
+		Marshal.FreeHGlobal(*(IntPtr*)gcString);
+		*(IntPtr*)gcString = IntPtr.Zero;
 	}
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -82,9 +82,9 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStFilterReleasable* CreateFilter(StApi.EStFilterType_t p0)
+	internal static unsafe StApi.IStFilterReleasable* CreateFilter(StApi.EStFilterType_t filterType)
 	{
-		return StApi.Functions.CreateIStFilter(p0);
+		return StApi.Functions.CreateIStFilter(filterType);
 	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -96,35 +96,35 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* p0, sbyte* p1);
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe Beltevio.StApiDotNET.Native.DataStreamArrayHelper* ConstructDataStreamArrayHelper(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0)
+	internal static unsafe Beltevio.StApiDotNET.Native.DataStreamArrayHelper* ConstructDataStreamArrayHelper(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* helper)
 	{
-		return (Beltevio.StApiDotNET.Native.DataStreamArrayHelper*)VectorConstruct(p0);
+		return (Beltevio.StApiDotNET.Native.DataStreamArrayHelper*)VectorConstruct(helper);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe ulong AddDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, StApi.IStDataStreamReleasable* p1)
+	internal static unsafe ulong AddDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* helper, StApi.IStDataStreamReleasable* dataStream)
 	{
 		// push_back on the std::vector of stream pointers; returns the new count.
-		ulong count = VectorCount<IntPtr>(p0);
-		VectorResize<IntPtr>(p0, count + 1);
-		*VectorAt<IntPtr>(p0, count) = (IntPtr)p1;
+		ulong count = VectorCount<IntPtr>(helper);
+		VectorResize<IntPtr>(helper, count + 1);
+		*VectorAt<IntPtr>(helper, count) = (IntPtr)dataStream;
 		return count + 1;
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStDataStreamReleasable* GetDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, ulong p1)
+	internal static unsafe StApi.IStDataStreamReleasable* GetDataStream(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* helper, ulong index)
 	{
-		return (StApi.IStDataStreamReleasable*)*VectorAt<IntPtr>(p0, p1);
+		return (StApi.IStDataStreamReleasable*)*VectorAt<IntPtr>(helper, index);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStStreamBufferReleasable* RetrieveStreamBuffer(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* p0, uint p1, StApi.EStTimeoutHandling_t p2)
+	internal static unsafe StApi.IStStreamBufferReleasable* RetrieveStreamBuffer(Beltevio.StApiDotNET.Native.DataStreamArrayHelper* helper, uint timeoutTime, StApi.EStTimeoutHandling_t timeoutHandling)
 	{
 		// Asks the streams in turn for a delivered buffer until one has one or the timeout passes.
-		ulong count = VectorCount<IntPtr>(p0);
+		ulong count = VectorCount<IntPtr>(helper);
 		Stopwatch waited = Stopwatch.StartNew();
 		do
 		{
 			for (ulong i = 0; i < count; i++)
 			{
-				StApi.IStStreamBufferReleasable* buffer = ((StApi.IStDataStream*)GetDataStream(p0, i))->RetrieveBuffer(0, (StApi.EStTimeoutHandling_t)Beltevio.StApiDotNET.eStTimeoutHandling.Return);
+				StApi.IStStreamBufferReleasable* buffer = ((StApi.IStDataStream*)GetDataStream(helper, i))->RetrieveBuffer(0, (StApi.EStTimeoutHandling_t)Beltevio.StApiDotNET.eStTimeoutHandling.Return);
 				if (buffer != null)
 				{
 					return buffer;
@@ -132,47 +132,47 @@ internal partial class Module1
 			}
 			Thread.Sleep(1);
 		}
-		while (waited.ElapsedMilliseconds < p1);
-		if (p2 == (StApi.EStTimeoutHandling_t)Beltevio.StApiDotNET.eStTimeoutHandling.Return)
+		while (waited.ElapsedMilliseconds < timeoutTime);
+		if (timeoutHandling == (StApi.EStTimeoutHandling_t)Beltevio.StApiDotNET.eStTimeoutHandling.Return)
 		{
 			return null;
 		}
-		throw new Beltevio.GenApiDotNET.TimeoutException("No buffer was delivered within " + p1 + " ms.");
+		throw new Beltevio.GenApiDotNET.TimeoutException("No buffer was delivered within " + timeoutTime + " ms.");
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void* @new(ulong p0)
+	internal static unsafe void* @new(ulong size)
 	{
-		return (void*)Marshal.AllocHGlobal((IntPtr)(long)p0);
+		return (void*)Marshal.AllocHGlobal((IntPtr)(long)size);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void delete(void* p0, ulong p1)
+	internal static unsafe void delete(void* pointer, ulong size)
 	{
-		Marshal.FreeHGlobal((IntPtr)p0);
+		Marshal.FreeHGlobal((IntPtr)pointer);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi._SStDefectivePixelInformation_t* DefectivePixelListAt(std.aa* p0, ulong p1)
+	internal static unsafe StApi._SStDefectivePixelInformation_t* DefectivePixelListAt(std.DefectivePixelVector* list, ulong index)
 	{
-		return VectorAt<StApi._SStDefectivePixelInformation_t>(p0, p1);
+		return VectorAt<StApi._SStDefectivePixelInformation_t>(list, index);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void DefectivePixelListResize(std.aa* p0, ulong p1)
+	internal static unsafe void DefectivePixelListResize(std.DefectivePixelVector* list, ulong count)
 	{
-		VectorResize<StApi._SStDefectivePixelInformation_t>(p0, p1);
+		VectorResize<StApi._SStDefectivePixelInformation_t>(list, count);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void DestroyDefectivePixelList(std.aa* p0)
+	internal static unsafe void DestroyDefectivePixelList(std.DefectivePixelVector* list)
 	{
-		VectorDestroy(p0);
+		VectorDestroy(list);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe std.aa* ConstructDefectivePixelList(std.aa* p0)
+	internal static unsafe std.DefectivePixelVector* ConstructDefectivePixelList(std.DefectivePixelVector* list)
 	{
-		return (std.aa*)VectorConstruct(p0);
+		return (std.DefectivePixelVector*)VectorConstruct(list);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStWndReleasable* CreateWnd(StApi._EStWindowType_t p0)
+	internal static unsafe StApi.IStWndReleasable* CreateWnd(StApi._EStWindowType_t windowType)
 	{
-		return StApi.Functions.CreateIStWnd(p0);
+		return StApi.Functions.CreateIStWnd(windowType);
 	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -194,88 +194,88 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.gcstring_vector* ConstructGcStringVector(GenICam_3_4_Beltevio.gcstring_vector* p0);
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStFilterReleasable* CreateFilterWithAllocator(StApi.IStSpecificTypeAllocator* p0)
+	internal static unsafe StApi.IStFilterReleasable* CreateFilterWithAllocator(StApi.IStSpecificTypeAllocator* allocator)
 	{
 		// Only the graph data filter takes a specific-type allocator.
-		return StApi.Functions.CreateIStFilter((StApi.EStFilterType_t)Beltevio.StApiDotNET.eStFilterType.GraphData, p0);
+		return StApi.Functions.CreateIStFilter((StApi.EStFilterType_t)Beltevio.StApiDotNET.eStFilterType.GraphData, allocator);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStWndReleasable* CreateWndWithSpecificAllocator(StApi.IStSpecificTypeAllocator* p0)
+	internal static unsafe StApi.IStWndReleasable* CreateWndWithSpecificAllocator(StApi.IStSpecificTypeAllocator* allocator)
 	{
 		// Only the graph display window takes a specific-type allocator.
-		return StApi.Functions.CreateIStWnd((StApi._EStWindowType_t)Beltevio.StApiDotNET.eStWindowType.GraphDisplay, p0);
+		return StApi.Functions.CreateIStWnd((StApi._EStWindowType_t)Beltevio.StApiDotNET.eStWindowType.GraphDisplay, allocator);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStWndReleasable* CreateWndWithAllocator(StApi.IStAllocator* p0)
+	internal static unsafe StApi.IStWndReleasable* CreateWndWithAllocator(StApi.IStAllocator* allocator)
 	{
 		// Only the image display window takes an image allocator.
-		return StApi.Functions.CreateIStWnd((StApi._EStWindowType_t)Beltevio.StApiDotNET.eStWindowType.ImageDisplay, p0);
+		return StApi.Functions.CreateIStWnd((StApi._EStWindowType_t)Beltevio.StApiDotNET.eStWindowType.ImageDisplay, allocator);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi._SStLevelAdjustPointInfo* LevelAdjustPointListAt(std.bm* p0, ulong p1)
+	internal static unsafe StApi._SStLevelAdjustPointInfo* LevelAdjustPointListAt(std.LevelAdjustPointVector* list, ulong index)
 	{
-		return VectorAt<StApi._SStLevelAdjustPointInfo>(p0, p1);
+		return VectorAt<StApi._SStLevelAdjustPointInfo>(list, index);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void LevelAdjustPointListResize(std.bm* p0, ulong p1)
+	internal static unsafe void LevelAdjustPointListResize(std.LevelAdjustPointVector* list, ulong count)
 	{
-		VectorResize<StApi._SStLevelAdjustPointInfo>(p0, p1);
+		VectorResize<StApi._SStLevelAdjustPointInfo>(list, count);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe void DestroyLevelAdjustPointList(std.bm* p0)
+	internal static unsafe void DestroyLevelAdjustPointList(std.LevelAdjustPointVector* list)
 	{
-		VectorDestroy(p0);
+		VectorDestroy(list);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe std.bm* ConstructLevelAdjustPointList(std.bm* p0)
+	internal static unsafe std.LevelAdjustPointVector* ConstructLevelAdjustPointList(std.LevelAdjustPointVector* list)
 	{
-		return (std.bm*)VectorConstruct(p0);
+		return (std.LevelAdjustPointVector*)VectorConstruct(list);
 	}
 	/// <summary>
-	/// The element p1 of a std::vector of T (begin, end and capacity pointers) such as the point
+	/// The element index of a std::vector of T (begin, end and capacity pointers) such as the point
 	/// and defective pixel lists.
 	/// </summary>
-	private static unsafe T* VectorAt<T>(void* p0, ulong p1) where T : unmanaged
+	private static unsafe T* VectorAt<T>(void* vector, ulong index) where T : unmanaged
 	{
-		return (T*)((ulong*)p0)[0] + p1;
+		return (T*)((ulong*)vector)[0] + index;
 	}
-	private static unsafe ulong VectorCount<T>(void* p0) where T : unmanaged
+	private static unsafe ulong VectorCount<T>(void* vector) where T : unmanaged
 	{
-		return (((ulong*)p0)[1] - ((ulong*)p0)[0]) / (ulong)sizeof(T);
+		return (((ulong*)vector)[1] - ((ulong*)vector)[0]) / (ulong)sizeof(T);
 	}
-	private static unsafe void VectorResize<T>(void* p0, ulong p1) where T : unmanaged
+	private static unsafe void VectorResize<T>(void* vector, ulong newCount) where T : unmanaged
 	{
-		// resize on the std::vector: new storage of exactly p1 elements, the old ones copied and
+		// resize on the std::vector: new storage of exactly newCount elements, the old ones copied and
 		// the rest zero.
-		ulong* slots = (ulong*)p0;
-		ulong size = (ulong)sizeof(T), count = VectorCount<T>(p0);
-		void* storage = p1 == 0uL ? null : @new(p1 * size);
-		for (ulong i = 0; i < p1; i++)
+		ulong* slots = (ulong*)vector;
+		ulong size = (ulong)sizeof(T), count = VectorCount<T>(vector);
+		void* storage = newCount == 0uL ? null : @new(newCount * size);
+		for (ulong i = 0; i < newCount; i++)
 		{
-			((T*)storage)[i] = i < count ? *VectorAt<T>(p0, i) : default;
+			((T*)storage)[i] = i < count ? *VectorAt<T>(vector, i) : default;
 		}
-		VectorDestroy(p0);
+		VectorDestroy(vector);
 		slots[0] = (ulong)storage;
-		slots[1] = slots[2] = slots[0] + p1 * size;
+		slots[1] = slots[2] = slots[0] + newCount * size;
 	}
-	internal static unsafe void VectorDestroy(void* p0)
+	internal static unsafe void VectorDestroy(void* vector)
 	{
-		ulong* slots = (ulong*)p0;
+		ulong* slots = (ulong*)vector;
 		if (slots[0] != 0uL)
 		{
 			delete((void*)slots[0], slots[2] - slots[0]);
 		}
-		VectorConstruct(p0);
+		VectorConstruct(vector);
 	}
-	private static unsafe void* VectorConstruct(void* p0)
+	private static unsafe void* VectorConstruct(void* vector)
 	{
 		// An empty std::vector: begin, end and capacity all null.
-		((ulong*)p0)[0] = ((ulong*)p0)[1] = ((ulong*)p0)[2] = 0uL;
-		return p0;
+		((ulong*)vector)[0] = ((ulong*)vector)[1] = ((ulong*)vector)[2] = 0uL;
+		return vector;
 	}
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe GenICam_3_4_Beltevio.bs* ConstructSourceLocation(GenICam_3_4_Beltevio.bs* p0, sbyte* p1, int p2, sbyte* p3);
+	internal static extern unsafe GenICam_3_4_Beltevio.SourceLocation* ConstructSourceLocation(GenICam_3_4_Beltevio.SourceLocation* p0, sbyte* p1, int p2, sbyte* p3);
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe GenICam_3_4_Beltevio.GenericException* ConstructGenericException(GenICam_3_4_Beltevio.GenericException* p0, sbyte* p1, sbyte* p2, uint p3);
@@ -319,14 +319,14 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DestroyWideString(GenICam_3_4_Beltevio.gcstring.gcwchar* p0);
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStConverterReleasable* CreateConverter(StApi.EStConverterType_t p0)
+	internal static unsafe StApi.IStConverterReleasable* CreateConverter(StApi.EStConverterType_t converterType)
 	{
-		return StApi.Functions.CreateIStConverter(p0);
+		return StApi.Functions.CreateIStConverter(converterType);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStGraphDataBufferListResizableReleasable* CreateGraphDataBufferList(StApi.IStSpecificTypeAllocator* p0)
+	internal static unsafe StApi.IStGraphDataBufferListResizableReleasable* CreateGraphDataBufferList(StApi.IStSpecificTypeAllocator* allocator)
 	{
-		return StApi.Functions.CreateIStGraphDataBufferList(p0);
+		return StApi.Functions.CreateIStGraphDataBufferList(allocator);
 	}
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -335,17 +335,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StApi.IStFilterInfo* GetFilterInfo(StApi.EStFilterType_t p0);
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStPixelComponentInfo* GetPixelComponentInfo(StApi.EStPixelComponent_t p0)
+	internal static unsafe StApi.IStPixelComponentInfo* GetPixelComponentInfo(StApi.EStPixelComponent_t pixelComponent)
 	{
-		return StApi.Functions.GetIStPixelComponentInfo(p0);
+		return StApi.Functions.GetIStPixelComponentInfo(pixelComponent);
 	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(sbyte* p0);
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(StApi.EStPixelFormatNamingConvention_t p0)
+	internal static unsafe StApi.IStPixelFormatInfo* GetPixelFormatInfo(StApi.EStPixelFormatNamingConvention_t pixelFormat)
 	{
-		return StApi.Functions.GetIStPixelFormatInfo(p0);
+		return StApi.Functions.GetIStPixelFormatInfo(pixelFormat);
 	}
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe StApi.IStFeatureBagReleasable* CreateFeatureBag()
@@ -353,9 +353,9 @@ internal partial class Module1
 		return StApi.Functions.CreateIStFeatureBag();
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStImageBufferReleasable* CreateImageBuffer(StApi.IStAllocator* p0)
+	internal static unsafe StApi.IStImageBufferReleasable* CreateImageBuffer(StApi.IStAllocator* allocator)
 	{
-		return StApi.Functions.CreateIStImageBuffer(p0);
+		return StApi.Functions.CreateIStImageBuffer(allocator);
 	}
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -376,22 +376,22 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe GenICam_3_4_Beltevio.GenericException* ConstructGenericException(GenICam_3_4_Beltevio.GenericException* p0, GenICam_3_4_Beltevio.GenericException* p1);
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* p0, GenICam_3_4_Beltevio.gcstring* p1)
+	internal static unsafe GenICam_3_4_Beltevio.gcstring* ConstructGcString(GenICam_3_4_Beltevio.gcstring* destination, GenICam_3_4_Beltevio.gcstring* source)
 	{
-		// Copy construction: p0 gets its own copy of p1's text.
-		sbyte* text = *(sbyte**)p1;
-		*(IntPtr*)p0 = Marshal.StringToHGlobalAnsi(text == null ? "" : new string(text));
-		return p0;
+		// Copy construction: destination gets its own copy of source's text.
+		sbyte* text = *(sbyte**)source;
+		*(IntPtr*)destination = Marshal.StringToHGlobalAnsi(text == null ? "" : new string(text));
+		return destination;
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStFilerReleasable* CreateFiler(StApi.EStFilerType_t p0)
+	internal static unsafe StApi.IStFilerReleasable* CreateFiler(StApi.EStFilerType_t filerType)
 	{
-		return StApi.Functions.CreateIStFiler(p0);
+		return StApi.Functions.CreateIStFiler(filerType);
 	}
 	[SuppressUnmanagedCodeSecurity]
-	internal static unsafe StApi.IStSystemReleasable* CreateSystem(StApi._EStSystemVendor_t p0, StApi._EStInterfaceType_t p1)
+	internal static unsafe StApi.IStSystemReleasable* CreateSystem(StApi._EStSystemVendor_t vendor, StApi._EStInterfaceType_t interfaceType)
 	{
-		return StApi.Functions.CreateIStSystem(p0, p1);
+		return StApi.Functions.CreateIStSystem(vendor, interfaceType);
 	}
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -458,14 +458,14 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Beltevio.StApiDotNET.IStAllocatorManaged GetAllocator(aj* r)
+	internal static unsafe Beltevio.StApiDotNET.IStAllocatorManaged GetAllocator(AllocatorHolder* nativeBlock)
 	{
 		// The first 8 bytes of the native holder hold a GCHandle stored as a long. Every accessor
 		// below reads the slot the same way, so the slot layout must not change.
-		System.IntPtr t = (nint)(*(long*)r);
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
 		// The explicit conversion throws InvalidOperationException when the slot is 0, for example
 		// after the handle has been freed.
-		GCHandle handle = (GCHandle)t;
+		GCHandle handle = (GCHandle)handleValue;
 		// The cast throws InvalidCastException if the handle's target is not an allocator. A
 		// handle whose target is null yields null.
 		return (Beltevio.StApiDotNET.IStAllocatorManaged)handle.Target;
@@ -473,92 +473,92 @@ internal partial class Module1
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe void FreeAllocatorHandle(aj* r)
+	internal static unsafe void FreeAllocatorHandle(AllocatorHolder* nativeBlock)
 	{
 		// Freeing the handle releases the managed object to the GC. Native code must not use the
 		// object after this point.
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		// Handle.Free is followed by zeroing the slot. A later Get or Free on the same holder then
 		// throws instead of touching a released handle.
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	/// <summary>
 	/// Returns the target without a cast, so the caller handles any type, including null.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal static unsafe object GetObjectTarget(ai* r)
+	internal static unsafe object GetObjectTarget(ObjectHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return handle.Target;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe void FreeObjectHandle(ai* r)
+	internal static unsafe void FreeObjectHandle(ObjectHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SpecialName()]
-	internal static unsafe ai* CopyObjectHandle(ai* t, ai* r)
+	internal static unsafe ObjectHolder* CopyObjectHandle(ObjectHolder* destination, ObjectHolder* source)
 	{
 		// Copy semantics: the new holder gets its own handle to the same target object. The object
 		// itself is not duplicated, so both holders see the same instance, and each holder must be
 		// freed separately.
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
 		// GCHandle.Alloc with no type argument creates a Normal handle. It keeps the object alive
 		// but does not pin it.
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe byte[] GetByteArray(ah* r)
+	internal static unsafe byte[] GetByteArray(ByteArrayHolder* nativeBlock)
 	{
 		// The caller may receive the same array instance that native code is referencing. Changes
 		// through either reference affect both.
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (byte[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe byte[] GetByteArrayConst(ah* r)
+	internal static unsafe byte[] GetByteArrayConst(ByteArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (byte[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe ah* SetByteArray(ah* r, byte[] t)
+	internal static unsafe ByteArrayHolder* SetByteArray(ByteArrayHolder* nativeBlock, byte[] newTarget)
 	{
 		// Set replaces the target of the existing handle rather than allocating a new one. Any
 		// copies made earlier by CopyByteArrayHandle still point at the old array.
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeByteArrayHandle(ah* r)
+	internal static unsafe void FreeByteArrayHandle(ByteArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	/// <summary>
@@ -567,13 +567,13 @@ internal partial class Module1
 	/// once.
 	/// </summary>
 	[SpecialName()]
-	internal static unsafe ah* CopyByteArrayHandle(ah* t, ah* r)
+	internal static unsafe ByteArrayHolder* CopyByteArrayHandle(ByteArrayHolder* destination, ByteArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	internal static unsafe StApi.IStSystem* ToNativeSystem(System.IntPtr type)
@@ -587,435 +587,435 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe double[] GetDoubleArray(ba* r)
+	internal static unsafe double[] GetDoubleArray(DoubleArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (double[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeDoubleArrayHandle(ba* r)
+	internal static unsafe void FreeDoubleArrayHandle(DoubleArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe long[] GetLongArray(bb* r)
+	internal static unsafe long[] GetLongArray(LongArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (long[])handle.Target;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe void FreeLongArrayHandle(bb* r)
+	internal static unsafe void FreeLongArrayHandle(LongArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ulong[] GetULongArray(bc* r)
+	internal static unsafe ulong[] GetULongArray(ULongArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (ulong[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeULongArrayHandle(bc* r)
+	internal static unsafe void FreeULongArrayHandle(ULongArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe float[] GetFloatArray(bd* r)
+	internal static unsafe float[] GetFloatArray(FloatArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (float[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeFloatArrayHandle(bd* r)
+	internal static unsafe void FreeFloatArrayHandle(FloatArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe int[] GetIntArray(be* r)
+	internal static unsafe int[] GetIntArray(IntArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (int[])handle.Target;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe void FreeIntArrayHandle(be* r)
+	internal static unsafe void FreeIntArrayHandle(IntArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe uint[] GetUIntArray(bf* r)
+	internal static unsafe uint[] GetUIntArray(UIntArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (uint[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeUIntArrayHandle(bf* r)
+	internal static unsafe void FreeUIntArrayHandle(UIntArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe short[] GetShortArray(bg* r)
+	internal static unsafe short[] GetShortArray(ShortArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (short[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeShortArrayHandle(bg* r)
+	internal static unsafe void FreeShortArrayHandle(ShortArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ushort[] GetUShortArray(bh* r)
+	internal static unsafe ushort[] GetUShortArray(UShortArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (ushort[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeUShortArrayHandle(bh* r)
+	internal static unsafe void FreeUShortArrayHandle(UShortArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe sbyte[] GetSByteArray(bi* r)
+	internal static unsafe sbyte[] GetSByteArray(SByteArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (sbyte[])handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe void FreeSByteArrayHandle(bi* r)
+	internal static unsafe void FreeSByteArrayHandle(SByteArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SpecialName()]
-	internal static unsafe ba* CopyDoubleArrayHandle(ba* t, ba* r)
+	internal static unsafe DoubleArrayHolder* CopyDoubleArrayHandle(DoubleArrayHolder* destination, DoubleArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe bb* CopyLongArrayHandle(bb* t, bb* r)
+	internal static unsafe LongArrayHolder* CopyLongArrayHandle(LongArrayHolder* destination, LongArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe bc* CopyULongArrayHandle(bc* t, bc* r)
+	internal static unsafe ULongArrayHolder* CopyULongArrayHandle(ULongArrayHolder* destination, ULongArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe bd* CopyFloatArrayHandle(bd* t, bd* r)
+	internal static unsafe FloatArrayHolder* CopyFloatArrayHandle(FloatArrayHolder* destination, FloatArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe be* CopyIntArrayHandle(be* t, be* r)
+	internal static unsafe IntArrayHolder* CopyIntArrayHandle(IntArrayHolder* destination, IntArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe bf* CopyUIntArrayHandle(bf* t, bf* r)
+	internal static unsafe UIntArrayHolder* CopyUIntArrayHandle(UIntArrayHolder* destination, UIntArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe bg* CopyShortArrayHandle(bg* t, bg* r)
+	internal static unsafe ShortArrayHolder* CopyShortArrayHandle(ShortArrayHolder* destination, ShortArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe bh* CopyUShortArrayHandle(bh* t, bh* r)
+	internal static unsafe UShortArrayHolder* CopyUShortArrayHandle(UShortArrayHolder* destination, UShortArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SpecialName()]
-	internal static unsafe bi* CopySByteArrayHandle(bi* t, bi* r)
+	internal static unsafe SByteArrayHolder* CopySByteArrayHandle(SByteArrayHolder* destination, SByteArrayHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe double[] GetDoubleArrayConst(ba* r)
+	internal static unsafe double[] GetDoubleArrayConst(DoubleArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (double[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe long[] GetLongArrayConst(bb* r)
+	internal static unsafe long[] GetLongArrayConst(LongArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (long[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ulong[] GetULongArrayConst(bc* r)
+	internal static unsafe ulong[] GetULongArrayConst(ULongArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (ulong[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe float[] GetFloatArrayConst(bd* r)
+	internal static unsafe float[] GetFloatArrayConst(FloatArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (float[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe int[] GetIntArrayConst(be* r)
+	internal static unsafe int[] GetIntArrayConst(IntArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (int[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe uint[] GetUIntArrayConst(bf* r)
+	internal static unsafe uint[] GetUIntArrayConst(UIntArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (uint[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe short[] GetShortArrayConst(bg* r)
+	internal static unsafe short[] GetShortArrayConst(ShortArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (short[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ushort[] GetUShortArrayConst(bh* r)
+	internal static unsafe ushort[] GetUShortArrayConst(UShortArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (ushort[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe sbyte[] GetSByteArrayConst(bi* r)
+	internal static unsafe sbyte[] GetSByteArrayConst(SByteArrayHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (sbyte[])handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe Beltevio.StApiDotNET.IStSpecificTypeAllocatorManaged GetSpecificTypeAllocator(bj* r)
+	internal static unsafe Beltevio.StApiDotNET.IStSpecificTypeAllocatorManaged GetSpecificTypeAllocator(SpecificTypeAllocatorHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (Beltevio.StApiDotNET.IStSpecificTypeAllocatorManaged)handle.Target;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe void FreeSpecificTypeAllocatorHandle(bj* r)
+	internal static unsafe void FreeSpecificTypeAllocatorHandle(SpecificTypeAllocatorHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe ba* SetDoubleArray(ba* r, double[] t)
+	internal static unsafe DoubleArrayHolder* SetDoubleArray(DoubleArrayHolder* nativeBlock, double[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe bb* SetLongArray(bb* r, long[] t)
+	internal static unsafe LongArrayHolder* SetLongArray(LongArrayHolder* nativeBlock, long[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe bc* SetULongArray(bc* r, ulong[] t)
+	internal static unsafe ULongArrayHolder* SetULongArray(ULongArrayHolder* nativeBlock, ulong[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe bd* SetFloatArray(bd* r, float[] t)
+	internal static unsafe FloatArrayHolder* SetFloatArray(FloatArrayHolder* nativeBlock, float[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe be* SetIntArray(be* r, int[] t)
+	internal static unsafe IntArrayHolder* SetIntArray(IntArrayHolder* nativeBlock, int[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe bf* SetUIntArray(bf* r, uint[] t)
+	internal static unsafe UIntArrayHolder* SetUIntArray(UIntArrayHolder* nativeBlock, uint[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe bg* SetShortArray(bg* r, short[] t)
+	internal static unsafe ShortArrayHolder* SetShortArray(ShortArrayHolder* nativeBlock, short[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe bh* SetUShortArray(bh* r, ushort[] t)
+	internal static unsafe UShortArrayHolder* SetUShortArray(UShortArrayHolder* nativeBlock, ushort[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough()]
-	internal static unsafe bi* SetSByteArray(bi* r, sbyte[] t)
+	internal static unsafe SByteArrayHolder* SetSByteArray(SByteArrayHolder* nativeBlock, sbyte[] newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		handle.Target = t;
-		return r;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	internal static unsafe StApi.IStGraphDataBufferList* ToNativeGraphDataBufferList(System.IntPtr type)
@@ -1028,34 +1028,34 @@ internal partial class Module1
 	/// what allows the callback to be collected.
 	/// </summary>
 	[SecuritySafeCritical]
-	internal static unsafe Beltevio.StApiDotNET.CCallback GetCallback(br* r)
+	internal static unsafe Beltevio.StApiDotNET.CCallback GetCallback(CallbackHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (Beltevio.StApiDotNET.CCallback)handle.Target;
 	}
 
 	[DebuggerStepThrough()]
 	[SecurityCritical]
-	internal static unsafe void FreeCallbackHandle(br* r)
+	internal static unsafe void FreeCallbackHandle(CallbackHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	/// <summary>
 	/// The copied callback holder gets an independent handle to the same CCallback instance.
 	/// </summary>
 	[SpecialName()]
-	internal static unsafe br* CopyCallbackHandle(br* t, br* r)
+	internal static unsafe CallbackHolder* CopyCallbackHandle(CallbackHolder* destination, CallbackHolder* source)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
-		System.IntPtr t3 = (nint)GCHandle.Alloc(handle.Target);
-		*(long*)t = (long)t3.ToPointer();
-		return t;
+		System.IntPtr handleValue = (nint)(*(long*)source);
+		GCHandle handle = (GCHandle)handleValue;
+		System.IntPtr copyValue = (nint)GCHandle.Alloc(handle.Target);
+		*(long*)destination = (long)copyValue.ToPointer();
+		return destination;
 	}
 
 	internal static unsafe GenApi_3_4_Beltevio.INode* ToNativeNode(System.IntPtr type)
@@ -1503,13 +1503,13 @@ internal partial class Module1
 	internal static bool IsInitializationRequired()
 	{
 		int result;
-		// Initialization is needed in two cases. In the first, rw() holds and le is not yet set.
-		// In the second, rx() holds, lk is not set, and native startup has not begun.
-		if (rw() && !le)
+		// Initialization is needed in two cases. In the first, HasPerProcessInitializers() holds and perProcessInitialized is not yet set.
+		// In the second, HasNativeInitializers() holds, nativeInitialized is not set, and native startup has not begun.
+		if (HasPerProcessInitializers() && !perProcessInitialized)
 		{
 			result = 1;
 		}
-		else if (rx() && !lk && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
+		else if (HasNativeInitializers() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)
 		{
 			result = 1;
 		}
@@ -1523,7 +1523,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsInitialized()
 	{
-		return lc;
+		return initialized;
 	}
 
 	internal static void ResetDomainInitialized()
@@ -1564,27 +1564,27 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* r)
+	internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* languageSupport)
 	{
 		// The message is set before each stage. If the stage throws, InitializeLanguageSupport
 		// then reports the message for the stage that failed.
-		SetErrorMessage((ck*)r, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		sa();
+		SetErrorMessage((ErrorMessageHolder*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		InitializeDefaultDomain();
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void InitializeUninitializer(b.LanguageSupport* r)
+	internal static unsafe void InitializeUninitializer(b.LanguageSupport* languageSupport)
 	{
 		// Registering DomainUnload here is what makes teardown run when the domain unloads.
-		SetErrorMessage((ck*)r, "The C++ module failed to load during registration for the unload events.\n");
+		SetErrorMessage((ErrorMessageHolder*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(DomainUnload);
 	}
 
 	[SecurityCritical]
 	internal static void RunAppExitCallback()
 	{
-		// Runs the app-domain exit callbacks. Both DomainUnload and Cleanup call this before sr().
+		// Runs the app-domain exit callbacks. Both DomainUnload and Cleanup call this before UninitializeDefaultDomain().
 		_app_exit_callback();
 	}
 
@@ -1595,16 +1595,16 @@ internal partial class Module1
 		// after that is the startup state reset to uninitialized. Resetting earlier would let
 		// initialization start again while teardown is still running.
 		_exit_callback();
-		le = false;
-		// _cexit runs only if lh is set, and lh is cleared afterwards. A second call therefore
+		perProcessInitialized = false;
+		// _cexit runs only if nativeCrtStarted is set, and nativeCrtStarted is cleared afterwards. A second call therefore
 		// skips the CRT shutdown.
-		if (lh)
+		if (nativeCrtStarted)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			lh = false;
+			nativeCrtStarted = false;
 		}
-		lk = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
@@ -1619,16 +1619,16 @@ internal partial class Module1
 		if (domainInitialized != 0 && Interlocked.Exchange(ref domainUninitialized, 1) == 0)
 		{
 			bool result = default;
-			// lf counts the domains using the module. Only the domain that brings it to 0 calls
-			// sr(), and it does so after running its own app exit callbacks.
-			if (Interlocked.Decrement(ref lf) == 0)
+			// activeDomainCount counts the domains using the module. Only the domain that brings it to 0 calls
+			// UninitializeDefaultDomain(), and it does so after running its own app exit callbacks.
+			if (Interlocked.Decrement(ref activeDomainCount) == 0)
 			{
 				result = true;
 			}
 			RunAppExitCallback();
 			if (result)
 			{
-				sr();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -1636,17 +1636,17 @@ internal partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal static unsafe void Cleanup(b.LanguageSupport* r, Exception innerException)
+	internal static unsafe void Cleanup(b.LanguageSupport* languageSupport, Exception innerException)
 	{
 		try
 		{
 			// Undoes the increment made in InitializeLanguageSupport. Callers must call this only
 			// when that increment actually happened.
-			bool lastReference = Interlocked.Decrement(ref lf) == 0;
+			bool lastReference = Interlocked.Decrement(ref activeDomainCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
-				sr();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -1660,26 +1660,26 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* r)
+	internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* languageSupport)
 	{
 		// The error message handle must exist before any SetErrorMessage call. Those calls read it
 		// from the slot and would throw on a 0 slot.
-		AllocateErrorMessageHandle((ck*)r);
-		return r;
+		AllocateErrorMessageHandle((ErrorMessageHolder*)languageSupport);
+		return languageSupport;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* r)
+	internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* languageSupport)
 	{
 		// Frees the error message handle and zeroes its slot. GetErrorMessage must not be called
 		// after this.
-		FreeErrorMessageHandle((ck*)r);
+		FreeErrorMessageHandle((ErrorMessageHolder*)languageSupport);
 	}
 
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal static unsafe void InitializeLanguageSupport(b.LanguageSupport* r)
+	internal static unsafe void InitializeLanguageSupport(b.LanguageSupport* languageSupport)
 	{
 		bool flag = false;
 		// Constrained execution region so the increment and the flag update below cannot be
@@ -1687,81 +1687,81 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			SetErrorMessage((ck*)r, "The C++ module failed to load.\n");
+			SetErrorMessage((ErrorMessageHolder*)languageSupport, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
-			// The empty try with work in finally ensures lf is incremented and flag is set
-			// together or not at all. Cleanup then decrements lf exactly when it was incremented.
+			// The empty try with work in finally ensures activeDomainCount is incremented and flag is set
+			// together or not at all. Cleanup then decrements activeDomainCount exactly when it was incremented.
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref lf);
+				Interlocked.Increment(ref activeDomainCount);
 				flag = true;
 			}
-			so(r);
+			InitializeStages(languageSupport);
 		}
-		catch (Exception innerException2)
+		catch (Exception loadException)
 		{
-			// Without the flag, a failure before the increment would decrement lf below its true
+			// Without the flag, a failure before the increment would decrement activeDomainCount below its true
 			// count.
 			if (flag)
 			{
-				Cleanup(r, innerException2);
+				Cleanup(languageSupport, loadException);
 			}
 			// The message passed here is whatever stage message was set last, so it names the
 			// stage that failed.
-			ThrowModuleLoadException(GetErrorMessage((ck*)r), innerException2);
+			ThrowModuleLoadException(GetErrorMessage((ErrorMessageHolder*)languageSupport), loadException);
 		}
 		catch
 		{
 			if (flag)
 			{
-				Cleanup(r, null);
+				Cleanup(languageSupport, null);
 			}
-			ThrowModuleLoadException(GetErrorMessage((ck*)r), null);
+			ThrowModuleLoadException(GetErrorMessage((ErrorMessageHolder*)languageSupport), null);
 		}
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe string GetErrorMessage(ck* r)
+	internal static unsafe string GetErrorMessage(ErrorMessageHolder* nativeBlock)
 	{
 		// Throws if the error message handle has already been freed or was never allocated.
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		return (string)handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ck* SetErrorMessage(ck* r, string t)
+	internal static unsafe ErrorMessageHolder* SetErrorMessage(ErrorMessageHolder* nativeBlock, string newTarget)
 	{
-		System.IntPtr t2 = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t2;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		// Changes the target in place, so the earlier message is simply replaced.
-		handle.Target = t;
-		return r;
+		handle.Target = newTarget;
+		return nativeBlock;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeErrorMessageHandle(ck* r)
+	internal static unsafe void FreeErrorMessageHandle(ErrorMessageHolder* nativeBlock)
 	{
-		System.IntPtr t = (nint)(*(long*)r);
-		GCHandle handle = (GCHandle)t;
+		System.IntPtr handleValue = (nint)(*(long*)nativeBlock);
+		GCHandle handle = (GCHandle)handleValue;
 		handle.Free();
-		*(long*)r = 0L;
+		*(long*)nativeBlock = 0L;
 	}
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ck* AllocateErrorMessageHandle(ck* r)
+	internal static unsafe ErrorMessageHolder* AllocateErrorMessageHandle(ErrorMessageHolder* nativeBlock)
 	{
 		// The handle is allocated with a null target so that SetErrorMessage can later change the
 		// target without allocating.
 		System.IntPtr handle = (System.IntPtr)GCHandle.Alloc((object)null);
-		*(long*)r = (long)handle.ToPointer();
-		return r;
+		*(long*)nativeBlock = (long)handle.ToPointer();
+		return nativeBlock;
 	}
 
 	[DebuggerStepThrough]
@@ -1772,8 +1772,8 @@ internal partial class Module1
 		// ValueType.
 		if (appDomainHandle != null)
 		{
-			System.IntPtr t = (nint)(appDomainHandle);
-			return (ValueType)GCHandle.FromIntPtr(t);
+			System.IntPtr handleValue = (nint)(appDomainHandle);
+			return (ValueType)GCHandle.FromIntPtr(handleValue);
 		}
 		return null;
 	}
@@ -1782,9 +1782,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void SetAppDomainHandle(object value)
 	{
-		// The field is cleared before te(value) stores the new handle.
+		// The field is cleared before StoreAppDomainValue(value) stores the new handle.
 		appDomainHandle = null;
-		te(value);
+		StoreAppDomainValue(value);
 	}
 
 	[SecurityCritical]
@@ -1793,8 +1793,8 @@ internal partial class Module1
 	internal static bool HasAppDomainHandle()
 	{
 		int result;
-		// Tests whether tf() returns a handle.
-		if (tf() != null)
+		// Tests whether GetAppDomainValue() returns a handle.
+		if (GetAppDomainValue() != null)
 		{
 			result = 1;
 		}
@@ -1824,12 +1824,12 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void RemoveAtexitReference()
 	{
-		// When the count reaches 0, tg() runs. Calls must be balanced with AddAtexitReference,
-		// because an extra remove makes the count negative and tg() is then never reached again.
+		// When the count reaches 0, ClearAppDomainValue() runs. Calls must be balanced with AddAtexitReference,
+		// because an extra remove makes the count negative and ClearAppDomainValue() is then never reached again.
 		atexitReferenceCount--;
 		if (atexitReferenceCount == 0)
 		{
-			tg();
+			ClearAppDomainValue();
 		}
 	}
 
@@ -1864,10 +1864,10 @@ internal partial class Module1
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			// The list start is stored encoded with EncodePointer. Readers must pass it through
 			// DecodePointer before dereferencing it.
-			lu = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			exitListBegin = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
 			// Start and end are set equal, so the list begins empty.
-			ly = lu;
-			lv = 32uL;
+			exitListEnd = exitListBegin;
+			exitListSize = 32uL;
 			result = 1;
 		}
 		// Returns 0 when no handle could be acquired. The app-domain variant below returns 1 in

@@ -13,7 +13,7 @@ namespace GenICam_3_4_Beltevio
     /// A source location (file, line, function) as the GenICam exceptions record it.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct bs
+    internal struct SourceLocation
     {
         private long data;
     }
@@ -25,7 +25,7 @@ namespace std
     /// std::vector of _SStDefectivePixelInformation_t (begin, end, capacity).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct aa
+    internal struct DefectivePixelVector
     {
         private long data;
     }
@@ -34,7 +34,7 @@ namespace std
     /// std::vector of _SStLevelAdjustPointInfo (begin, end, capacity).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct bm
+    internal struct LevelAdjustPointVector
     {
         private long data;
     }
@@ -128,105 +128,105 @@ namespace Microsoft.VisualC
 
 /// <summary>byte[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct ah
+internal struct ByteArrayHolder
 {
     private long data;
 }
 
 /// <summary>object</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct ai
+internal struct ObjectHolder
 {
     private long data;
 }
 
 /// <summary>IStAllocatorManaged</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct aj
+internal struct AllocatorHolder
 {
     private long data;
 }
 
 /// <summary>double[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct ba
+internal struct DoubleArrayHolder
 {
     private long data;
 }
 
 /// <summary>long[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bb
+internal struct LongArrayHolder
 {
     private long data;
 }
 
 /// <summary>ulong[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bc
+internal struct ULongArrayHolder
 {
     private long data;
 }
 
 /// <summary>float[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bd
+internal struct FloatArrayHolder
 {
     private long data;
 }
 
 /// <summary>int[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct be
+internal struct IntArrayHolder
 {
     private long data;
 }
 
 /// <summary>uint[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bf
+internal struct UIntArrayHolder
 {
     private long data;
 }
 
 /// <summary>short[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bg
+internal struct ShortArrayHolder
 {
     private long data;
 }
 
 /// <summary>ushort[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bh
+internal struct UShortArrayHolder
 {
     private long data;
 }
 
 /// <summary>sbyte[]</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bi
+internal struct SByteArrayHolder
 {
     private long data;
 }
 
 /// <summary>IStSpecificTypeAllocatorManaged</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct bj
+internal struct SpecificTypeAllocatorHolder
 {
     private long data;
 }
 
 /// <summary>CCallback</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct br
+internal struct CallbackHolder
 {
     private long data;
 }
 
 /// <summary>The error message (string) of b.LanguageSupport.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct ck
+internal struct ErrorMessageHolder
 {
     private long data;
 }
@@ -238,23 +238,23 @@ internal static unsafe partial class Module1
 {
     internal static uint __scrt_native_dllmain_reason;
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
-    internal static bool lc;
-    internal static bool le;
-    internal static int lf;
-    internal static bool lh;
-    internal static bool lk;
-    internal static delegate*<void>* lu;
-    internal static ulong lv;
-    internal static delegate*<void>* ly;
+    internal static bool initialized;
+    internal static bool perProcessInitialized;
+    internal static int activeDomainCount;
+    internal static bool nativeCrtStarted;
+    internal static bool nativeInitialized;
+    internal static delegate*<void>* exitListBegin;
+    internal static ulong exitListSize;
+    internal static delegate*<void>* exitListEnd;
 
-    internal static bool rw() => false;
-    internal static bool rx() => false;
-    internal static void sa() { }
-    internal static void so(b.LanguageSupport* languageSupport) { }
-    internal static void sr() { }
-    internal static void te(object value) { }
-    internal static object tf() => null;
-    internal static void tg() { }
+    internal static bool HasPerProcessInitializers() => false;
+    internal static bool HasNativeInitializers() => false;
+    internal static void InitializeDefaultDomain() { }
+    internal static void InitializeStages(b.LanguageSupport* languageSupport) { }
+    internal static void UninitializeDefaultDomain() { }
+    internal static void StoreAppDomainValue(object value) { }
+    internal static object GetAppDomainValue() => null;
+    internal static void ClearAppDomainValue() { }
     internal static void _app_exit_callback() { }
     internal static void _exit_callback() { }
 }
