@@ -57,7 +57,7 @@ namespace Beltevio.StApiDotNET
         /// Checks for subscribers first so that raising with no handlers is a no-op rather than a
         /// null delegate call.
         /// </summary>
-        private void raise_Updated(IStCallbackParamBase @base, object[] param)
+        private void RaiseUpdated(IStCallbackParamBase @base, object[] param)
         {
             if (callbackEvent != null)
                 callbackEvent(@base, param);
@@ -90,7 +90,7 @@ namespace Beltevio.StApiDotNET
         /// </summary>
         public void Raise(IStCallbackParamBase paramBase)
         {
-            raise_Updated(paramBase, m_Param);
+            RaiseUpdated(paramBase, m_Param);
         }
 
         /// <summary>

@@ -27,14 +27,14 @@ namespace Beltevio.StApiDotNET
             m_List = new List<CStDataStream>();
             // The size 24 passed to @new must match the size passed to delete in the finally
             // block.
-            var datast = (Native.DataStreamArrayHelper*)Module1.@new(24);
+            var storage = (Native.DataStreamArrayHelper*)Module1.@new(24);
             bool success = false;
             Native.DataStreamArrayHelper* helper;
             try
             {
-                if (datast != null)
+                if (storage != null)
                 {
-                    helper = Module1.ConstructDataStreamArrayHelper(datast);
+                    helper = Module1.ConstructDataStreamArrayHelper(storage);
                     success = true;
                 }
                 else
@@ -48,7 +48,7 @@ namespace Beltevio.StApiDotNET
                 // Frees the raw allocation only when construction did not complete.
                 if (!success)
                 {
-                    Module1.delete(datast, 24);
+                    Module1.delete(storage, 24);
                 }
             }
             m_pDataStreamArrayHelper = helper;

@@ -148,9 +148,9 @@ namespace Beltevio.StApiDotNET
         /// <summary>
         /// True also disposes managed resources. False runs only DisposeCore.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
-         if (t)
+         if (disposing)
          {
             DisposeManagedResourcesAlso();
          }

@@ -119,9 +119,9 @@ namespace Beltevio.StApiDotNET
         /// <summary>
         /// With no finalizer in this class, the false branch runs only when a subclass calls it.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (t)
+            if (disposing)
             {
                 DisposeManagedResources();
             }

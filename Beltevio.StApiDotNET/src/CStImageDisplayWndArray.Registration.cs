@@ -77,11 +77,11 @@ namespace Beltevio.StApiDotNET
             return image_display_window;
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches run the same cleanup, so finalizer and explicit disposal dispose the
             // held windows alike.
-            if (t)
+            if (disposing)
             {
                 Cleanup();
             }

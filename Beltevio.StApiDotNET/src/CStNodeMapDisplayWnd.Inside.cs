@@ -202,11 +202,11 @@ namespace Beltevio.StApiDotNET
 			Inside.UnregisterFavoriteNode( node, favoriteListIndex );
 		}
 
-		protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool t )
+		protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
 		{
 			// Only the releasable window interface is cleaned up, with a separate routine for the
 			// finalizer path.
-			if ( t )
+			if ( disposing )
 			{
 				CleanupIStWndReleasable( );
 			}

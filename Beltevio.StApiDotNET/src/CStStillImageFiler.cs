@@ -69,9 +69,9 @@ namespace Beltevio.StApiDotNET
 		/// <summary>
 		/// Explicit disposal and finalization use different cleanup routines.
 		/// </summary>
-		protected virtual void Dispose( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool t )
+		protected virtual void Dispose( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
 		{
-			if( t )
+			if( disposing )
 			{
 				Cleanup( );
 			}

@@ -45,9 +45,9 @@ namespace Beltevio.StApiDotNET
 		/// <summary>
 		/// The finalizer path uses its own cleanup routine.
 		/// </summary>
-		protected virtual void Dispose( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool t )
+		protected virtual void Dispose( [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing )
 		{
-			if( t )
+			if( disposing )
 			{
 				Cleanup( );
 			}

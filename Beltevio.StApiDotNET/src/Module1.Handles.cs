@@ -251,12 +251,12 @@ internal static partial class Module1
     }
 
     /// <summary>
-    /// The SDK's member of a pixel format, through StApiAdapterApp.Module1.rm; a format that rm
-    /// marks -1 has no native member and throws.
+    /// The SDK's member of a pixel format, through StApiAdapterApp.Module1.ToNativePixelFormat; a
+    /// format that it marks -1 has no native member and throws.
     /// </summary>
     internal static StApi.EStPixelFormatNamingConvention_t MapPixelFormat(Beltevio.StApiDotNET.eStPixelFormatNamingConvention pixelFormat)
     {
-        StApi.EStPixelFormatNamingConvention_t format = StApiAdapterApp.Module1.rm(pixelFormat);
+        StApi.EStPixelFormatNamingConvention_t format = StApiAdapterApp.Module1.ToNativePixelFormat(pixelFormat);
         if ((int)format == -1)
         {
             throw new Beltevio.GenApiDotNET.InvalidArgumentException("The pixel format " + pixelFormat + " has no native member.");

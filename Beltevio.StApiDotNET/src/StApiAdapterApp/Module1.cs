@@ -8,7 +8,7 @@ namespace StApiAdapterApp {
         /// member, gets the -1 marker at the end instead of an exception. Callers must check for
         /// that marker before passing the result on.
         /// </summary>
-        internal static StApi.EStPixelFormatNamingConvention_t rm(Beltevio.StApiDotNET.eStPixelFormatNamingConvention pixelFormatNamingConvention) {
+        internal static StApi.EStPixelFormatNamingConvention_t ToNativePixelFormat(Beltevio.StApiDotNET.eStPixelFormatNamingConvention pixelFormatNamingConvention) {
             switch (pixelFormatNamingConvention) {
                 // Compressed formats are listed first and keep their C prefix on both sides. They
                 // have no bit depth or channel layout in common with the raw formats below.
