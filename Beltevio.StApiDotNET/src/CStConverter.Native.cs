@@ -16,10 +16,9 @@ namespace Beltevio.StApiDotNET
 
         public unsafe nint Handle
         {
-            get { var @int = new IntPtr(m_pIStConverter);
-                nint @nint = @int;
+            get { var handle = new IntPtr(m_pIStConverter);
                 GC.KeepAlive(this);
-                return @nint;
+                return handle;
             }
         }
         #endregion

@@ -66,10 +66,9 @@ namespace Beltevio.StApiDotNET
         /// </summary>
         public unsafe nint Handle
         {
-            get { var @int = new IntPtr(m_pIStDataStream); 
-            nint @nint = @int;
+            get { var handle = new IntPtr(m_pIStDataStream);
                 GC.KeepAlive(this);
-                return @nint;
+                return handle;
             }
         }
         #endregion

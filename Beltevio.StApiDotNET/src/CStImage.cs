@@ -28,10 +28,9 @@ namespace Beltevio.StApiDotNET
         /// </summary>
         public virtual unsafe nint Handle
         {
-            get { var @int = new IntPtr(m_pIStImage); 
-                nint @nint = @int;
+            get { var handle = new IntPtr(m_pIStImage);
                 GC.KeepAlive(this);
-                return @nint; 
+                return handle;
             }
         }
 
