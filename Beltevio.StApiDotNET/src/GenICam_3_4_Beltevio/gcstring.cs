@@ -23,12 +23,12 @@ namespace GenICam_3_4_Beltevio
       private long m_Data;
 
       [SpecialName]
-      public static unsafe void Assign(gcstring* This, gcstring* x)
+      public static unsafe void Assign(gcstring* This, gcstring* source)
       {
          // Works on raw native memory, so both pointers must refer to live objects.
          // The old text is freed after the copy, so a string assigned to itself keeps it.
          gcstring old = *This;
-         Module1.ConstructGcString(This, x);
+         Module1.ConstructGcString(This, source);
          Module1.DestroyGcString(&old);
       }
 
