@@ -12,10 +12,10 @@ internal unsafe partial class Module1
     internal static int UnloadStarted;
 
     [FixedAddressValueType]
-    internal static b.Progress DomainProgress;
+    internal static CrtImplementationDetails.Progress DomainProgress;
 
     [FixedAddressValueType]
-    internal static b.Progress ThreadProgress;
+    internal static CrtImplementationDetails.Progress ThreadProgress;
 
     [FixedAddressValueType]
     internal static int UnloadRegistered;
@@ -24,10 +24,10 @@ internal unsafe partial class Module1
     internal static bool LoaderFlag;
 
     [FixedAddressValueType]
-    internal static b.Progress ProcessProgress;
+    internal static CrtImplementationDetails.Progress ProcessProgress;
 
     [FixedAddressValueType]
-    internal static b.Progress ModuleProgress;
+    internal static CrtImplementationDetails.Progress ModuleProgress;
 
     [FixedAddressValueType]
     internal static delegate*<void>* __onexitend_app_domain;
@@ -525,28 +525,28 @@ internal unsafe partial class Module1
         return copy;
     }
 
-    internal static unsafe void @delete(void* memory, void* placement, c.__clr_placement_new_t tag)
+    internal static unsafe void @delete(void* memory, void* placement, CppImplementationDetails.__clr_placement_new_t tag)
     {
     }
 
     internal static void ThrowNestedLoadError(Exception innerException, Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadError(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadErrorWithInner(string errorMessage, Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterModuleUninitializer(EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     /// <summary>
@@ -620,26 +620,26 @@ internal unsafe partial class Module1
 
     internal static void ResetProcessProgress()
     {
-        Module1.ProcessProgress = b.Progress.NotStarted;
+        Module1.ProcessProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetDomainProgress()
     {
-        Module1.DomainProgress = b.Progress.NotStarted;
+        Module1.DomainProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetModuleProgress()
     {
-        Module1.ModuleProgress = b.Progress.NotStarted;
+        Module1.ModuleProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     internal static void ResetThreadProgress()
     {
-        Module1.ThreadProgress = b.Progress.NotStarted;
+        Module1.ThreadProgress = CrtImplementationDetails.Progress.NotStarted;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* LanguageSupport)
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* LanguageSupport)
     {
         // Each init step sets the failure message first, so any error raised during the step
         // reports this text.
@@ -649,7 +649,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* LanguageSupport)
+    internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* LanguageSupport)
     {
         Module1.SetHandleMessage((MessageHandle*)LanguageSupport, "The C++ module failed to load during registration for the unload events.\n");
         Module1.RegisterModuleUninitializer(new EventHandler(Module1.OnUnloadEvent));
@@ -715,7 +715,7 @@ internal unsafe partial class Module1
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
-    internal static unsafe void ReleaseOnFailure(b.LanguageSupport* LanguageSupport, Exception innerException)
+    internal static unsafe void ReleaseOnFailure(CrtImplementationDetails.LanguageSupport* LanguageSupport, Exception innerException)
     {
         // Undoes the ActiveDomainCount increment from LoadModuleSafely when loading fails part
         // way. It follows the same order as OnUnloadEvent: exit callbacks first, then the default
@@ -753,14 +753,14 @@ internal unsafe partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe b.LanguageSupport* CreateSupportHandle(b.LanguageSupport* LanguageSupport)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* CreateSupportHandle(CrtImplementationDetails.LanguageSupport* LanguageSupport)
     {
         Module1.AllocMessageHandle((MessageHandle*)LanguageSupport);
         return LanguageSupport;
     }
 
     [SecurityCritical]
-    internal static unsafe void FreeSupportHandle(b.LanguageSupport* LanguageSupport)
+    internal static unsafe void FreeSupportHandle(CrtImplementationDetails.LanguageSupport* LanguageSupport)
     {
         Module1.FreeMessageHandle((MessageHandle*)LanguageSupport);
     }
@@ -768,7 +768,7 @@ internal unsafe partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void LoadModuleSafely(b.LanguageSupport* LanguageSupport)
+    internal static unsafe void LoadModuleSafely(CrtImplementationDetails.LanguageSupport* LanguageSupport)
     {
         // Records whether the increment really happened. Only then may the failure path undo it,
         // so the count cannot be decremented without a matching increment.
@@ -987,7 +987,7 @@ internal unsafe partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [DebuggerStepThrough]

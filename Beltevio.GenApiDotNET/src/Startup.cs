@@ -3,7 +3,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal enum Progress
     {
@@ -20,7 +20,7 @@ namespace b
     }
 }
 
-namespace c
+namespace CppImplementationDetails
 {
     internal struct __clr_placement_new_t
     {
@@ -50,7 +50,7 @@ internal unsafe partial class Module1
     internal static bool HasNativeInitializers() => false;
     internal static void InitializeDefaultDomain() { }
     internal static void UninitializeDefaultDomain() { }
-    internal static void InitializeLanguageSupport(b.LanguageSupport* languageSupport) { }
+    internal static void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport) { }
     internal static void _app_exit_callback() { }
     internal static void _exit_callback() { }
     internal static object ReadStoredValue() => GetStoredValue();

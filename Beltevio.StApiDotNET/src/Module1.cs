@@ -20,17 +20,17 @@ internal partial class Module1
 	/// pointers to these fields.
 	/// </summary>
 	[FixedAddressValueType()]
-	internal static b.Progress vtablesProgress = 0;
+	internal static CrtImplementationDetails.Progress vtablesProgress = 0;
 	[FixedAddressValueType()]
-	internal static b.Progress nativeProgress = 0;
+	internal static CrtImplementationDetails.Progress nativeProgress = 0;
 	[FixedAddressValueType()]
 	internal static int domainInitialized = 0;
 	[FixedAddressValueType()]
 	internal static bool isDefaultDomain = false;
 	[FixedAddressValueType()]
-	internal static b.Progress perProcessProgress = 0;
+	internal static CrtImplementationDetails.Progress perProcessProgress = 0;
 	[FixedAddressValueType()]
-	internal static b.Progress perAppDomainProgress = 0;
+	internal static CrtImplementationDetails.Progress perAppDomainProgress = 0;
 	[FixedAddressValueType()]
 	internal static unsafe delegate*<void>* __onexitend_app_domain;
 	[FixedAddressValueType()]
@@ -1446,7 +1446,7 @@ internal partial class Module1
 	/// The placement form of delete does nothing because placement construction allocates no memory
 	/// to release.
 	/// </summary>
-	internal static unsafe void delete(void* pointer, void* placement, c.__clr_placement_new_t tag)
+	internal static unsafe void delete(void* pointer, void* placement, CppImplementationDetails.__clr_placement_new_t tag)
 	{
 	}
 
@@ -1454,25 +1454,25 @@ internal partial class Module1
 	{
 		// Carries both the exception that stopped the module from loading and the one raised
 		// during cleanup, so neither is lost.
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
 		// Every load failure surfaces as a ModuleLoadException.
-		throw new b.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
 		// The handler is added through ModuleUninitializer, which DomainUnload relies on to be
 		// called at unload time.
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1545,26 +1545,26 @@ internal partial class Module1
 
 	internal static void ResetPerProcessProgress()
 	{
-		perProcessProgress = (b.Progress)0;
+		perProcessProgress = (CrtImplementationDetails.Progress)0;
 	}
 
 	internal static void ResetVtablesProgress()
 	{
-		vtablesProgress = (b.Progress)0;
+		vtablesProgress = (CrtImplementationDetails.Progress)0;
 	}
 
 	internal static void ResetPerAppDomainProgress()
 	{
-		perAppDomainProgress = (b.Progress)0;
+		perAppDomainProgress = (CrtImplementationDetails.Progress)0;
 	}
 
 	internal static void ResetNativeProgress()
 	{
-		nativeProgress = (b.Progress)0;
+		nativeProgress = (CrtImplementationDetails.Progress)0;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		// The message is set before each stage. If the stage throws, InitializeLanguageSupport
 		// then reports the message for the stage that failed.
@@ -1574,7 +1574,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void InitializeUninitializer(b.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		// Registering DomainUnload here is what makes teardown run when the domain unloads.
 		SetErrorMessage((ErrorMessageHolder*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
@@ -1636,7 +1636,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal static unsafe void Cleanup(b.LanguageSupport* languageSupport, Exception innerException)
+	internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* languageSupport, Exception innerException)
 	{
 		try
 		{
@@ -1660,7 +1660,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* languageSupport)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		// The error message handle must exist before any SetErrorMessage call. Those calls read it
 		// from the slot and would throw on a 0 slot.
@@ -1669,7 +1669,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* languageSupport)
+	internal static unsafe void DestroyLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		// Frees the error message handle and zeroes its slot. GetErrorMessage must not be called
 		// after this.
@@ -1679,7 +1679,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	internal static unsafe void InitializeLanguageSupport(b.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		bool flag = false;
 		// Constrained execution region so the increment and the flag update below cannot be
@@ -1898,7 +1898,7 @@ internal partial class Module1
 	{
 		// ThisModule is used only to obtain this module's handle, which token resolution depends
 		// on.
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[SecurityCritical]

@@ -1,8 +1,8 @@
 // The native types that Module1 and the wrappers name by pointer, and the C++/CLI start-up names
 // that Module1's start-up code uses, declared in their plainest form. Size attributes mirror the
 // native object sizes; only pointers to these are used, never their fields. The start-up code never
-// runs: the library has no module initializer. The names GenApiDotNET already declares (namespace b,
-// c.__clr_placement_new_t, __scrt_native_startup_state, _s__ThrowInfo, _EXCEPTION_POINTERS,
+// runs: the library has no module initializer. The names GenApiDotNET already declares (namespace CrtImplementationDetails,
+// CppImplementationDetails.__clr_placement_new_t, __scrt_native_startup_state, _s__ThrowInfo, _EXCEPTION_POINTERS,
 // gcstring_vector, the GenICam exceptions, INode, INodeMap) are used from there.
 using System;
 using System.Runtime.InteropServices;
@@ -224,7 +224,7 @@ internal struct CallbackHolder
     private long data;
 }
 
-/// <summary>The error message (string) of b.LanguageSupport.</summary>
+/// <summary>The error message (string) of CrtImplementationDetails.LanguageSupport.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct ErrorMessageHolder
 {
@@ -250,7 +250,7 @@ internal static unsafe partial class Module1
     internal static bool HasPerProcessInitializers() => false;
     internal static bool HasNativeInitializers() => false;
     internal static void InitializeDefaultDomain() { }
-    internal static void InitializeStages(b.LanguageSupport* languageSupport) { }
+    internal static void InitializeStages(CrtImplementationDetails.LanguageSupport* languageSupport) { }
     internal static void UninitializeDefaultDomain() { }
     internal static void StoreAppDomainValue(object value) { }
     internal static object GetAppDomainValue() => null;

@@ -1,7 +1,7 @@
 // Stand-in for the camera SDK's factory functions (outside code that cannot be had here). Each
 // makes a new native object whose managed object remembers what it was made as: its kind, its
-// type, the allocator it was given and its settings as a node map. What the object then does comes
-// with the job that owns it, in a class of its own derived from StandIn.
+// type, the allocator it was given and its settings as a node map. What the object then does lies
+// in a class of its own derived from StandIn.
 using System;
 
 namespace StApi

@@ -45,7 +45,7 @@ namespace GenICam_3_4_Beltevio
 
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     #region internal class ModuleLoadException
 
